@@ -1,0 +1,4 @@
+namespace Components
+{
+    public delegate void DrawSubItemEventHandler(object sender, DrawSubItemEventArgs e);
+}

@@ -1,0 +1,38 @@
+using System;
+using System.Windows.Forms;
+using System.ComponentModel;
+using System.Security.Permissions;
+using Components;
+
+namespace Components
+{
+    [Serializable]
+    public class obneniaDataGridViewColumn : DataGridViewColumn
+    {
+        public obneniaDataGridViewColumn()
+        {
+        }
+
+        [Browsable(false)]
+        [DefaultValue(BELNEREN.CellKeyPress.AllKeys)]
+        private BELNEREN.CellKeyPress cellKeyPress;
+        public BELNEREN.CellKeyPress CellKeyPress
+        {
+            get { return this.cellKeyPress; }
+            set { this.cellKeyPress = value; }
+        }
+
+        /// <summary>
+        /// Stored in this field without calling the base property, so the base column's own
+        /// read-only state is left unchanged.
+        /// </summary>
+        private bool readOnly;
+        [DefaultValue(false)]
+        public override bool ReadOnly
+        {
+            get { return this.readOnly; }
+            set { this.readOnly = value; }
+        }
+
+    }
+}

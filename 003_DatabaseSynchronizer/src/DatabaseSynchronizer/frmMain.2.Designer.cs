@@ -1,0 +1,6 @@
+namespace DatabaseSynchronizer
+{
+    partial class frmMain
+    {
+    }
+}
