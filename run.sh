@@ -1,0 +1,67 @@
+#!/usr/bin/env bash
+# Builds, tests and starts the programs under Mono + Xvfb, with the stand-in servers of stubs/.
+#   ./run.sh test                                          build everything and run all tests
+#   ./run.sh start [Loan|Startup|Update|DatabaseSynchronizer|<example>]   build, start the stand-ins and a program
+set -euo pipefail
+cd "$(dirname "$(readlink -f "$0")")"
+ROOT=$PWD
+RUN=$ROOT/.run                      # state of the stand-ins (data folders, logs, pids)
+export MONO_IOMAP=all
+export DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1
+
+install_packages() {
+    local need=()
+    command -v mono >/dev/null || need+=(mono-devel)
+    command -v xvfb-run >/dev/null || need+=(xvfb)
+    command -v xauth >/dev/null || need+=(xauth)
+    [ -e /usr/lib/libgdiplus.so ] || [ -e /usr/lib/libgdiplus.so.0 ] || ls /usr/lib/*/libgdiplus.so* >/dev/null 2>&1 || need+=(libgdiplus)
+    [ -e /usr/lib/mono/4.5/System.Data.dll ] || need+=(mono-devel)
+    ls /usr/lib/postgresql/*/bin/initdb >/dev/null 2>&1 || need+=(postgresql)
+    python3 -c 'import pyftpdlib' 2>/dev/null || need+=(python3-pyftpdlib)
+    [ ${#need[@]} -eq 0 ] && return 0
+    if [ "$(id -u)" != 0 ]; then
+        echo "missing packages: ${need[*]} (run as root to install them)" >&2
+        exit 1
+    fi
+    apt-get update -q
+    DEBIAN_FRONTEND=noninteractive apt-get install -y -q "${need[@]}"
+}
+
+build() {
+    dotnet build "$ROOT/Enterprise.sln" -nologo -v q "$@"
+}
+
+start_standins() {
+    mkdir -p "$RUN"
+}
+
+stop_standins() {
+    :
+}
+
+case "${1:-start}" in
+    test)
+        install_packages
+        build
+        start_standins
+        trap stop_standins EXIT
+        xvfb-run -a dotnet test "$ROOT/tests/Tests.csproj" --no-build -nologo
+        ;;
+    start)
+        install_packages
+        build
+        prog=${2:-Update}
+        start_standins
+        trap stop_standins EXIT
+        cd "$ROOT/bin"
+        if [ -n "${DISPLAY:-}" ]; then
+            mono "$prog.exe" "${@:3}"
+        else
+            xvfb-run -a mono "$prog.exe" "${@:3}"
+        fi
+        ;;
+    *)
+        sed -n '2,4p' "$0"
+        exit 2
+        ;;
+esac
