@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using Lib;
-using Lib.Datum;
+using static Lib.Datum;
 
 namespace Loan
 {

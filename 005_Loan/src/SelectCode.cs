@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Lib.Datum;
+using static Lib.Datum;
 
 using Lib;
 

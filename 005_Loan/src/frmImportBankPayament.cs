@@ -11,7 +11,7 @@ using System.Data.SqlClient;
 using System.Xml.Xsl;
 using Telerik.WinControls;
 using Lib.Permission;
-using Components.CMP;
+using static Components.CMP;
 using Accounting;
 using Components;
 using Telerik.WinControls.UI;

@@ -8,7 +8,7 @@ using Components;
 using Lib;
 using System.Windows.Forms;
 using Str = A.StringTable;
-using Lib.Datum;
+using static Lib.Datum;
 using System.Collections.Generic;
 
 

@@ -5,7 +5,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using Lib;
-using Lib.Login;
+using static Lib.Login;
 using Components;
 
 namespace Salary

@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Lib;
 using Accounting;
-using Lib.Datum;
+using static Lib.Datum;
 
 namespace Salary
 {

@@ -30,7 +30,7 @@ namespace Salary
             spCenter_ComboTableAdapter.Fill(dsDutyList.spCenter_Combo, 1);
 
             tbDate1.Date = Util.xUserStartDate;
-            tbDate2.Date = Util.xUserLastDate;
+            tbDate2.Date = Util.xUserEndDate;
         }
         void ClearDetails(object sender, EventArgs e)
         {

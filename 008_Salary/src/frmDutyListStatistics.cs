@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using Accounting;
 using AccountingGold;
 using Lib;
-using Lib.Datum;
+using static Lib.Datum;
 using FastReport;
 using Components;
 
@@ -516,7 +516,7 @@ namespace Salary
             #region Dates
             // The user's date range replaces the designer's placeholder text.
             tbDate1.Date = Lib.Util.xUserStartDate;
-            tbDate2.Date = Lib.Util.xUserLastDate;
+            tbDate2.Date = Lib.Util.xUserEndDate;
             #endregion
         }
 

@@ -8,7 +8,7 @@ using System.IO;
 using IWshRuntimeLibrary;
 using Ionic.Zip;
 using Lib;
-using Lib.Datum.Organ;
+using static Lib.Datum.Organ;
 using Lib.Globalization;
 using File = System.IO.File;
 
@@ -684,7 +684,7 @@ namespace Startup
                             select 0, 'xCompanyName', '" + tbCompany.Text.Replace("'", "''") + @"',1      union
                             select 0, 'xPeriod_', '" + xPeriod_ + @"',0  union
                             select 0, 'xCurPeriodStartDate', '" + CurYear + @"/01/01',0  union
-                            select 0, 'xCurPeriodEndDate', '" + CurYear + @"/01/01',0  union
+                            select 0, 'xCurPeriodEndDate', '" + CurYear + @"/12/29',0  union
                             select 0, 'xUserStartDate', '" + CurYear + @"/01/01',0  union
                             select 0, 'xUserEndDate', '" + CurYear + @"/01/01',0  union
                             select 0, 'xPeriodName', 'دوره مالي " + CurYear + @"',0  

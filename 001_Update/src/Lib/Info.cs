@@ -24,7 +24,23 @@ namespace Lib
             Simple,
             Medium,
             Professional,
-            Full
+            Full,
+            /// <summary>
+            /// The "Backup" command-line mode (shows a backup file): the same mode as Backup.
+            /// </summary>
+            Test = Backup,
+            /// <summary>
+            /// Licence kind saved with a connection made by the setup wizard (no dongle read).
+            /// Negative like the modes above, so it fails every licence check.
+            /// </summary>
+            NoDongle = -3,
+            /// <summary>
+            /// Form modes given to frmBase.ShowEditionMode (view, new, period), not licence
+            /// levels: negative so the licence thresholds stay as they are.
+            /// </summary>
+            View = -4,
+            New = -5,
+            Peroid = -6
         }
 
         /// <summary>
