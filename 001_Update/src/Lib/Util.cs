@@ -73,8 +73,11 @@ namespace Lib
             get { return AppPath + @"\Reports\"; }
         }
 
-        /// <summary>Separator of the entries of an Excel column map.</summary>
-        public const char MooChar = '~';
+        /// <summary>
+        /// The mu separator: between code and name in a code + name cell (Components split at
+        /// 'µ'), and between the entries of an Excel column map.
+        /// </summary>
+        public const char MooChar = 'µ';
 
         /// <summary>
         /// Reads the session of user on the logged-in company database.
@@ -146,7 +149,7 @@ namespace Lib
         /// </summary>
         public static string GetMerge(string Code, string Name)
         {
-            return Code + " - " + Name;
+            return Code + MooChar + Name;
         }
 
         /// <summary>
