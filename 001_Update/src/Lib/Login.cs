@@ -50,6 +50,9 @@ namespace Lib
                 return false;
             CrdBase = crd;
             Util.Load(Convert.ToInt32(dt.Rows[0]["x_"]));
+            // The salary forms parse CrdBase.Period as the fiscal year.
+            if (string.IsNullOrEmpty(crd.Period))
+                crd.Period = Util.xCurYear;
             return true;
         }
     }
