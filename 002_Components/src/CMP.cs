@@ -35,7 +35,11 @@ namespace Components
 			DigitalWithdivision,
 			DigitalWithDecimalPoint,
 			DigitalOnly,
-			DigitalWithDecimalDevision
+			DigitalWithDecimalDevision,
+			// Names the modules set: no filter (as AllKeys) unless they name a digit mode.
+			None, All, Text, TextInput, EnglishInput, TextWithNumber, NormalPress, Default, Ignore, NO,
+			OnKeyPlus, Enter2Click, Enter2Shift,
+			Number = DigitalOnly
 		}
 
 		public static int RowTemplateHeight = 26;

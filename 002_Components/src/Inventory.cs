@@ -848,6 +848,10 @@ namespace Components
             ReadOnlyText,
             ReadOnlyButton,
             ReadOnlyTextAndButton,
+            // Names used by the grid cell and the modules for the modes above.
+            Normal = EnableTextAndButton,
+            Enable = EnableTextAndButton,
+            OnleEditting = ReadOnlyButton,
         }
 
         public void renderControl()

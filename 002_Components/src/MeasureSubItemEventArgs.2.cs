@@ -7,7 +7,7 @@ namespace Components
     /// Data passed to MeasureSubItemEventHandler: the Graphics to measure with and the item's index
     /// and size.
     /// </summary>
-    public class MeasureSubItemEventArgs : EventArgs
+    public partial class MeasureSubItemEventArgs
     {
         public Graphics DrawingObject;
         public uint Index;

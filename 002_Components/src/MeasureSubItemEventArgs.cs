@@ -7,7 +7,7 @@ namespace Components
     /// Measure arguments that carry a sub-item index beside the item index. The four-argument
     /// constructor also passes an initial item height.
     /// </summary>
-    public class MeasureSubItemEventArgs : MeasureItemEventArgs
+    public partial class MeasureSubItemEventArgs : MeasureItemEventArgs
     {
         protected int subIndex ;
 

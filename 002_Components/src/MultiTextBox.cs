@@ -3,7 +3,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
-using CMP;
+using static Components.CMP;
 
 
 namespace Components

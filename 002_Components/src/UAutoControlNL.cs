@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using CMP;
+using static Components.CMP;
 
 namespace Components
 {

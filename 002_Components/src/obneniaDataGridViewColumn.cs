@@ -14,9 +14,9 @@ namespace Components
         }
 
         [Browsable(false)]
-        [DefaultValue(BELNEREN.CellKeyPress.AllKeys)]
-        private BELNEREN.CellKeyPress cellKeyPress;
-        public BELNEREN.CellKeyPress CellKeyPress
+        [DefaultValue(CMP.CellKeyPress.AllKeys)]
+        private CMP.CellKeyPress cellKeyPress;
+        public CMP.CellKeyPress CellKeyPress
         {
             get { return this.cellKeyPress; }
             set { this.cellKeyPress = value; }

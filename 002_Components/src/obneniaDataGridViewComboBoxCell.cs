@@ -4,7 +4,7 @@ using System.Data;
 using System.Windows.Forms;
 using sword;
 using Telerik.WinControls.UI;
-using CMP;
+using static Components.CMP;
 
 namespace Components
 {

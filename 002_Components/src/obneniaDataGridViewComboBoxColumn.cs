@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Data;
-using CMP;
+using static Components.CMP;
 
 namespace Components
 {

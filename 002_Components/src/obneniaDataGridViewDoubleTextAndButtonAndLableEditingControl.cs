@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 
+using EnableMode = Components.TextAndButtonAndLabelControl.EnableMode;
 namespace Components
 {
     /// <summary>

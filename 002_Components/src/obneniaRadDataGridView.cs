@@ -3,7 +3,7 @@
 using System;
 using System.Windows.Forms;
 using System.ComponentModel;
-using CMP;
+using static Components.CMP;
 using Telerik.WinControls.UI;
 using System.Collections.Generic;
 using System.Data;
