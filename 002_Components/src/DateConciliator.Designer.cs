@@ -150,6 +150,7 @@ namespace Components
             this.cmnCurPeriod.Name = "cmnCurPeriod";
             this.cmnCurPeriod.Size = new System.Drawing.Size(127, 22);
             this.cmnCurPeriod.Text = "دوره جاری";
+            this.cmnCurPeriod.Click += new System.EventHandler(this.cmnCurPeriod_Click);
             
  
             // 

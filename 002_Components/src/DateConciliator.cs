@@ -43,8 +43,12 @@ namespace Components
 
         private void btnYear_Click(object sender, EventArgs e)
         {
-           
-
+            // Spans every year, as the "century" item does, keeping the months and days.
+            if (Datetb1 != null && Datetb2 != null)
+            {
+                Datetb1.tbYear.Text = "0001";
+                Datetb2.tbYear.Text = "1499";
+            }
         }
 
         private void btnMonth_Click(object sender, EventArgs e)
@@ -107,6 +111,12 @@ namespace Components
         {
             // The menu opens at btnYear's left offset, measured within the clicked button.
             cmnDateSetter.Show((Button)sender, new System.Drawing.Point(btnYear.Left , ((Button)sender).Location.Y));
+        }
+
+        private void cmnCurPeriod_Click(object sender, EventArgs e)
+        {
+            tb1.Date = CMP.xStartPeriod;
+            tb2.Date = CMP.xEndPeriod;
         }
 
         private void cmnAllDate_Click(object sender, EventArgs e)

@@ -820,6 +820,8 @@ namespace Components
         protected override void OnTextChanged(EventArgs e)
         {
             base.OnTextChanged(e);
+            // Tells the grid that the cell changed, so it commits the editor's value.
+            EditingControlValueChanged = true; if (EditingControlDataGridView != null) EditingControlDataGridView.NotifyCurrentCellDirty(true);
 
             // Re-applies Text whenever the text box differs from the first part of the combined
             // value.

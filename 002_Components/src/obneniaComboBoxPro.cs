@@ -337,7 +337,7 @@ namespace Components
             // Arabic kaf and yeh are mapped to their Persian forms, so both spellings match the
             // rows.
             k = k.Replace('ك', 'ک').Replace('ي', 'ی');
-            Fomated1 = k.Replace('ك', 'ک').Replace('ی', 'ی');
+            Fomated1 = k.Replace('ك', 'ک').Replace('ی', 'ى');
             int CurntPos = SelectionStart;
             
 

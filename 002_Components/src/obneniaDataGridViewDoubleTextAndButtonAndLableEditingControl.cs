@@ -117,6 +117,8 @@ namespace Components
         {
             
             base.OnTextChanged(e);
+            // Tells the grid that the cell changed, so it commits the editor's value.
+            EditingControlValueChanged = true; if (EditingControlDataGridView != null) EditingControlDataGridView.NotifyCurrentCellDirty(true);
             // Setting Text to itself makes the base control refresh the code box when it no longer
             // matches the first part.
             if (textbox1.Text != Text.Split(new char[] { 'µ' })[0])

@@ -142,6 +142,8 @@ namespace Components
         protected override void OnTextChanged(EventArgs e)
         {
             base.OnTextChanged(e);
+            // Tells the grid that the cell changed, so it commits the editor's value.
+            EditingControlValueChanged = true; if (EditingControlDataGridView != null) EditingControlDataGridView.NotifyCurrentCellDirty(true);
             // Keeps the inner text box in step with Text; the comparison stops the two from
             // updating each other in an endless loop.
             if (textbox1.Text != this.Text)

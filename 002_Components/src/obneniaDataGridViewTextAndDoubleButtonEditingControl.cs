@@ -120,6 +120,8 @@ namespace Components
         protected override void OnTextChanged(EventArgs e)
         {
             base.OnTextChanged(e);
+            // Tells the grid that the cell changed, so it commits the editor's value.
+            EditingControlValueChanged = true; if (EditingControlDataGridView != null) EditingControlDataGridView.NotifyCurrentCellDirty(true);
             // The equality check stops the loop in which the cell's tb_TextChange copies the inner
             // text back to this control.
             if (textbox1.Text != Text)

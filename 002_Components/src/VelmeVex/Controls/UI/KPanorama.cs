@@ -30,6 +30,7 @@ namespace VelmeVex.Controls.UI
             MouseWheelBehavior = PanoramaMouseWheelBehavior.Scroll;
             ScrollBarAlignment = HorizontalScrollAlignment.Bottom;
             Layout += new LayoutEventHandler(KPanorama_Layout);
+            PrepareTitleBar(); PrepareHeader(); PrepareSearchBar(); PrepareLoginBar();
         }
 
         public string UserName { set { UserLabel.Text = value; } }
