@@ -102,7 +102,8 @@ namespace Components
         /// <summary>
         /// The year box keeps its own back color while read-only.
         /// </summary>
-        public override Color BackColor { get { return base.BackColor; } set { base.BackColor = value; tbDay.BackColor = tbMonth.BackColor = label1.BackColor = label2.BackColor = value; if (!tbYear.ReadOnly) tbYear.BackColor = value; } }
+        // Under Mono the TextBox constructor sets BackColor before the part boxes exist.
+        public override Color BackColor { get { return base.BackColor; } set { base.BackColor = value; if (tbDay == null) return; tbDay.BackColor = tbMonth.BackColor = label1.BackColor = label2.BackColor = value; if (!tbYear.ReadOnly) tbYear.BackColor = value; } }
         #endregion
         protected override void OnSizeChanged(EventArgs e)
         {

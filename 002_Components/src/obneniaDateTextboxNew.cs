@@ -69,6 +69,7 @@ namespace Components
             set
             {
                 base.BackColor = value;
+                if (tbDay == null) return; // under Mono the TextBox constructor sets BackColor before the part boxes exist
                 tbDay.BackColor = tbMonth.BackColor = label1.BackColor = label2.BackColor = value;
                 // A read-only year box keeps its own background.
                 if (!tbYear.ReadOnly) tbYear.BackColor = value;

@@ -72,6 +72,7 @@ namespace Components
 			set
 			{
 				base.BackColor = value;
+				if (tbDay == null) return; // under Mono the TextBox constructor sets BackColor before the part boxes exist
 				tbYear.BackColor = tbMonth.BackColor = tbDay.BackColor = label1.BackColor = label2.BackColor = value;
 			}
 		}

@@ -215,8 +215,12 @@ namespace Telerik.WinControls.UI
         protected override void OnDataSourceChanged(EventArgs e)
         {
             if (MasterTemplate.AutoGenerateColumns && Columns.Count == 0 && DataSource != null)
-                foreach (PropertyDescriptor p in ListBindingHelper.GetListItemProperties(DataSource, DataMember, null))
+            {
+                object list = ListBindingHelper.GetList(DataSource, DataMember);
+                ITypedList typed = list as ITypedList;
+                foreach (PropertyDescriptor p in typed != null ? typed.GetItemProperties(null) : TypeDescriptor.GetProperties(ListBindingHelper.GetListItemType(list)))
                     Columns.Add(new GridViewDataColumn(p.Name));
+            }
             base.OnDataSourceChanged(e);
             ApplyFilter();
         }

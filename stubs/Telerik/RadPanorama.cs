@@ -139,6 +139,7 @@ namespace Telerik.WinControls.UI
             {
                 if (c == GroupsHost || c.Visibility == ElementVisibility.Collapsed) continue;
                 Rectangle r = ChildRect(g, c, Bounds);
+                r.Height = Math.Min(r.Height, c.GetPreferredSize(g).Height);
                 c.Arrange(g, r);
                 top = Math.Max(top, r.Bottom + 10);
             }
