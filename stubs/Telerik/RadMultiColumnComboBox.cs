@@ -33,6 +33,7 @@ namespace Telerik.WinControls.UI
         {
             EditorControl = new RadGridView { ReadOnly = true, SelectionMode = DataGridViewSelectionMode.FullRowSelect, RowHeadersVisible = false, MultiSelect = false };
             EditorControl.MasterTemplate.AllowAddNewRow = false;
+            EditorControl.BindingContext = new BindingContext();
             MultiColumnComboBoxElement = new RadMultiColumnComboBoxElement(EditorControl);
             RootElement.Children.Add(MultiColumnComboBoxElement);
             dropDown.Items.Add(new ToolStripControlHost(EditorControl) { AutoSize = false, Margin = Padding.Empty, Padding = Padding.Empty });
