@@ -1,0 +1,79 @@
+using System;
+using System.Data;
+using System.Globalization;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace Lib
+{
+    /// <summary>
+    /// Reads a spreadsheet into _Maindt through a column map (entries "field,header,type full
+    /// name," joined by Util.MooChar: the sheet's column titled header fills field, converted to
+    /// that type) and shows the rows read; OK hands them to the caller.
+    /// </summary>
+    public class frmImportExcel : Form
+    {
+        /// <summary>The rows read, a column per field of the map.</summary>
+        public DataTable _Maindt = new DataTable();
+
+        readonly string file, map;
+
+        public frmImportExcel(string ExcelFile, string Columns)
+        {
+            file = ExcelFile;
+            map = Columns ?? "";
+            Text = "دريافت از اكسل";
+            RightToLeft = RightToLeft.Yes;
+            StartPosition = FormStartPosition.CenterParent;
+            Size = new System.Drawing.Size(700, 450);
+            DataGridView grid = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, DataSource = _Maindt };
+            FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 34 };
+            Button ok = new Button { Text = "تاييد", DialogResult = DialogResult.OK };
+            Button cancel = new Button { Text = "انصراف", DialogResult = DialogResult.Cancel };
+            buttons.Controls.Add(ok);
+            buttons.Controls.Add(cancel);
+            AcceptButton = ok;
+            CancelButton = cancel;
+            Controls.Add(grid);
+            Controls.Add(buttons);
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            try
+            {
+                Fill();
+            }
+            catch (Exception ex)
+            {
+                MsgLib.Alarm("فايل اكسل خوانده نشد.\n" + ex.Message);
+                DialogResult = DialogResult.Cancel;
+            }
+        }
+
+        /// <summary>Reads the file into _Maindt by the column map.</summary>
+        public void Fill()
+        {
+            DataTable sheet = Excel.Read(file);
+            var columns = map.Split(Util.MooChar).Select(x => x.Split(',')).Where(x => x.Length >= 2 && x[0].Trim() != "")
+                .Select(x => new { Field = x[0].Trim(), Header = x[1].Trim(), Type = x.Length > 2 && x[2].Trim() != "" ? Type.GetType(x[2].Trim()) ?? typeof(string) : typeof(string) })
+                .ToList();
+            _Maindt.Columns.Clear();
+            _Maindt.Rows.Clear();
+            foreach (var c in columns)
+                _Maindt.Columns.Add(c.Field, c.Type);
+            foreach (DataRow r in sheet.Rows)
+            {
+                DataRow n = _Maindt.NewRow();
+                foreach (var c in columns.Where(x => sheet.Columns.Contains(x.Header)))
+                {
+                    string s = Util.FarsiToSystem(r[c.Header].ToString()).Replace(",", "");
+                    if (s != "")
+                        n[c.Field] = c.Type == typeof(string) ? s : Convert.ChangeType(s, c.Type, CultureInfo.InvariantCulture);
+                }
+                _Maindt.Rows.Add(n);
+            }
+        }
+    }
+}

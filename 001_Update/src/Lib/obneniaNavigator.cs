@@ -1,0 +1,635 @@
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.Globalization;
+using System.Linq;
+using System.Windows.Forms;
+using Lib.Permission;
+
+namespace Lib
+{
+    /// <summary>
+    /// The record bar of a data form: moves through the rows of Bindingsrc (or, when GetX is set,
+    /// through the records of MaintblName on the server, one at a time), inserts, edits, saves,
+    /// deletes, refreshes and prints, raising the events the forms handle around each step.
+    /// </summary>
+    public class obneniaNavigator : BindingNavigator
+    {
+        public enum NavigatorDisplayStyle { None, ImageAndText, Image, ImagesOnly, TextOnly, DefaultShow, BtnOnly, Both, AllButton, ALL }
+        public enum NavigatorState { View, OnlyView, Browse, Browser, Search, Master, Idle, EditSaveLoad, Edit, Detail }
+        public enum ShowIOKind { None, No, Import, Export, ALL, OnInsertAndEdit }
+        public enum ExportKind { Excel, MicrosoftExcelPerPage, OnlyGridViewExport }
+        public enum SaveResult { SavedSuccesfully, NonChange, Canceled, Error }
+        public enum CommandKind { New, Save }
+
+        readonly ToolStripButton btnFirst, btnPrevious, btnNext, btnLast, btnInsert, btnEdit, btnSave, btnDelete, btnRefresh,
+            btnPrint, btnSearch, btnRepeat, btnView, btnExport, btnImport;
+        readonly ToolStripLabel lblPosition, lblMessage;
+
+        BindingSource bindingsrc;
+        bool editable;
+        CanUser canUser = new CanUser();
+        NavigatorDisplayStyle displayStyle = NavigatorDisplayStyle.Both;
+        ShowIOKind showIO = ShowIOKind.None;
+        int pageCount, pagePos;
+
+        public obneniaNavigator() : base(false)
+        {
+            btnFirst = Button("اولين", (s, e) => btnFirst_Click(s, e));
+            btnPrevious = Button("قبلي", (s, e) => btnPrevious_Click(s, e));
+            lblPosition = new ToolStripLabel();
+            Items.Add(lblPosition);
+            btnNext = Button("بعدي", (s, e) => btnNext_Click(s, e));
+            btnLast = Button("آخرين", (s, e) => btnLast_Click(s, e));
+            btnInsert = Button("جديد", (s, e) => btnInsert_Click(s, e));
+            btnEdit = Button("ويرايش", (s, e) => btnEdit_Click(s, e));
+            btnSave = Button("ذخيره", (s, e) => btnSave_Click(s, e));
+            btnDelete = Button("حذف", (s, e) => btnDelete_Click(s, e));
+            btnRefresh = Button("بازخواني", (s, e) => btnRefresh_Click(s, e));
+            btnPrint = Button("چاپ", (s, e) => btnPrint_Click(s, e));
+            btnSearch = Button("جستجو", (s, e) => OnSearch?.Invoke(this, e));
+            btnRepeat = Button("تكرار", (s, e) => OnRepeat?.Invoke(this, e));
+            btnView = Button("نمايش", (s, e) => OnView?.Invoke(this, e));
+            btnExport = Button("ارسال به اكسل", (s, e) => Export());
+            btnImport = Button("دريافت", (s, e) => Import());
+            lblMessage = new ToolStripLabel();
+            Items.Add(lblMessage);
+            btnSearch.Available = btnRepeat.Available = btnView.Available = btnExport.Available = btnImport.Available = false;
+            SetEnablityButtons();
+        }
+
+        ToolStripButton Button(string text, EventHandler click)
+        {
+            ToolStripButton b = new ToolStripButton(text) { DisplayStyle = ToolStripItemDisplayStyle.Text };
+            b.Click += click;
+            Items.Add(b);
+            return b;
+        }
+
+        #region events
+        public event CancelEventHandler BeforeInsert, BeforeSave, BeforeEditableChange, OnViewReport, OnSave, BeforeImport;
+        public event EventHandler AfterInsert, AfterSave, AfterEditableChange, AfterPositionChange, AfterRefresh, AfterDelete,
+            OnView, OnSearch, OnRepeat, NavigatorDisplayStyleChange;
+        #endregion
+
+        #region properties set by the designers
+        /// <summary>The rows this navigator moves through and edits.</summary>
+        public BindingSource Bindingsrc
+        {
+            get { return bindingsrc ?? BindingSource; }
+            set
+            {
+                if (bindingsrc != null)
+                    bindingsrc.PositionChanged -= Bindingsrc_PositionChanged;
+                bindingsrc = value;
+                if (bindingsrc != null)
+                    bindingsrc.PositionChanged += Bindingsrc_PositionChanged;
+                SetEnablityButtons();
+            }
+        }
+
+        public DataSet ds { get; set; }
+        public DataGridView GridView { get; set; }
+        public DataGridView ExportGridView { get; set; }
+        public object ExportRadGridView { get; set; }
+        public ExportKind ExportKindFormat { get; set; }
+        public string ExportFilePath { get; set; }
+        /// <summary>The table the server-side paging (GetfxCommand) counts and moves in.</summary>
+        public string MaintblName { get; set; }
+        public string RecordFarsi { get; set; } = "ركورد";
+        public object SelectPrintKey { get; set; }
+        public obneniaNavigator nvgtrDetails { get; set; }
+        public NavigatorState State { get; set; }
+        /// <summary>Sort field of the server-side paging when the caller gives none.</summary>
+        public string Sort { get; set; } = "";
+        public int BtnPading { get; set; }
+        public bool AskBeforeSave { get; set; } = true;
+        public bool AutoSaveAndInsertNewRowOnLastRow { get; set; }
+        public bool btnInsertIsClickedNow { get; set; }
+        public bool GridViewIsReadOnly { get; set; }
+        public bool NotWorkInGrid { get; set; }
+        public bool CheckBeforeArticlePermission { get; set; }
+        public bool? CheckDeleteLastArticle { get; set; }
+
+        public string LableMessage
+        {
+            get { return lblMessage.Text; }
+            set { lblMessage.Text = value; }
+        }
+
+        public NavigatorDisplayStyle ButtonsDisplayStyle
+        {
+            get { return displayStyle; }
+            set
+            {
+                displayStyle = value;
+                NavigatorDisplayStyleChange?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        /// <summary>What the user may do here; the buttons follow it.</summary>
+        public CanUser CanUser
+        {
+            get { return canUser; }
+            set
+            {
+                canUser = value ?? new CanUser();
+                SetEnablityButtons();
+            }
+        }
+
+        public bool EnableFirst { get { return btnFirst.Enabled; } set { btnFirst.Enabled = value; } }
+        public bool EnablePrevious { get { return btnPrevious.Enabled; } set { btnPrevious.Enabled = value; } }
+        public bool EnableNext { get { return btnNext.Enabled; } set { btnNext.Enabled = value; } }
+        public bool EnableLast { get { return btnLast.Enabled; } set { btnLast.Enabled = value; } }
+        public bool EnableInsert { get { return btnInsert.Enabled; } set { btnInsert.Enabled = value; } }
+        public bool EnableEdit { get { return btnEdit.Enabled; } set { btnEdit.Enabled = value; } }
+        public bool EnableSave { get { return btnSave.Enabled; } set { btnSave.Enabled = value; } }
+        public bool EnableDelete { get { return btnDelete.Enabled; } set { btnDelete.Enabled = value; } }
+        public bool EnableRefresh { get { return btnRefresh.Enabled; } set { btnRefresh.Enabled = value; } }
+        public bool EnablePrint { get { return btnPrint.Enabled; } set { btnPrint.Enabled = value; } }
+        public bool EnableOnView { get { return btnView.Enabled; } set { btnView.Enabled = value; } }
+
+        public bool ShowPrint { get { return btnPrint.Available; } set { btnPrint.Available = value; } }
+        public bool ShowSearch { get { return btnSearch.Available; } set { btnSearch.Available = value; } }
+        public bool ShowDelete { get { return btnDelete.Available; } set { btnDelete.Available = value; } }
+        public bool ShowEdit { get { return btnEdit.Available; } set { btnEdit.Available = value; } }
+        public bool ShowInsert { get { return btnInsert.Available; } set { btnInsert.Available = value; } }
+        public bool ShowRefresh { get { return btnRefresh.Available; } set { btnRefresh.Available = value; } }
+        public bool ShowSave { get { return btnSave.Available; } set { btnSave.Available = value; } }
+        public bool ShowRepeat { get { return btnRepeat.Available; } set { btnRepeat.Available = value; } }
+        public bool ShowCount { get { return lblPosition.Available; } set { lblPosition.Available = value; } }
+
+        public bool ShowNavigationButtons
+        {
+            get { return btnFirst.Available; }
+            set { btnFirst.Available = btnPrevious.Available = btnNext.Available = btnLast.Available = value; }
+        }
+
+        /// <summary>Which of the spreadsheet export/import buttons are shown.</summary>
+        public ShowIOKind ShowIObuttons
+        {
+            get { return showIO; }
+            set
+            {
+                showIO = value;
+                btnExport.Available = value == ShowIOKind.Export || value == ShowIOKind.ALL || value == ShowIOKind.OnInsertAndEdit;
+                btnImport.Available = value == ShowIOKind.Import || value == ShowIOKind.ALL || value == ShowIOKind.OnInsertAndEdit;
+            }
+        }
+        #endregion
+
+        #region data
+        /// <summary>The organs of the form; refresh and the organ save path use them.</summary>
+        public Datum.Organs pdats { get; set; } = new Datum.Organs();
+
+        /// <summary>A column of the current row (DBNull when there is none).</summary>
+        public object this[string column]
+        {
+            get
+            {
+                DataRowView drv = Bindingsrc?.Current as DataRowView;
+                return drv == null ? DBNull.Value : drv[column];
+            }
+            set
+            {
+                DataRowView drv = Bindingsrc?.Current as DataRowView;
+                if (drv != null)
+                    drv[column] = value ?? DBNull.Value;
+            }
+        }
+
+        /// <summary>Editing mode: the grid and the form's controls follow it.</summary>
+        public bool Editable
+        {
+            get { return editable; }
+            set
+            {
+                if (value == editable)
+                    return;
+                CancelEventArgs e = new CancelEventArgs();
+                BeforeEditableChange?.Invoke(this, e);
+                if (e.Cancel)
+                    return;
+                editable = value;
+                if (GridView != null && !NotWorkInGrid)
+                    GridView.ReadOnly = !value || GridViewIsReadOnly;
+                SetEnablityButtons();
+                AfterEditableChange?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        public SaveResult SaveStatus { get; private set; } = SaveResult.NonChange;
+        /// <summary>True while a save started by the save button runs.</summary>
+        public bool btnSaveClicked { get; private set; }
+
+        public void EndEdit()
+        {
+            if (GridView != null && GridView.IsCurrentCellInEditMode)
+                GridView.EndEdit();
+            Bindingsrc?.EndEdit();
+        }
+
+        /// <summary>Empties the table behind Bindingsrc.</summary>
+        public void Clear()
+        {
+            Table()?.Clear();
+        }
+
+        DataTable Table()
+        {
+            BindingSource bs = Bindingsrc;
+            if (bs == null)
+                return null;
+            DataView view = bs.List as DataView;
+            return view?.Table;
+        }
+
+        bool HasChanges()
+        {
+            if (ds != null)
+                return ds.HasChanges();
+            DataTable t = Table();
+            return t != null && t.GetChanges() != null;
+        }
+
+        public void RefreshTable(string TableName)
+        {
+            RefreshTable(new[] { TableName });
+        }
+
+        /// <summary>Fills again the organs of these tables, keeping the position where it can.</summary>
+        public void RefreshTable(string[] TableNames)
+        {
+            int pos = Bindingsrc?.Position ?? -1;
+            foreach (string name in TableNames)
+                pdats[name].RefreshTable();
+            if (Bindingsrc != null && pos >= 0 && pos < Bindingsrc.Count)
+                Bindingsrc.Position = pos;
+        }
+        #endregion
+
+        #region server-side paging
+        /// <summary>
+        /// Loads one record of MaintblName by a move code (AccessMode); set by the paging forms.
+        /// </summary>
+        public Action<int> GetX;
+        /// <summary>Id of the record loaded in paging mode.</summary>
+        public int? Curx_ { get; set; }
+        /// <summary>Set by GetX before it gives Count and Position.</summary>
+        public bool DurringFillPosition { get; set; }
+
+        public int Count
+        {
+            get { return GetX != null ? pageCount : Bindingsrc?.Count ?? 0; }
+            set { pageCount = value; }
+        }
+
+        /// <summary>1-based position among the records in paging mode; the BindingSource's position otherwise.</summary>
+        public int Position
+        {
+            get { return GetX != null ? pagePos : Bindingsrc?.Position ?? -1; }
+            set
+            {
+                if (GetX != null || DurringFillPosition)
+                {
+                    pagePos = value;
+                    DurringFillPosition = false;
+                }
+                else if (Bindingsrc != null)
+                    Bindingsrc.Position = value;
+            }
+        }
+
+        /// <summary>
+        /// SQL giving one row (xCount, xPos, x_): how many records of MaintblName match Where, and
+        /// the position and id of the record that Move leads to from the record CurrentId, in the
+        /// order Order ("Order by ..." or a field name; else Sort, then x_).
+        /// </summary>
+        public string GetfxCommand(string Where, string Order, int Move, string CurrentId, string Value)
+        {
+            string order = (Order ?? "").Trim();
+            if (order.StartsWith("order by", StringComparison.OrdinalIgnoreCase))
+                order = order.Substring(8).Trim();
+            else
+                order = string.IsNullOrEmpty(Sort) ? "x_" : Sort;
+            if (!order.Split(',').Any(f => f.Trim() == "x_"))
+                order += ", x_";
+            int cur;
+            if (!int.TryParse(CurrentId, NumberStyles.Integer, CultureInfo.InvariantCulture, out cur))
+                cur = -1;
+            string where = string.IsNullOrEmpty(Where) ? "1 = 1" : Where;
+            const string p = "(select xPos from r where x_ = " + "{0})";
+            string pos = string.Format(p, cur);
+            string target;
+            switch ((AccessMode)Move)
+            {
+                case AccessMode.First:
+                    target = "1";
+                    break;
+                case AccessMode.Last:
+                    target = "c.xCount";
+                    break;
+                case AccessMode.Previous:
+                    target = "case when " + pos + " is null then 1 when " + pos + " > 1 then " + pos + " - 1 else 1 end";
+                    break;
+                case AccessMode.Next:
+                    target = "case when " + pos + " is null then c.xCount when " + pos + " < c.xCount then " + pos + " + 1 else c.xCount end";
+                    break;
+                default:
+                    target = "coalesce(" + pos + ", c.xCount)";
+                    break;
+            }
+            return "with r as (select x_, row_number() over (order by " + order + ") as xPos from " + MaintblName + " where (" + where + ")), " +
+                   "c as (select count(*) as xCount from r) " +
+                   "select c.xCount, coalesce(t.xPos, 0) as xPos, t.x_ from c left join r t on t.xPos = " + target;
+        }
+
+        public void SetPositionLable()
+        {
+            int count = Count, pos = GetX != null ? pagePos : (Bindingsrc?.Position ?? -1) + 1;
+            lblPosition.Text = RecordFarsi + " " + pos + (CountItemFormat ?? " / ") + count;
+        }
+
+        /// <summary>The buttons as the position, the editing mode and CanUser allow.</summary>
+        public void SetEnablityButtons()
+        {
+            if (btnLast == null)
+                return;
+            int count = Count, pos = GetX != null ? pagePos : (Bindingsrc?.Position ?? -1) + 1;
+            btnFirst.Enabled = btnPrevious.Enabled = pos > 1;
+            btnNext.Enabled = btnLast.Enabled = pos < count;
+            btnInsert.Enabled = canUser.CanInsert;
+            btnEdit.Enabled = editable || (canUser.CanUpdate && count > 0);
+            btnSave.Enabled = editable;
+            btnDelete.Enabled = canUser.CanDelete && count > 0;
+            btnPrint.Enabled = canUser.CanPrint;
+            btnRefresh.Enabled = true;
+        }
+
+        void Bindingsrc_PositionChanged(object sender, EventArgs e)
+        {
+            SetPositionLable();
+            SetEnablityButtons();
+            AfterPositionChange?.Invoke(this, EventArgs.Empty);
+        }
+        #endregion
+
+        #region buttons
+        void MoveTo(AccessMode move)
+        {
+            if (GuarantySave() == SaveResult.Canceled)
+                return;
+            if (GetX != null)
+            {
+                GetX((int)move);
+                return;
+            }
+            BindingSource bs = Bindingsrc;
+            if (bs == null)
+                return;
+            switch (move)
+            {
+                case AccessMode.First: bs.MoveFirst(); break;
+                case AccessMode.Previous: bs.MovePrevious(); break;
+                case AccessMode.Next: bs.MoveNext(); break;
+                case AccessMode.Last: bs.MoveLast(); break;
+            }
+        }
+
+        public void btnFirst_Click(object sender, EventArgs e) { MoveTo(AccessMode.First); }
+        public void btnPrevious_Click(object sender, EventArgs e) { MoveTo(AccessMode.Previous); }
+        public void btnNext_Click(object sender, EventArgs e) { MoveTo(AccessMode.Next); }
+        public void btnLast_Click(object sender, EventArgs e) { MoveTo(AccessMode.Last); }
+
+        /// <summary>Adds a row (BeforeInsert may cancel it) and starts editing it.</summary>
+        public void btnInsert_Click(object sender, EventArgs e)
+        {
+            if (!canUser.CanInsert || Bindingsrc == null)
+                return;
+            CancelEventArgs ce = new CancelEventArgs();
+            BeforeInsert?.Invoke(this, ce);
+            if (ce.Cancel)
+                return;
+            Editable = true;
+            if (!editable)
+                return;
+            EndEdit();
+            btnInsertIsClickedNow = true;
+            Bindingsrc.AddNew();
+            SetPositionLable();
+            SetEnablityButtons();
+            AfterInsert?.Invoke(this, EventArgs.Empty);
+            if (GridView != null && GridView.Visible && !NotWorkInGrid)
+                GridView.Focus();
+        }
+
+        /// <summary>Starts editing; a second click ends it, saving the changes first.</summary>
+        public void btnEdit_Click(object sender, EventArgs e)
+        {
+            if (!editable)
+            {
+                if (canUser.CanUpdate)
+                    Editable = true;
+            }
+            else if (GuarantySave() != SaveResult.Canceled)
+                Editable = false;
+        }
+
+        public void btnSave_Click(object sender, EventArgs e)
+        {
+            btnSaveClicked = true;
+            try
+            {
+                Save();
+            }
+            finally
+            {
+                btnSaveClicked = false;
+            }
+        }
+
+        /// <summary>
+        /// Saves: BeforeSave may cancel; then the form's OnSave handler, or the form's
+        /// UpdateAction (which by default updates the data organs). Then AfterSave, and editing ends.
+        /// </summary>
+        public SaveResult Save()
+        {
+            EndEdit();
+            CancelEventArgs ce = new CancelEventArgs();
+            BeforeSave?.Invoke(this, ce);
+            if (ce.Cancel)
+                return SaveStatus = SaveResult.Canceled;
+            if (!HasChanges() && OnSave == null && !btnInsertIsClickedNow)
+            {
+                SaveStatus = SaveResult.NonChange;
+                Editable = false;
+                return SaveStatus;
+            }
+            if (!Persist(ce))
+                return SaveStatus;
+            SaveStatus = SaveResult.SavedSuccesfully;
+            btnInsertIsClickedNow = false;
+            AfterSave?.Invoke(this, EventArgs.Empty);
+            Editable = false;
+            SetPositionLable();
+            SetEnablityButtons();
+            frmBase form = FindForm() as frmBase;
+            if (form != null && form.AutoInsertAfterSave)
+                btnInsert_Click(this, EventArgs.Empty);
+            return SaveStatus;
+        }
+
+        bool Persist(CancelEventArgs ce)
+        {
+            try
+            {
+                if (OnSave != null)
+                {
+                    OnSave(this, ce);
+                    if (ce.Cancel)
+                    {
+                        SaveStatus = SaveResult.Canceled;
+                        return false;
+                    }
+                }
+                else
+                {
+                    frmBase form = FindForm() as frmBase;
+                    CommandKind kind = btnInsertIsClickedNow ? CommandKind.New : CommandKind.Save;
+                    if (!(form != null ? form.UpdateAction(kind) : UpdateOrgans()))
+                    {
+                        SaveStatus = SaveResult.Canceled;
+                        return false;
+                    }
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                MsgLib.Alarm("ذخيره انجام نشد.\n" + ex.Message);
+                SaveStatus = SaveResult.Error;
+                return false;
+            }
+        }
+
+        /// <summary>Saves every data organ (Organ.IsDataTable) through its adapter.</summary>
+        public bool UpdateOrgans()
+        {
+            foreach (Datum.Organ o in pdats.Where(x => x.IsDataTable))
+                o.Update();
+            return true;
+        }
+
+        /// <summary>
+        /// Before an action that would lose pending changes: saves them (asking first when ask).
+        /// NonChange when there was nothing to save or the user chose not to save.
+        /// </summary>
+        public SaveResult GuarantySave(bool ask = true)
+        {
+            EndEdit();
+            if (!editable && !HasChanges())
+                return SaveResult.NonChange;
+            if (ask && AskBeforeSave && HasChanges())
+            {
+                if (MsgLib.Question("تغييرات ذخيره شود؟") != DialogResult.Yes)
+                {
+                    if (ds != null) ds.RejectChanges(); else Table()?.RejectChanges();
+                    btnInsertIsClickedNow = false;
+                    Editable = false;
+                    return SaveResult.NonChange;
+                }
+            }
+            return Save();
+        }
+
+        /// <summary>Deletes the current row after asking, and saves the delete.</summary>
+        public void btnDelete_Click(object sender, EventArgs e)
+        {
+            if (!canUser.CanDelete || Bindingsrc == null || Bindingsrc.Current == null)
+                return;
+            if (MsgLib.Question("ركورد جاري حذف شود؟") != DialogResult.Yes)
+                return;
+            Bindingsrc.RemoveCurrent();
+            AfterDelete?.Invoke(this, EventArgs.Empty);
+            if (OnSave == null && Persist(new CancelEventArgs()))
+            {
+                SaveStatus = SaveResult.SavedSuccesfully;
+                Editable = false;
+            }
+            SetPositionLable();
+            SetEnablityButtons();
+        }
+
+        /// <summary>Reloads the data (the current record in paging mode, every organ otherwise).</summary>
+        public void btnRefresh_Click(object sender, EventArgs e)
+        {
+            if (GuarantySave() == SaveResult.Canceled)
+                return;
+            if (GetX != null)
+                GetX((int)AccessMode.Current);
+            else
+                RefreshTable(pdats.Select(x => x.TableName).ToArray());
+            AfterRefresh?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Prints through the form: it picks the report, the form's OnViewReport handlers give it
+        /// data and parameters (and may cancel), then the report is shown.
+        /// </summary>
+        public void btnPrint_Click(object sender, EventArgs e)
+        {
+            if (!canUser.CanPrint)
+                return;
+            EndEdit();
+            frmBase form = FindForm() as frmBase;
+            form?.PrintReport(this, ce => OnViewReport?.Invoke(this, ce));
+        }
+
+        /// <summary>Writes the export grid (or the navigator's grid) to a spreadsheet file the user names.</summary>
+        void Export()
+        {
+            DataGridView grid = ExportGridView ?? GridView;
+            if (grid == null)
+                return;
+            string path = ExportFilePath;
+            if (string.IsNullOrEmpty(path))
+            {
+                using (SaveFileDialog d = new SaveFileDialog { Filter = "Excel File (*.xlsx)|*.xlsx" })
+                {
+                    if (d.ShowDialog() != DialogResult.OK)
+                        return;
+                    path = d.FileName;
+                }
+            }
+            Excel.Export(grid, path);
+        }
+
+        /// <summary>Fills the navigator's grid from a spreadsheet file (BeforeImport may cancel).</summary>
+        void Import()
+        {
+            CancelEventArgs ce = new CancelEventArgs();
+            BeforeImport?.Invoke(this, ce);
+            if (ce.Cancel || GridView == null || Bindingsrc == null)
+                return;
+            using (OpenFileDialog d = new OpenFileDialog { Filter = "Excel File (*.xlsx)|*.xlsx" })
+            {
+                if (d.ShowDialog() != DialogResult.OK)
+                    return;
+                Editable = true;
+                if (!editable)
+                    return;
+                DataTable read = Excel.Read(d.FileName);
+                foreach (DataRow r in read.Rows)
+                {
+                    DataRowView drv = (DataRowView)Bindingsrc.AddNew();
+                    foreach (DataGridViewColumn c in GridView.Columns)
+                        if (!c.ReadOnly && c.DataPropertyName != "" && read.Columns.Contains(c.HeaderText) && r[c.HeaderText] != DBNull.Value)
+                            drv[c.DataPropertyName] = r[c.HeaderText];
+                    drv.EndEdit();
+                }
+            }
+        }
+        #endregion
+    }
+}
