@@ -20,7 +20,7 @@ namespace Components {
             try {
                 EditingText = (this.Value ?? "").ToString();
             } catch { EditingText = null; }
-            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            if (!MonoRuntime.IsMono) base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
             obneniaDataGridViewDateTextBoxProEditingControl ctl = this.DataGridView.EditingControl as obneniaDataGridViewDateTextBoxProEditingControl;
            
         }

@@ -116,7 +116,7 @@ namespace Components
                 Text = null;
             }
 
-            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            if (!MonoRuntime.IsMono) base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
             obneniaDataGridViewTextAndButtonEditingControl ctl = this.DataGridView.EditingControl as obneniaDataGridViewTextAndButtonEditingControl;
             obneniaDataGridViewTextAndButtonColumn col = (this.OwningColumn as obneniaDataGridViewTextAndButtonColumn);
             
