@@ -12,7 +12,7 @@ namespace Lib
     /// The session's values (read after login from _registry and tPeriod) and small helpers.
     /// Dates are Persian calendar text "yyyy/MM/dd".
     /// </summary>
-    public static class Util
+    public static partial class Util
     {
         /// <summary>Logged-in user, -1 while nobody is logged in.</summary>
         public static int xCurUser_ = -1;
@@ -103,6 +103,7 @@ namespace Lib
             xCurPeriodEndDate = Registery.Read("xCurPeriodEndDate", user);
             if (xCurPeriodEndDate == "" && r != null)
                 xCurPeriodEndDate = r["xEndDate"].ToString().Trim();
+            SetComponents();
         }
 
         static int ToInt(string s, int def)
