@@ -17,6 +17,7 @@ install_packages() {
     [ -e /usr/lib/libgdiplus.so ] || [ -e /usr/lib/libgdiplus.so.0 ] || ls /usr/lib/*/libgdiplus.so* >/dev/null 2>&1 || need+=(libgdiplus)
     [ -e /usr/lib/mono/4.5/System.Data.dll ] || need+=(mono-devel)
     ls /usr/lib/postgresql/*/bin/initdb >/dev/null 2>&1 || need+=(postgresql)
+    ls /etc/gss/mech.d/*ntlmssp* >/dev/null 2>&1 || need+=(gss-ntlmssp)
     python3 -c 'import pyftpdlib' 2>/dev/null || need+=(python3-pyftpdlib)
     [ ${#need[@]} -eq 0 ] && return 0
     if [ "$(id -u)" != 0 ]; then
@@ -33,10 +34,33 @@ build() {
 
 start_standins() {
     mkdir -p "$RUN"
+    start_sqlserver
 }
 
 stop_standins() {
-    :
+    stop_sqlserver
+}
+
+# PostgreSQL (data and socket in .run/pg, port 55432) and the SQL Server stand-in on 127.0.0.1:1433.
+as_pg() { if [ "$(id -u)" = 0 ]; then runuser -u postgres -- "$@"; else "$@"; fi; }
+start_sqlserver() {
+    PG=$(ls -d /usr/lib/postgresql/*/bin | sort -V | tail -1)
+    mkdir -p "$RUN/pg" "$RUN/sqldata"
+    [ "$(id -u)" = 0 ] && chown postgres "$RUN/pg" && chmod 700 "$RUN/pg"
+    [ -f "$RUN/pg/PG_VERSION" ] || as_pg "$PG/initdb" -D "$RUN/pg" -U postgres --auth=trust -E UTF8 >"$RUN/initdb.log"
+    as_pg "$PG/pg_ctl" -D "$RUN/pg" -l "$RUN/pg/server.log" -w start \
+        -o "-p 55432 -k $RUN/pg -c listen_addresses=127.0.0.1" >/dev/null
+    # Integrated Security: Mono's SqlClient logs in through GSSAPI, which gss-ntlmssp answers from this file.
+    echo "LOCAL:$(id -un):standin" >"$RUN/ntlm_user"
+    export NTLM_USER_FILE=$RUN/ntlm_user
+    PGBIN=$PG dotnet "$ROOT/stubs/SqlServer/bin/SqlServer.dll" "$RUN/sqldata" >"$RUN/sqlserver.log" 2>&1 &
+    echo $! >"$RUN/sqlserver.pid"
+    for _ in $(seq 100); do (: </dev/tcp/127.0.0.1/1433) 2>/dev/null && return 0; sleep 0.2; done
+    echo "SQL Server stand-in did not start, see $RUN/sqlserver.log" >&2; exit 1
+}
+stop_sqlserver() {
+    [ -f "$RUN/sqlserver.pid" ] && kill "$(cat "$RUN/sqlserver.pid")" 2>/dev/null; rm -f "$RUN/sqlserver.pid"
+    [ -f "$RUN/pg/postmaster.pid" ] && as_pg "${PG:-}/pg_ctl" -D "$RUN/pg" -m fast stop >/dev/null || true
 }
 
 case "${1:-start}" in

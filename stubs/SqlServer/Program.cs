@@ -1,0 +1,180 @@
+// Stand-in for SQL Server: a small TDS server on 127.0.0.1:1433 that hands every statement to PostgreSQL
+// (one PostgreSQL database per SQL Server database, objects in schema dbo). Started by run.sh:
+//   dotnet SqlServer.dll <data folder>      (PostgreSQL on 127.0.0.1:55432, user postgres; PGBIN = its bin folder)
+// Backup and data files are plain SQL scripts (pg_dump) that RESTORE and attach run with psql.
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Npgsql;
+
+namespace SqlServer
+{
+    static class Program
+    {
+        public static string DataDir;
+        static string pgBin;
+        const string Host = "127.0.0.1", Port = "55432";
+        /// <summary>Names as the schema scripts and the code write them (lower case -> as written).</summary>
+        public static readonly Dictionary<string, string> CaseMap = new Dictionary<string, string>();
+
+        /// <summary>
+        /// The T-SQL built-ins the project's SQL uses and the server's catalog views, made in template1
+        /// (so in every new database) in schemas tsql and sys, which backups leave out.
+        /// </summary>
+        const string BuiltIns = @"
+CREATE SCHEMA IF NOT EXISTS tsql; CREATE SCHEMA IF NOT EXISTS sys; CREATE SCHEMA IF NOT EXISTS dbo;
+CREATE OR REPLACE FUNCTION tsql.isnull(anycompatible, anycompatible) RETURNS anycompatible LANGUAGE sql IMMUTABLE AS 'SELECT coalesce($1, $2)';
+CREATE OR REPLACE FUNCTION tsql.len(text) RETURNS int LANGUAGE sql IMMUTABLE AS 'SELECT length(rtrim($1))';
+CREATE OR REPLACE FUNCTION tsql.getdate() RETURNS timestamp LANGUAGE sql STABLE AS 'SELECT localtimestamp';
+CREATE OR REPLACE FUNCTION tsql.serverproperty(text) RETURNS text LANGUAGE sql STABLE AS
+  $$SELECT CASE lower($1) WHEN 'productversion' THEN '15.0.2000.5' WHEN 'servername' THEN 'localhost' WHEN 'edition' THEN 'Express Edition' END$$;
+CREATE OR REPLACE FUNCTION tsql.textcat(text, text) RETURNS text LANGUAGE sql IMMUTABLE AS 'SELECT $1 || $2';
+DO $$BEGIN CREATE OPERATOR tsql.+ (LEFTARG = text, RIGHTARG = text, FUNCTION = tsql.textcat); EXCEPTION WHEN duplicate_function THEN NULL; END$$;
+CREATE OR REPLACE VIEW tsql.sysdatabases AS
+  SELECT d.datname::text AS name, d.oid::int AS dbid, shobj_description(d.oid, 'pg_database') AS filename
+  FROM pg_database d WHERE NOT d.datistemplate AND d.datname <> 'postgres';
+CREATE OR REPLACE VIEW sys.databases AS SELECT name, dbid AS database_id FROM tsql.sysdatabases;
+CREATE OR REPLACE VIEW tsql.sysfiles AS
+  SELECT 1 AS fileid, current_database()::text AS name, filename FROM tsql.sysdatabases WHERE name = current_database();
+CREATE OR REPLACE VIEW sys.database_files AS SELECT fileid AS file_id, name, filename AS physical_name, 0 AS type FROM tsql.sysfiles;
+";
+
+        static void Main(string[] args)
+        {
+            DataDir = Path.GetFullPath(args.Length > 0 ? args[0] : "sqldata");
+            pgBin = Environment.GetEnvironmentVariable("PGBIN") ?? "/usr/lib/postgresql/15/bin";
+            Directory.CreateDirectory(DataDir);
+            using (var c = Open("template1")) Exec(c, BuiltIns + "ALTER DATABASE template1 SET search_path = dbo, tsql, public;");
+            if (FindDb("master") == null) CreateDb("master", null);
+            var l = new TcpListener(IPAddress.Loopback, 1433);
+            l.Start();
+            Console.WriteLine("SQL Server stand-in listening on 127.0.0.1:1433");
+            while (true)
+            {
+                var client = l.AcceptTcpClient();
+                new Thread(() => new Session(client).Run()) { IsBackground = true }.Start();
+            }
+        }
+
+        public static NpgsqlConnection Open(string pgDb)
+        {
+            var b = new NpgsqlConnectionStringBuilder { Host = Host, Port = int.Parse(Port), Username = "postgres", Database = pgDb, Pooling = false, CommandTimeout = 0 };
+            var c = new NpgsqlConnection(b.ConnectionString);
+            c.Open();
+            return c;
+        }
+
+        public static void Exec(NpgsqlConnection c, string sql, params (string, object)[] ps)
+        {
+            using var cmd = new NpgsqlCommand(sql, c);
+            foreach (var (n, v) in ps) cmd.Parameters.AddWithValue(n, v ?? DBNull.Value);
+            cmd.ExecuteNonQuery();
+        }
+
+        static string Quote(string n) => "\"" + n.Replace("\"", "\"\"") + "\"";
+
+        /// <summary>The PostgreSQL name of a SQL Server database (names compare case-insensitively), or null.</summary>
+        public static string FindDb(string name)
+        {
+            using var c = Open("postgres");
+            using var cmd = new NpgsqlCommand("SELECT datname FROM pg_database WHERE lower(datname) = lower(@n) AND NOT datistemplate", c);
+            cmd.Parameters.AddWithValue("n", name);
+            return cmd.ExecuteScalar() as string;
+        }
+
+        /// <summary>A path the code gave (perhaps with Windows backslashes) as a path here.</summary>
+        public static string LocalPath(string p) => p.Replace('\\', '/');
+
+        /// <summary>CREATE DATABASE: schema dbo, search_path, and the data file path recorded as the database's comment.</summary>
+        public static void CreateDb(string name, string dataFile)
+        {
+            if (FindDb(name) != null) throw new SqlError(1801, $"Database '{name}' already exists. Choose a different database name.");
+            using var c = Open("postgres");
+            Exec(c, $"CREATE DATABASE {Quote(name)} TEMPLATE template1");
+            Exec(c, $"ALTER DATABASE {Quote(name)} SET search_path = dbo, tsql, public");
+            Exec(c, $"COMMENT ON DATABASE {Quote(name)} IS {Lit(dataFile ?? Path.Combine(DataDir, name + ".mdf"))}");
+        }
+
+        static string Lit(string s) => "'" + s.Replace("'", "''") + "'";
+
+        public static void DropDb(string name)
+        {
+            var pg = FindDb(name) ?? throw new SqlError(3701, $"Cannot drop the database '{name}', because it does not exist or you do not have permission.");
+            using var c = Open("postgres");
+            Exec(c, $"DROP DATABASE {Quote(pg)} WITH (FORCE)");
+        }
+
+        /// <summary>The data file path recorded for a database.</summary>
+        public static string DataFileOf(string pg)
+        {
+            using var c = Open("postgres");
+            using var cmd = new NpgsqlCommand("SELECT shobj_description(oid, 'pg_database') FROM pg_database WHERE datname = @n", c);
+            cmd.Parameters.AddWithValue("n", pg);
+            return cmd.ExecuteScalar() as string ?? Path.Combine(DataDir, pg + ".mdf");
+        }
+
+        /// <summary>BACKUP DATABASE / detach: the database as a plain SQL script, headed by its name.</summary>
+        public static void Dump(string name, string file)
+        {
+            var pg = FindDb(name) ?? throw new SqlError(911, $"Database '{name}' does not exist. Make sure that the name is entered correctly.");
+            file = LocalPath(file);
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(file)));
+            var script = Run("pg_dump", null, "-h", Host, "-p", Port, "-U", "postgres", "--format=plain", "--no-owner", "--no-privileges", "-N", "tsql", "-N", "sys", pg);
+            File.WriteAllText(file, "-- database: " + pg + "\n" + script);
+        }
+
+        /// <summary>The database name a backup or data file holds (its header line, else the file's name).</summary>
+        public static string NameInFile(string file)
+        {
+            file = LocalPath(file);
+            if (!File.Exists(file)) throw new SqlError(3201, $"Cannot open backup device '{file}'. Operating system error 2(The system cannot find the file specified.).");
+            using var r = new StreamReader(file);
+            var first = r.ReadLine() ?? "";
+            return first.StartsWith("-- database: ") ? first.Substring(13).Trim() : Path.GetFileNameWithoutExtension(file);
+        }
+
+        /// <summary>RESTORE / attach: a new database made from a script file.</summary>
+        public static void Load(string name, string file, string dataFile)
+        {
+            file = LocalPath(file);
+            NameInFile(file);
+            var script = File.ReadAllText(file).Replace("\nCREATE SCHEMA dbo;", "\nCREATE SCHEMA IF NOT EXISTS dbo;");
+            lock (CaseMap) TSql.LearnCase(script, CaseMap);
+            CreateDb(name, dataFile == null ? null : LocalPath(dataFile));
+            try
+            {
+                Run("psql", script, "-h", Host, "-p", Port, "-U", "postgres", "-q", "-X", "-v", "ON_ERROR_STOP=1", "-d", FindDb(name));
+            }
+            catch
+            {
+                DropDb(name);
+                throw;
+            }
+        }
+
+        static string Run(string tool, string stdin, params string[] args)
+        {
+            var psi = new ProcessStartInfo(Path.Combine(pgBin, tool), args)
+            { RedirectStandardOutput = true, RedirectStandardError = true, RedirectStandardInput = stdin != null, UseShellExecute = false };
+            using var p = Process.Start(psi);
+            var err = p.StandardError.ReadToEndAsync();
+            if (stdin != null) { p.StandardInput.Write(stdin); p.StandardInput.Close(); }
+            var output = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            if (p.ExitCode != 0) throw new SqlError(3013, tool + " failed: " + err.Result.Trim());
+            return output;
+        }
+    }
+
+    /// <summary>An error the stand-in reports to the client with a SQL Server error number.</summary>
+    class SqlError : Exception
+    {
+        public readonly int Number;
+        public SqlError(int number, string message) : base(message) { Number = number; }
+    }
+}
