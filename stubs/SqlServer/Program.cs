@@ -63,7 +63,7 @@ CREATE OR REPLACE VIEW sys.database_files AS SELECT fileid AS file_id, name, fil
 
         public static NpgsqlConnection Open(string pgDb)
         {
-            var b = new NpgsqlConnectionStringBuilder { Host = Host, Port = int.Parse(Port), Username = "postgres", Database = pgDb, Pooling = false, CommandTimeout = 0 };
+            var b = new NpgsqlConnectionStringBuilder { Host = Host, Port = int.Parse(Port), Username = "postgres", Database = pgDb, Pooling = false, CommandTimeout = 0, IncludeErrorDetail = true };
             var c = new NpgsqlConnection(b.ConnectionString);
             c.Open();
             return c;

@@ -143,7 +143,7 @@ namespace SqlServer
                 msg = pe.MessageText + (pe.Detail != null ? " " + pe.Detail : "");
                 number = pe.SqlState switch { "42P01" => 208, "42703" => 207, "42883" => 2812, "23505" => 2627, "23503" => 547, "23502" => 515, "22012" => 8134, _ => 50000 };
             }
-            else Console.Error.WriteLine(e);
+            Console.Error.WriteLine(e.Message);
             tw.Message(true, number, 16, msg);
         }
 
@@ -233,7 +233,7 @@ namespace SqlServer
             }
             stmtCase = new Dictionary<string, string>();
             TSql.LearnCase(stmt, stmtCase);
-            Query(tw, TSql.ToPg(stmt), ps, done == DONE ? DONE : DONEINPROC, 0xC1);
+            Query(tw, TSql.ToPg(stmt), ps, done == DONE ? DONE : DONEINPROC, 0xC3);
         }
 
         /// <summary>Runs PostgreSQL text and sends its result sets (or its row count).</summary>
@@ -241,13 +241,21 @@ namespace SqlServer
         {
             var cmd = new NpgsqlCommand(sql, Pg());
             foreach (var (n, v) in ps) cmd.Parameters.Add(Param(n, v));
-            var rd = cmd.ExecuteReader();
+            NpgsqlDataReader rd;
+            try { rd = cmd.ExecuteReader(); }
+            catch (Exception e) when (pg.State != System.Data.ConnectionState.Open || e is PostgresException { SqlState: "57P01" })
+            {
+                // the database was dropped and made again (detach/attach, RESTORE .. REPLACE): a new connection
+                Use(db, null);
+                cmd.Connection = pg;
+                rd = cmd.ExecuteReader();
+            }
             if (!send) return rd;
             using (rd)
             {
                 bool any = false;
                 do { if (rd.FieldCount > 0) { Send(tw, rd, done); any = true; } } while (rd.NextResult());
-                if (!any && rd.RecordsAffected >= 0) tw.Done(done, 0x11, rd.RecordsAffected);
+                if (!any && rd.RecordsAffected >= 0) tw.Done(done, 0x11, rd.RecordsAffected, curCmd);
             }
             return null;
         }
@@ -338,9 +346,8 @@ namespace SqlServer
                     string name = r.BVarChar();
                     byte status = r.Byte();
                     var value = r.TypedValue(out var hint);
-                    if ((status & 2) != 0) continue;
                     hints[args.Count] = hint;
-                    args.Add((name.TrimStart('@'), value, (status & 1) != 0));
+                    args.Add((name.TrimStart('@'), (status & 2) != 0 ? Default : value, (status & 1) != 0));
                 }
                 try
                 {
@@ -357,6 +364,8 @@ namespace SqlServer
             }
         }
 
+        /// <summary>The value of a parameter sent with no value, so that the procedure's default applies.</summary>
+        static readonly object Default = new object();
         readonly Dictionary<int, Column> hints = new Dictionary<int, Column>();
 
         /// <summary>
@@ -405,6 +414,7 @@ namespace SqlServer
             for (int i = 0; i < args.Count; i++)
             {
                 var (an, v, _) = args[i];
+                if (v == Default) continue;
                 if (an == null) { exprs.Add("@__p" + i); ps.Add(("__p" + i, v)); continue; }
                 var m = Mode(an) ?? throw new SqlError(8145, $"@{an} is not a parameter for procedure {name}.");
                 if (m == "o" && kind != "p" || m == "t") continue;
@@ -429,7 +439,7 @@ namespace SqlServer
             if (!rpc) return;
             tw.ReturnStatus(status);
             for (int i = 0; i < args.Count; i++)
-                if (args[i].output) tw.ReturnValue(i, "@" + args[i].name, hints[i], args[i].value);
+                if (args[i].output) tw.ReturnValue(i, "@" + args[i].name, hints[i], args[i].value == Default ? null : args[i].value);
         }
 
         static string Arg(List<(string name, object value, bool output)> args, int pos, string name) =>

@@ -114,9 +114,9 @@ namespace SqlServer
         }
 
         /// <summary>DONE (0xFD), DONEPROC (0xFE) or DONEINPROC (0xFF).</summary>
-        public void Done(byte token, ushort status, long rows)
+        public void Done(byte token, ushort status, long rows, ushort curCmd = 0xC1)
         {
-            w.Write(token); w.Write(status); w.Write((ushort)0xC1); w.Write(rows);
+            w.Write(token); w.Write(status); w.Write(curCmd); w.Write(rows);
         }
 
         public void ReturnStatus(int v) { w.Write((byte)0x79); w.Write(v); }
