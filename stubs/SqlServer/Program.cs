@@ -31,6 +31,7 @@ CREATE SCHEMA IF NOT EXISTS tsql; CREATE SCHEMA IF NOT EXISTS sys; CREATE SCHEMA
 CREATE OR REPLACE FUNCTION tsql.isnull(anycompatible, anycompatible) RETURNS anycompatible LANGUAGE sql IMMUTABLE AS 'SELECT coalesce($1, $2)';
 CREATE OR REPLACE FUNCTION tsql.len(text) RETURNS int LANGUAGE sql IMMUTABLE AS 'SELECT length(rtrim($1))';
 CREATE OR REPLACE FUNCTION tsql.getdate() RETURNS timestamp LANGUAGE sql STABLE AS 'SELECT localtimestamp';
+CREATE OR REPLACE FUNCTION tsql.db_name() RETURNS text LANGUAGE sql STABLE AS 'SELECT current_database()::text';
 CREATE OR REPLACE FUNCTION tsql.serverproperty(text) RETURNS text LANGUAGE sql STABLE AS
   $$SELECT CASE lower($1) WHEN 'productversion' THEN '15.0.2000.5' WHEN 'servername' THEN 'localhost' WHEN 'edition' THEN 'Express Edition' END$$;
 CREATE OR REPLACE FUNCTION tsql.textcat(text, text) RETURNS text LANGUAGE sql IMMUTABLE AS 'SELECT $1 || $2';
@@ -51,6 +52,12 @@ CREATE OR REPLACE VIEW sys.database_files AS SELECT fileid AS file_id, name, fil
             Directory.CreateDirectory(DataDir);
             using (var c = Open("template1")) Exec(c, BuiltIns + "ALTER DATABASE template1 SET search_path = dbo, tsql, public;");
             if (FindDb("master") == null) CreateDb("master", null);
+            var dbs = new List<string>();
+            using (var c = Open("postgres"))
+            using (var rd = new NpgsqlCommand("SELECT datname FROM pg_database WHERE NOT datistemplate AND datname <> 'postgres'", c).ExecuteReader())
+                while (rd.Read()) dbs.Add(rd.GetString(0));
+            foreach (var d in dbs) using (var c = Open(d)) Exec(c, BuiltIns);   // databases made before a change of the built-ins
+            new Thread(Browser) { IsBackground = true }.Start();
             var l = new TcpListener(IPAddress.Loopback, 1433);
             l.Start();
             Console.WriteLine("SQL Server stand-in listening on 127.0.0.1:1433");
@@ -58,6 +65,24 @@ CREATE OR REPLACE VIEW sys.database_files AS SELECT fileid AS file_id, name, fil
             {
                 var client = l.AcceptTcpClient();
                 new Thread(() => new Session(client).Run()) { IsBackground = true }.Start();
+            }
+        }
+
+        /// <summary>The SQL Server Browser (UDP 1434): every named instance is this server on TCP 1433.</summary>
+        static void Browser()
+        {
+            using var u = new UdpClient(new IPEndPoint(IPAddress.Loopback, 1434));
+            while (true)
+            {
+                var from = new IPEndPoint(IPAddress.Any, 0);
+                var req = u.Receive(ref from);
+                if (req.Length == 0 || req[0] < 2 || req[0] > 4) continue;
+                var inst = req[0] == 4 ? System.Text.Encoding.ASCII.GetString(req, 1, req.Length - 1).TrimEnd('\0') : "MSSQLSERVER";
+                var text = System.Text.Encoding.ASCII.GetBytes($"ServerName;localhost;InstanceName;{inst};IsClustered;No;Version;15.0.2000.5;tcp;1433;;");
+                var resp = new byte[3 + text.Length];
+                resp[0] = 5; resp[1] = (byte)text.Length; resp[2] = (byte)(text.Length >> 8);
+                Array.Copy(text, 0, resp, 3, text.Length);
+                u.Send(resp, resp.Length, from);
             }
         }
 

@@ -50,10 +50,11 @@ namespace SqlServer
         }
 
         string resetFrom;
+        TokenWriter current;
 
         void Reply(Action<TokenWriter> body)
         {
-            var tw = new TokenWriter();
+            var tw = current = new TokenWriter();
             if (resetFrom != null) { tw.EnvChange(1, db, resetFrom); resetFrom = null; }
             body(tw);
             io.WriteMessage(0x04, tw.Buf.ToArray());
@@ -115,6 +116,7 @@ namespace SqlServer
         {
             var pgName = Program.FindDb(name) ?? throw new SqlError(911, $"Database '{name}' does not exist. Make sure that the name is entered correctly.");
             var c = Program.Open(pgName);
+            c.Notice += (_, e) => current?.Message(false, 0, 0, e.Notice.MessageText);   // RAISE NOTICE = PRINT
             pg?.Dispose();
             pg = c;
             tw?.EnvChange(1, pgName, db ?? "master");
@@ -296,6 +298,8 @@ namespace SqlServer
                 for (int i = 0; i < v.Length; i++)
                 {
                     try { v[i] = rd.GetValue(i); } catch (InvalidCastException) { v[i] = rd.GetFieldValue<string>(i); }
+                    if (v[i] is DateOnly d) v[i] = d.ToDateTime(TimeOnly.MinValue);
+                    if (v[i] is TimeOnly t) v[i] = t.ToTimeSpan();
                 }
                 rows.Add(v);
             }
@@ -303,6 +307,7 @@ namespace SqlServer
             for (int i = 0; i < rd.FieldCount; i++)
             {
                 var t = rd.GetFieldType(i);
+                t = t == typeof(DateOnly) ? typeof(DateTime) : t == typeof(TimeOnly) ? typeof(TimeSpan) : t;
                 var vals = rows.Select(r => r[i]).Where(x => x != null && !(x is DBNull)).ToList();
                 var c = new Column { Name = CaseOf(rd.GetName(i)) };
                 c.Type = t == typeof(int) ? ColType.Int : t == typeof(long) ? ColType.BigInt : t == typeof(short) ? ColType.SmallInt
@@ -431,7 +436,7 @@ namespace SqlServer
             {
                 var values = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
                 using (var rd = Query(tw, call, ps, done, 0xC3, send: false))
-                    if (rd.Read()) for (int i = 0; i < rd.FieldCount; i++) values[rd.GetName(i)] = rd.GetValue(i);
+                    if (rd.Read()) for (int i = 0; i < rd.FieldCount; i++) values[rd.GetName(i)] = rd.GetValue(i) switch { DateOnly d => d.ToDateTime(TimeOnly.MinValue), TimeOnly t => t.ToTimeSpan(), var x => x };
                 if (values.TryGetValue("return_value", out var rv) && !(rv is DBNull)) status = Convert.ToInt32(rv);
                 for (int i = 0; rpc && i < args.Count; i++)
                     if (args[i].output && values.TryGetValue(args[i].name, out var ov)) args[i] = (args[i].name, ov, true);

@@ -31,6 +31,12 @@ namespace SqlServer
                     while (j < s.Length) { if (s[j] == '\'') { if (j + 1 < s.Length && s[j + 1] == '\'') j += 2; else { j++; break; } } else j++; }
                     k = K.Str;
                 }
+                else if (c == '$' && Regex.Match(s.Substring(i), @"^\$[A-Za-z_]*\$") is { Success: true } tag)
+                {
+                    j = s.IndexOf(tag.Value, i + tag.Length);
+                    j = j < 0 ? s.Length : j + tag.Length;
+                    k = K.Str;
+                }
                 else if (c == '[') { j = s.IndexOf(']', j); j = j < 0 ? s.Length : j + 1; k = K.Quoted; }
                 else if (c == '"') { j = s.IndexOf('"', j); j = j < 0 ? s.Length : j + 1; k = K.Quoted; }
                 else if (char.IsLetter(c) || c == '_' || c == '@' || c == '#')
@@ -80,20 +86,13 @@ namespace SqlServer
             var t = Lex(sql);
             var o = new List<string>();
             var limits = new Dictionary<int, string>();   // depth -> LIMIT to add where that scope closes
+            var calls = new Dictionary<int, bool>();      // depth -> whether that parenthesis holds a function's arguments
             int depth = 0;
             for (int i = 0; i < t.Count; i++)
             {
                 var x = t[i];
                 string up = x.Text.ToUpperInvariant();
-                if (x.Kind == K.Quoted && x.Text[0] == '[')
-                {
-                    var n = Unquote(x.Text);
-                    o.Add(Plain(n) ? n : "\"" + n.Replace("\"", "\"\"") + "\"");
-                    continue;
-                }
                 if (x.Kind == K.Str) { o.Add(x.Text); continue; }
-                if (x.Kind == K.Punct && x.Text == "(") depth++;
-                if (x.Kind == K.Punct && x.Text == ")") { Close(o, limits, depth); depth--; }
                 // db..object and db.dbo.object: PostgreSQL reaches objects of the current database only
                 if ((x.Kind == K.Ident || x.Kind == K.Quoted) && i + 2 < t.Count && t[i + 1].Text == ".")
                 {
@@ -101,6 +100,23 @@ namespace SqlServer
                     if (t[i + 2].Text.Equals("dbo", StringComparison.OrdinalIgnoreCase) && i + 3 < t.Count && t[i + 3].Text == "."
                         && !x.Text.Equals("dbo", StringComparison.OrdinalIgnoreCase)) { i += 1; continue; }
                 }
+                if (x.Kind == K.Quoted && x.Text[0] == '[')
+                {
+                    var n = Unquote(x.Text);
+                    o.Add(Plain(n) ? n : "\"" + n.Replace("\"", "\"\"") + "\"");
+                    continue;
+                }
+
+                if (x.Kind == K.Punct && x.Text == "(")
+                {
+                    depth++;
+                    int prev = o.FindLastIndex(s => s.Trim().Length > 0);
+                    calls[depth] = prev >= 0 && Regex.IsMatch(o[prev], @"^[A-Za-z_][\w$]*$") && !o[prev].Equals("VALUES", StringComparison.OrdinalIgnoreCase);
+                }
+                if (x.Kind == K.Punct && x.Text == ")") { Close(o, limits, depth); depth--; }
+                // DEFAULT as a function's argument: PostgreSQL has no such argument, the function gets NULL
+                if (up == "DEFAULT" && calls.GetValueOrDefault(depth) && (t[Next(t, i)].Text == "," || t[Next(t, i)].Text == ")")
+                    && (o.FindLast(s => s.Trim().Length > 0) is "(" or ",")) { o.Add("NULL"); continue; }
                 if (up == "@@IDENTITY") { o.Add("lastval()"); continue; }
                 if (up == "SCOPE_IDENTITY" && Next(t, i) is int p && t[p].Text == "(") { o.Add("lastval"); continue; }
                 if (up == "TOP" && x.Kind == K.Ident)
