@@ -42,14 +42,20 @@ stop_standins() {
 }
 
 # PostgreSQL (data and socket in .run/pg, port 55432) and the SQL Server stand-in on 127.0.0.1:1433.
-as_pg() { if [ "$(id -u)" = 0 ]; then runuser -u postgres -- "$@"; else "$@"; fi; }
+as_pg() { if [ "$(id -u)" = 0 ]; then (cd / && runuser -u postgres -- "$@"); else "$@"; fi; }
 start_sqlserver() {
     PG=$(ls -d /usr/lib/postgresql/*/bin | sort -V | tail -1)
-    mkdir -p "$RUN/pg" "$RUN/sqldata"
-    [ "$(id -u)" = 0 ] && chown postgres "$RUN/pg" && chmod 700 "$RUN/pg"
-    [ -f "$RUN/pg/PG_VERSION" ] || as_pg "$PG/initdb" -D "$RUN/pg" -U postgres --auth=trust -E UTF8 >"$RUN/initdb.log"
-    as_pg "$PG/pg_ctl" -D "$RUN/pg" -l "$RUN/pg/server.log" -w start \
-        -o "-p 55432 -k $RUN/pg -c listen_addresses=127.0.0.1" >/dev/null
+    mkdir -p "$RUN/sqldata"
+    # as root, PostgreSQL runs as user postgres; if that user can't reach .run (a checkout under /root),
+    # .run/pg links to a folder it can reach
+    if [ "$(id -u)" = 0 ] && [ ! -e "$RUN/pg" ] && ! runuser -u postgres -- test -x "$RUN"; then
+        ln -s "$(mktemp -d /var/tmp/sqlserver-pg.XXXXXX)" "$RUN/pg"
+    fi
+    mkdir -p "$RUN/pg"
+    PGD=$(readlink -f "$RUN/pg")
+    [ "$(id -u)" = 0 ] && chown postgres "$PGD" && chmod 700 "$PGD"
+    [ -f "$PGD/PG_VERSION" ] || as_pg "$PG/initdb" -D "$PGD" -U postgres --auth=trust -E UTF8 >"$RUN/initdb.log"
+    as_pg "$PG/pg_ctl" -D "$PGD" -l "$PGD/server.log" -w start -o "-p 55432 -k $PGD -c listen_addresses=127.0.0.1" >/dev/null
     # Integrated Security: Mono's SqlClient logs in through GSSAPI, which gss-ntlmssp answers from this file.
     echo "LOCAL:$(id -un):standin" >"$RUN/ntlm_user"
     export NTLM_USER_FILE=$RUN/ntlm_user
@@ -60,7 +66,7 @@ start_sqlserver() {
 }
 stop_sqlserver() {
     [ -f "$RUN/sqlserver.pid" ] && kill "$(cat "$RUN/sqlserver.pid")" 2>/dev/null; rm -f "$RUN/sqlserver.pid"
-    [ -f "$RUN/pg/postmaster.pid" ] && as_pg "${PG:-}/pg_ctl" -D "$RUN/pg" -m fast stop >/dev/null || true
+    [ -f "$RUN/pg/postmaster.pid" ] && as_pg "${PG:-}/pg_ctl" -D "$(readlink -f "$RUN/pg")" -m fast stop >/dev/null || true
 }
 
 case "${1:-start}" in
