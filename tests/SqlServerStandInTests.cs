@@ -23,7 +23,7 @@ namespace Tests
 
         static string NewDb(string tables)
         {
-            var name = "_T" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var name = "Tst" + Guid.NewGuid().ToString("N").Substring(0, 8);
             Run("master", "CREATE DATABASE [" + name + "]");
             Run(name, tables);
             return name;

@@ -42,6 +42,21 @@ CREATE OR REPLACE VIEW tsql.sysdatabases AS
 CREATE OR REPLACE VIEW sys.databases AS SELECT name, dbid AS database_id FROM tsql.sysdatabases;
 CREATE OR REPLACE VIEW tsql.sysfiles AS
   SELECT 1 AS fileid, current_database()::text AS name, filename FROM tsql.sysdatabases WHERE name = current_database();
+CREATE OR REPLACE VIEW tsql.sysobjects AS
+  SELECT c.oid::int AS id, c.relname::text AS name, CASE c.relkind WHEN 'v' THEN 'V' ELSE 'U' END::text AS xtype
+    FROM pg_class c JOIN pg_namespace n ON n.oid = c.relnamespace WHERE n.nspname = 'dbo' AND c.relkind IN ('r', 'v', 'p')
+  UNION ALL SELECT p.oid::int, p.proname::text, CASE WHEN p.prokind = 'p' OR p.prorettype = 'void'::regtype THEN 'P' WHEN p.proretset THEN 'TF' ELSE 'FN' END
+    FROM pg_proc p JOIN pg_namespace n ON n.oid = p.pronamespace WHERE n.nspname = 'dbo'
+  UNION ALL SELECT t.oid::int, t.tgname::text, 'TR' FROM pg_trigger t JOIN pg_class c ON c.oid = t.tgrelid
+    JOIN pg_namespace n ON n.oid = c.relnamespace WHERE n.nspname = 'dbo' AND NOT t.tgisinternal;
+CREATE OR REPLACE VIEW tsql.syscomments AS
+  SELECT c.oid::int AS id, pg_get_viewdef(c.oid) AS text FROM pg_class c JOIN pg_namespace n ON n.oid = c.relnamespace WHERE n.nspname = 'dbo' AND c.relkind = 'v'
+  UNION ALL SELECT p.oid::int, pg_get_functiondef(p.oid) FROM pg_proc p JOIN pg_namespace n ON n.oid = p.pronamespace WHERE n.nspname = 'dbo' AND p.prokind <> 'a'
+  UNION ALL SELECT t.oid::int, pg_get_triggerdef(t.oid) FROM pg_trigger t WHERE NOT t.tgisinternal;
+CREATE OR REPLACE VIEW sys.objects AS SELECT id AS object_id, name, xtype AS type FROM tsql.sysobjects;
+CREATE OR REPLACE VIEW sys.tables AS SELECT object_id, name FROM sys.objects WHERE type = 'U';
+CREATE OR REPLACE FUNCTION tsql.sp_helptext(objname text) RETURNS TABLE (""Text"" text) LANGUAGE sql STABLE AS
+  $$SELECT l || E'\n' FROM tsql.syscomments c CROSS JOIN regexp_split_to_table(rtrim(c.text, E'\n'), E'\n') l JOIN tsql.sysobjects o ON o.id = c.id WHERE lower(o.name) = lower(objname)$$;
 CREATE OR REPLACE VIEW sys.database_files AS SELECT fileid AS file_id, name, filename AS physical_name, 0 AS type FROM tsql.sysfiles;
 ";
 

@@ -399,19 +399,21 @@ namespace SqlServer
                         return;
                     }
             }
-            var info = new NpgsqlCommand(@"SELECT p.proname, p.prokind, p.proretset, p.prorettype = 'void'::regtype,
+            var info = new NpgsqlCommand(@"SELECT p.proname, p.prokind, n.nspname::text, p.proretset, p.prorettype = 'void'::regtype,
                     coalesce(p.proargnames, '{}'), coalesce(p.proargmodes::text[], '{}'), p.pronargs
                 FROM pg_proc p JOIN pg_namespace n ON n.oid = p.pronamespace
-                WHERE lower(p.proname) = lower(@p) AND n.nspname = lower(@s) LIMIT 1", Pg());
+                WHERE lower(p.proname) = lower(@p) AND (n.nspname = lower(@s) OR n.nspname = 'tsql' AND @any)
+                ORDER BY n.nspname = 'tsql' LIMIT 1", Pg());
             info.Parameters.AddWithValue("p", name);
             info.Parameters.AddWithValue("s", schema);
-            string fn, kind; bool set, isVoid; string[] argNames, modes;
+            info.Parameters.AddWithValue("any", parts.Length == 1);   // system procedures (sp_helptext) live in tsql
+            string fn, kind, nsp; bool set, isVoid; string[] argNames, modes;
             using (var rd = info.ExecuteReader())
             {
                 if (!rd.Read()) throw new SqlError(2812, $"Could not find stored procedure '{proc}'.");
-                fn = rd.GetString(0); kind = rd.GetChar(1).ToString(); set = rd.GetBoolean(2); isVoid = rd.GetBoolean(3);
-                argNames = rd.GetFieldValue<string[]>(4); modes = rd.GetFieldValue<string[]>(5);
-                if (modes.Length == 0) modes = Enumerable.Repeat("i", rd.GetInt16(6)).ToArray();
+                fn = rd.GetString(0); kind = rd.GetChar(1).ToString(); nsp = rd.GetString(2); set = rd.GetBoolean(3); isVoid = rd.GetBoolean(4);
+                argNames = rd.GetFieldValue<string[]>(5); modes = rd.GetFieldValue<string[]>(6);
+                if (modes.Length == 0) modes = Enumerable.Repeat("i", rd.GetInt16(7)).ToArray();
             }
             string Mode(string n) { int k = Array.FindIndex(argNames, a => a.Equals(n, StringComparison.OrdinalIgnoreCase)); return k < 0 ? null : modes[k]; }
             var exprs = new List<string>();
@@ -426,7 +428,7 @@ namespace SqlServer
                 exprs.Add($"\"{argNames[Array.FindIndex(argNames, a => a.Equals(an, StringComparison.OrdinalIgnoreCase))]}\" => {(m == "o" ? "NULL" : "@__p" + i)}");
                 ps.Add(("__p" + i, v));
             }
-            var call = $"{(kind == "p" ? "CALL" : "SELECT * FROM")} \"{schema.ToLowerInvariant()}\".\"{fn}\"({string.Join(", ", exprs)})";
+            var call = $"{(kind == "p" ? "CALL" : "SELECT * FROM")} \"{nsp}\".\"{fn}\"({string.Join(", ", exprs)})";
             bool outputs = !set && modes.Any(m => m == "o" || m == "b");
             int status = 0;
             stmtCase = new Dictionary<string, string>();
