@@ -32,7 +32,8 @@ namespace SqlServer
                 while (true)
                 {
                     var (type, status, data) = io.ReadMessage();
-                    if ((status & 0x18) != 0 && db != loginDb) { resetFrom = db; Use(loginDb, null); }
+                    if ((status & 0x18) != 0 && db != loginDb)   // a pooled connection reused: back to its login database
+                        try { var from = db; Use(loginDb, null); resetFrom = from; } catch (SqlError) { }
                     switch (type)
                     {
                         case 0x12: PreLogin(); break;
@@ -212,7 +213,7 @@ namespace SqlServer
                 else Result(tw, new[] { "IsMDF" }, new[] { new object[] { File.Exists(Program.LocalPath(file)) ? 1 : 0 } }, done);
                 return;
             }
-            if (W(0) == "EXEC" || W(0) == "EXECUTE" || (W(0).StartsWith("SP_") && ps.Count == 0))
+            if (W(0) == "EXEC" || W(0) == "EXECUTE" || W(0).StartsWith("SP_"))
             {
                 int i = W(0).StartsWith("SP_") ? 0 : 1;
                 string proc = w[i++];
