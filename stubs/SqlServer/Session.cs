@@ -182,6 +182,7 @@ namespace SqlServer
                 else Program.CreateDb(Value(w[2]), file == null ? null : Program.LocalPath(file));
                 return;
             }
+            if (W(0) == "ALTER" && W(1) == "DATABASE" && Regex.IsMatch(stmt, @"\bSET\s+(SINGLE_USER|MULTI_USER|RESTRICTED_USER|ONLINE|OFFLINE)\b", RegexOptions.IgnoreCase)) return;
             if (W(0) == "DROP" && W(1) == "DATABASE") { Program.DropDb(Value(w[2])); return; }
             if (W(0) == "BACKUP") { Program.Dump(Value(w[2]), disk); return; }
             if (W(0) == "RESTORE")
@@ -387,7 +388,9 @@ namespace SqlServer
             switch (name.ToLowerInvariant())
             {
                 case "sp_attach_db":
-                    Program.Load(Arg(args, 0, "dbname"), Arg(args, 1, "filename1"), Arg(args, 1, "filename1"));
+                case "sp_attach_single_file_db":
+                    var file = Arg(args, 1, "filename1") ?? Arg(args, 1, "physname");
+                    Program.Load(Arg(args, 0, "dbname"), file, file);
                     if (rpc) tw.ReturnStatus(0);
                     return;
                 case "sp_detach_db":
@@ -451,6 +454,6 @@ namespace SqlServer
         }
 
         static string Arg(List<(string name, object value, bool output)> args, int pos, string name) =>
-            Convert.ToString(args.FirstOrDefault(a => string.Equals(a.name, name, StringComparison.OrdinalIgnoreCase)).value ?? (pos < args.Count && args[pos].name == null ? args[pos].value : null));
+            (args.FirstOrDefault(a => string.Equals(a.name, name, StringComparison.OrdinalIgnoreCase)).value ?? (pos < args.Count && args[pos].name == null ? args[pos].value : null))?.ToString();
     }
 }
