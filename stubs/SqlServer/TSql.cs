@@ -80,7 +80,7 @@ namespace SqlServer
 
         static bool Plain(string n) => Regex.IsMatch(n, @"^[A-Za-z_][A-Za-z0-9_]*$");
 
-        /// <summary>T-SQL to PostgreSQL: [names], N'..', TOP n, db..object, db.dbo.object, @@IDENTITY/SCOPE_IDENTITY().</summary>
+        /// <summary>T-SQL to PostgreSQL: [names], N'..', TOP n, db..object, db.dbo.object, @@IDENTITY/SCOPE_IDENTITY(), TRAN.</summary>
         public static string ToPg(string sql)
         {
             var t = Lex(sql);
@@ -118,6 +118,7 @@ namespace SqlServer
                 if (up == "DEFAULT" && calls.GetValueOrDefault(depth) && (t[Next(t, i)].Text == "," || t[Next(t, i)].Text == ")")
                     && (o.FindLast(s => s.Trim().Length > 0) is "(" or ",")) { o.Add("NULL"); continue; }
                 if (up == "@@IDENTITY") { o.Add("lastval()"); continue; }
+                if (up == "TRAN" && x.Kind == K.Ident) { o.Add("TRANSACTION"); continue; }
                 if (up == "SCOPE_IDENTITY" && Next(t, i) is int p && t[p].Text == "(") { o.Add("lastval"); continue; }
                 if (up == "TOP" && x.Kind == K.Ident)
                 {
