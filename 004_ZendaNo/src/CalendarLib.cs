@@ -7,7 +7,7 @@ using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 namespace ZendaNo
 {
-    class CalendarLib
+    public class CalendarLib
     {
         private IContainer components = null;
         public static int[] chek = new int[3];
@@ -90,11 +90,11 @@ namespace ZendaNo
             return Hijri;
         }
         /// <summary>
-        /// Returns the dawn, noon and evening times as strings, in that order. Each call appends
-        /// three entries to the shared static list and returns that same list instance.
+        /// Returns the dawn, noon and evening times as strings, in that order, in a new list.
         /// </summary>
         public static List<string> azango(string day, int month, int city)
         {
+            lst = new List<string>();
             object Month = month;
             // Conversion.Val reads the leading numeric part of the text, so a day string with no
             // number becomes 0 and is not rejected.
