@@ -119,12 +119,12 @@ namespace _Update
         private string GetLatestVersion()
         {
             string latestVersion = DownloadStringData(UpdateInfoPath);
-            return versionNumberRegex.IsMatch(latestVersion) ? latestVersion.Split('\r')[0] : null;
+            return versionNumberRegex.IsMatch(latestVersion) ? latestVersion.Split('\r', '\n')[0].Trim() : null;
         }
         private string GetLatestFileName()
         {
             string latestVersion = DownloadStringData(UpdateInfoPath);
-            return versionNumberRegex.IsMatch(latestVersion) ? latestVersion.Split('\n')[1] : null;
+            return versionNumberRegex.IsMatch(latestVersion) ? latestVersion.Split('\n')[1].Trim() : null;
         }
         private static string DownloadStringData(string uri)
         {
@@ -162,6 +162,7 @@ namespace _Update
         private void RunAuoUpdate()
         {
             ///First Copy file From "AutoUpdatePath + "\\Files" to current Directory
+            Directory.CreateDirectory(AutoUpdatePath + "\\Files");
             Lib.Zip.ExtrctFile(AutoUpdatePath + "\\Files\\Files.zip", true);
             string[] Files = Directory.GetFiles(AutoUpdatePath + "\\Files");
             foreach (string s in Files)
@@ -201,7 +202,7 @@ namespace _Update
             bool shouldAskFirst)
         {
             if (LastUpdateVersion == "") return true;
-            if (LastUpdateVersion.CompareTo(latestVersion) >= 0)
+            if (new Version(LastUpdateVersion).CompareTo(new Version(latestVersion)) >= 0)
                 return false;
 
             if (!shouldAskFirst)
@@ -307,15 +308,21 @@ namespace _Update
 
                     }));
         }
-        private void DownloadAsync(string SouFileUri, string DesDirectoryPath, string DesFileName)
+        private void DownloadAsync(string SouFileUri, string DesDirectoryPath, string DesFileName,
+            string NextFileUri = null, string NextDirectoryPath = null, string NextFileName = null)
         {
 
             //change the web server's assembly name to your assembly name
             bg = new BackgroundWorker();
-            bg.DoWork += (a, b) => { download(SouFileUri, DesDirectoryPath, DesFileName); };
+            bg.DoWork += (a, b) =>
+            {
+                if (SouFileUri != null) download(SouFileUri, DesDirectoryPath, DesFileName);
+                if (NextFileUri != null) download(NextFileUri, NextDirectoryPath, NextFileName);
+            };
             bg.ProgressChanged += new ProgressChangedEventHandler(bg_ProgressChanged);
             bg.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bg_RunWorkerCompleted);
 
+            IsDownloding = true;
             bg.RunWorkerAsync();
         }
 
@@ -326,6 +333,7 @@ namespace _Update
         private void bg_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             string dir = Environment.CurrentDirectory;
+            IsDownloding = false;
             if (progressBar1.Value > 0)
                 this.Invoke((MethodInvoker)(() =>
                 {
@@ -419,10 +427,10 @@ namespace _Update
                 return;
             }
 
-            string versi = GetLocalVersion();
+            string versi = GetLocalVersion() ?? "0.0";
             string LastUpdateVersion = GetLatesUpdateFileVersion();
 
-            if (versi.CompareTo(LastVersion) >= 0)
+            if (new Version(versi).CompareTo(new Version(LastVersion)) >= 0)
             {
                 if (DialogResult.Yes != MessageBox.Show(
                 " نرم‌افزار قبلا به روزرساني شده. آيا مايل به‌روزرساني مجدد آن هستيد؟"
@@ -436,7 +444,7 @@ namespace _Update
 
             }
             bool Ret = AskIfDownloadTheLatestVersion(versi, LastVersion, LastUpdateVersion, true);
-            string dir = Environment.CurrentDirectory;
+            string dir = Application.StartupPath;
             string De = DownloadStringData(latestDic);
             if (!Directory.Exists(dir + "\\AutoUpdate"))
                 Directory.CreateDirectory(dir + "\\AutoUpdate");
@@ -459,17 +467,13 @@ namespace _Update
                 }
             }
             else MustDownloadFileZip = true;
-            if (MustDownloadFileZip)
-            {
-                DownloadAsync(FilesUri + "/Files.zip", AutoUpdatePath + "\\Files", "Files.zip");
-
-            }
-
-            if (Ret)
+            // One download after the other on one progress bar; the update is applied once both are done.
+            if (MustDownloadFileZip || Ret)
             {
                 string FilePath = FilesUri + AutoUpdateZip;
 
-                DownloadAsync(FilePath, AutoUpdatePath, AutoUpdateZip);
+                DownloadAsync(MustDownloadFileZip ? FilesUri + "/Files.zip" : null, AutoUpdatePath + "\\Files", "Files.zip",
+                    Ret ? FilePath : null, AutoUpdatePath, AutoUpdateZip);
 
             }
             else RunAuoUpdate();
@@ -480,7 +484,7 @@ namespace _Update
         static bool IsDownloding = false;
         protected override void OnClosing(CancelEventArgs e)
         {
-            string dir = Environment.CurrentDirectory + "\\AutoUpdate";
+            string dir = Application.StartupPath + "\\AutoUpdate";
             if (IsDownloding)
                 if (DialogResult.Yes == MessageBox.Show(
                 "آيا مايل به توقف دريافت فايل به روزرساني داريد؟"

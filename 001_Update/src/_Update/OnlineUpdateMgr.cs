@@ -21,6 +21,7 @@ namespace _Update {
 			var Fs = from S in Directory.GetFiles(SetupPath) where Extensions.Contains(Path.GetExtension(S).ToLower()) select S;
 			var ExFs = from S in Directory.GetFiles(PrjPath) where Extensions.Contains(Path.GetExtension(S).ToLower()) select new FileInfo(S).Name;
 			Dictionary<String, DateTime> Map_List = new Dictionary<String, DateTime>();
+			Directory.CreateDirectory(OnlineUpdate.AutoUpdatePath + @"\Files\");
 			// ExFs is a deferred query, so the build folder is listed again for every setup file.
 			// Names are compared case-sensitively.
 			foreach (var S in Fs.Where(x => !ExFs.Contains(new FileInfo(x).Name))) {

@@ -17,13 +17,12 @@ namespace _Update
         [STAThread]
         static void Main(string[] args)
         {
-            if (args.Length > 0)
+            if (args.Length > 0 && args[0] != "OnlineUpdateMgr")
                 Info.CurrentProgram = (Info.Programs)Enum.Parse(typeof(Info.Programs), args[0].ToString());
             else
             {
-                // The search uses the working directory, not the folder of this executable, so
-                // launching from elsewhere changes which product is detected.
-                List<string> executable = Directory.GetFiles(Environment.CurrentDirectory, "*.exe").ToList();
+                // The search uses the folder of this executable, where the product's files are.
+                List<string> executable = Directory.GetFiles(System.Windows.Forms.Application.StartupPath, "*.exe").ToList();
                 // The order matters. Avid wins over Simazar, and "SimazarEN.exe" does not end with
                 // "Simazar.exe", so the two Gold checks cannot mistake one for the other.
                 if (executable.Any(x => x.EndsWith("Avid.exe")))
@@ -37,7 +36,8 @@ namespace _Update
             }
             System.Windows.Forms.Application.EnableVisualStyles();
             System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
-            System.Windows.Forms.Application.Run(new OnlineUpdate());
+            // "Update.exe [Program] OnlineUpdateMgr" opens the publisher's form instead of the updater.
+            System.Windows.Forms.Application.Run(args.Contains("OnlineUpdateMgr") ? (System.Windows.Forms.Form)new OnlineUpdateMgr() : new OnlineUpdate());
         }
     }
 }
