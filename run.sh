@@ -62,6 +62,7 @@ case "${1:-start}" in
     test)
         install_packages
         build
+        export FTP_ROOT=$RUN/ftp-test    # the tests' own update server folder
         start_standins
         trap stop_standins EXIT
         xvfb-run -a dotnet test "$ROOT/tests/Tests.csproj" --no-build -nologo
