@@ -68,6 +68,7 @@ namespace Tests
             Assert.Equal("Loan", File.ReadAllText(tmp + "/setup.txt"));
             Assert.Equal("new A", File.ReadAllText(Path.Combine(prog, "A.dll")));
             Assert.Equal("new B", File.ReadAllText(Path.Combine(prog, "B.dll")));
+            Directory.Delete(tmp, true);
         }
     }
 }
