@@ -80,7 +80,7 @@ case "${1:-start}" in
     start)
         install_packages
         build
-        prog=${2:-Update}
+        prog=${2:-Loan}
         start_standins
         trap stop_standins EXIT
         cd "$ROOT/bin"

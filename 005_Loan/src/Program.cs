@@ -63,6 +63,7 @@ namespace Loan
             }
             // Persian input is selected only after a successful login.
             InputLanguage.CurrentInputLanguage = InputLanguage.FromCulture(new System.Globalization.CultureInfo("fa-IR"));
+            Application.Run(new frmMain());
         }
 
 
