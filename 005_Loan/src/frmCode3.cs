@@ -102,12 +102,8 @@ namespace Loan
 				this.cmxCode1.DroppedDown = false;
 				this.dataGridView1.Focus();
 				this.dataGridView1.Select();
-				DataView view = (DataView)this.bsCode3.List;
-				// Find needs a sort on x_. The sort is cleared afterwards so grid order and row
-				// indexes match the unsorted view.
-				view.Sort = "x_";
-				int index = view.Find(_Code3);
-				view.Sort = "";
+				// The row's index in the grid's own (unsorted) order.
+				int index = this.bsCode3.Find("x_", _Code3);
 				Navigator.Editable = true;
 				if (index > -1)
 					this.dataGridView1.CurrentCell = this.dataGridView1.Rows[index].Cells[dgvtbcxCode3.Index];
@@ -239,6 +235,7 @@ namespace Loan
 				{
 					MsgLib.Alarm("حساب كل و معين مشخص نشده است.");
 					e.Cancel = true;
+					return;
 				}
 
 				// The next code continues the highest code in the sub-account's current rows. For

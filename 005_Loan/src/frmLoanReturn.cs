@@ -228,10 +228,11 @@ namespace Loan
                 new Organ.SqlInParameter("@xLoan_",this.cmxLoan.SelectedValue.ToString()),
                 new Organ.SqlInParameter("@xCurPeriod_",Util.xCurPeriod_.ToString())
             }, null, false);
-            // With no status row the count and date fields are blanked.
+            // With no status row every figure is blanked.
             if (tmpTable.Rows.Count == 0)
             {
-                this.tbCountPaid.Price = this.tbCountRemained.Price = this.tbUnpaid.Text = this.tbFirstUnpaidDate.Text = "";
+                this.tbCountPaid.Price = this.tbCountRemained.Price = this.tbUnpaid.Text = this.tbFirstUnpaidDate.Text = this.tbSumDebit.Price = this.tbSumCredit.Price = "";
+                this.srRemain.Number = 0;
             }
             else
             {
@@ -275,7 +276,7 @@ namespace Loan
         {
             // With a key, open that record. Otherwise go to the last one.
             if (ShowForms.xKey_ != "")
-                base.Navigator.Position = ShowDialog.GetPosition(this.bsLoanReturn, "x_", ShowForms.xKey_);
+                base.Navigator.Position = ProSeek(this.bsLoanReturn, "x_", "x_ = " + ShowForms.xKey_);
             else base.Navigator.Position = this.bsLoanReturn.Count - 1;
         }
         //*****************************************************
