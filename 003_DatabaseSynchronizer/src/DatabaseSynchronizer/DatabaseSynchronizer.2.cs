@@ -13,7 +13,7 @@ namespace DatabaseSynchronizer
     /// Shared static helpers and per-product settings. The static state here is process-wide, so it
     /// holds one current product at a time.
     /// </summary>
-    public class Lib
+    public partial class Lib
     {
         /// <summary>
         /// Reads the machine-wide PROCESSOR_ARCHITECTURE from the registry rather than this

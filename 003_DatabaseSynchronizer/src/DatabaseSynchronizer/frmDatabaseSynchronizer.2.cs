@@ -33,12 +33,11 @@ namespace DatabaseSynchronizer
             }
             LoadTableScripts();
 
-            // Every target table except TESTTAB_CRF is dropped, including tables just created by
-            // LoadTableScripts, since those were added to targetTables. Each pass removes the key
-            // it dropped, so the loop ends even when a DROP fails.
-            while (targetTables.Keys.Any(k => k != "TESTTAB_CRF"))
+            // Every target table that the source lacks is dropped, except TESTTAB_CRF. Each pass
+            // removes the key it dropped, so the loop ends even when a DROP fails.
+            while (targetTables.Keys.Any(k => k != "TESTTAB_CRF" && !sourceTables.ContainsKey(k)))
             {
-                string s = targetTables.Keys.First(k => k != "TESTTAB_CRF");
+                string s = targetTables.Keys.First(k => k != "TESTTAB_CRF" && !sourceTables.ContainsKey(k));
                 DataTier.GetTableData("DROP TABLE " + QuoteName(s), Connectionstr2);
                 targetTables.Remove(s);
             }

@@ -205,7 +205,7 @@ namespace DatabaseSynchronizer
                 // Source and target share one server connection. Only the database names differ.
                 targetServer = sourceServer;
                 sourceDatabase = (MsSqlDatabase)sourceServer.Databases[DatabaseName];
-                targetDatabase = (MsSqlDatabase)targetServer.Databases[TargetDbName];
+                targetDatabase = (MsSqlDatabase)targetServer.Databases[db2];
 
                 string strSql = "";
                 strSql = StringTable.ReadString(34235);

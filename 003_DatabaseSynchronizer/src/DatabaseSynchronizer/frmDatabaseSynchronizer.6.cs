@@ -15,7 +15,7 @@ namespace DatabaseSynchronizer
             // Only the AccountingGold, AccountingGoldEN and Accounting editions get past this
             // check; every other edition leaves without running anything. The non-short-circuit |
             // evaluates all three comparisons, which has no side effects here.
-            if (!(Library.Lib.CurrentProgram == Library.Lib.Programs.AccountingGold | Library.Lib.CurrentProgram == Library.Lib.Programs.AccountingGoldEN | Library.Lib.CurrentProgram == Library.Lib.Programs.Accounting))
+            if (!(Lib.CurrentProgram == Lib.Programs.AccountingGold | Lib.CurrentProgram == Lib.Programs.AccountingGoldEN | Lib.CurrentProgram == Lib.Programs.Accounting))
                 return;
 
             // DatabaseName is placed as plain text between two string-table fragments, so it must
@@ -35,7 +35,7 @@ namespace DatabaseSynchronizer
             string SQLStatement = "";
             // This edition set differs from the one in LoadAccountingTables: AccountingPro is
             // included and AccountingGoldEN is left out.
-            if (!(Library.Lib.CurrentProgram == Library.Lib.Programs.AccountingGold | Library.Lib.CurrentProgram == Library.Lib.Programs.Accounting | Library.Lib.CurrentProgram == Library.Lib.Programs.AccountingPro))
+            if (!(Lib.CurrentProgram == Lib.Programs.AccountingGold | Lib.CurrentProgram == Lib.Programs.Accounting | Lib.CurrentProgram == Lib.Programs.AccountingPro))
                 return;
 
             SQLStatement = App.StringTable.c6d7ea9220d84613eec8a233e3dadd957(147261) + DatabaseName + App.StringTable.c6d7ea9220d84613eec8a233e3dadd957(147837);
@@ -46,7 +46,7 @@ namespace DatabaseSynchronizer
             string SQLStatement = "";
 
             // Only the plain Accounting edition runs this statement.
-            if (!(Library.Lib.CurrentProgram == Library.Lib.Programs.Accounting))
+            if (!(Lib.CurrentProgram == Lib.Programs.Accounting))
                 return;
 
             SQLStatement = App.StringTable.c6d7ea9220d84613eec8a233e3dadd957(148033) + DatabaseName + App.StringTable.c6d7ea9220d84613eec8a233e3dadd957(148245);
@@ -56,7 +56,7 @@ namespace DatabaseSynchronizer
         private void PrepareAccountingQuery()
         {
             string SQLStatement = "";
-            if (!(Library.Lib.CurrentProgram == Library.Lib.Programs.Accounting))
+            if (!(Lib.CurrentProgram == Lib.Programs.Accounting))
                 return;
 
             SQLStatement = "  objectname=" + ' ' + "(Cat) " + "_ استعلام التحديث 'تحديث أنماط الملف للأصناف '  ";
@@ -101,7 +101,7 @@ namespace DatabaseSynchronizer
 
             // The extra statement is limited to AccountingGoldEN and AccountingGold. It runs after
             // the shared statement above has completed.
-            if (Library.Lib.CurrentProgram == Library.Lib.Programs.AccountingGoldEN | Library.Lib.CurrentProgram == Library.Lib.Programs.AccountingGold)
+            if (Lib.CurrentProgram == Lib.Programs.AccountingGoldEN | Lib.CurrentProgram == Lib.Programs.AccountingGold)
             {
                 SQLStatement = App.StringTable.c6d7ea9220d84613eec8a233e3dadd957(158037);
                 DataTable dt1 = DataTier.GetTableData(SQLStatement, Connectionstr2);

@@ -361,8 +361,8 @@ namespace DatabaseSynchronizer
             CompareDatabases(null, null);
             CompareTableData(null, null);
 
-            // Flag1 is passed by reference, so LoadDefaults can change the public field directly.
-            LoadDefaults(ref Flag1);
+            // Flag1 is passed by reference, so RunSynchronizationSteps can change the public field directly.
+            RunSynchronizationSteps(ref Flag1);
         }
 
         
@@ -374,10 +374,10 @@ namespace DatabaseSynchronizer
             // The table named by this string-table entry must exist in the target database and be
             // an MsSqlTable; otherwise the cast yields null and reading Columns throws.
             IEnumerable<SqlColumn> columns = (targetDatabase.UserTables[StringTable.Get(12157)] as MsSqlTable).Columns.Cast<SqlColumn>();
-            // If any column of that table passes IsVersionColumn, columns are loaded in two
+            // If any column of that table passes MatchesColumnName, columns are loaded in two
             // passes, parameterized then non-parameterized; if none does, they are loaded in a
             // single pass.
-            if (columns.Any(IsVersionColumn))
+            if (columns.Any(MatchesColumnName))
             {
                 GetParameterizedColumns();
                 GetNonParameterizedColumns();

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
-using SetupLib1;
 using Microsoft.Win32;
 
 namespace DatabaseSynchronizer
