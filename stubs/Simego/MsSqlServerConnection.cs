@@ -1,5 +1,6 @@
 // Stand-in for Simego SQLTools (MsSqlServerConnection): only the members that 003_DatabaseSynchronizer
 // and 009_Startup call, working through System.Data.SqlClient.
+using System;
 using System.Data.SqlClient;
 
 namespace Simego.SQLTools.MsSql
@@ -9,14 +10,19 @@ namespace Simego.SQLTools.MsSql
         public string ServerName { get; set; }
 
         /// <summary>
-        /// Callers give only the server, so the login is the Windows login of the user.
+        /// Callers give only the server, so the login is the user's own: the Windows login on
+        /// Windows; elsewhere (Mono's SqlClient can send a Windows login only through Kerberos) the
+        /// user's name as a SQL login without a password.
         /// </summary>
         public string GetConnectionString(string database)
         {
             var b = new SqlConnectionStringBuilder();
             b.DataSource = ServerName;
             b.InitialCatalog = database ?? "master";
-            b.IntegratedSecurity = true;
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                b.IntegratedSecurity = true;
+            else
+                b.UserID = Environment.UserName;
             return b.ConnectionString;
         }
 
