@@ -91,7 +91,17 @@ namespace DatabaseSynchronizer
             this.Name = "frmDatabaseSynchronizer";
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "Database Synchronizer";
-            this.Shown += new System.EventHandler(this.ConnectAndLoadDatabases);
+            this.Shown += delegate (object sender, System.EventArgs e)
+            {
+                // .NET shows an exception of this handler in its ThreadExceptionDialog and goes on;
+                // Mono would end the program instead.
+                try { this.ConnectAndLoadDatabases(sender, e); }
+                catch (System.Exception ex)
+                {
+                    if (new ThreadExceptionDialog(ex).ShowDialog(this) == DialogResult.Abort)
+                        Application.Exit();
+                }
+            };
         }
 
         private static DataGridView NewGrid(string name, bool check, string text0, string text1)
