@@ -165,17 +165,14 @@ namespace DatabaseSynchronizer
                     r["Selected"] = databases.Select("Mapping = '" + r["DbName"].ToString().Replace("'", "''") + "'").Length == 0;
             }
             DgSql.EndEdit();
-            SetupLib.DatabasesName.Clear();
-            foreach (DataRow r in databases.Rows)
-                if (r["Selected"] is bool && (bool)r["Selected"])
-                    SetupLib.DatabasesName.Add(r);
-            foreach (DataRow r in SetupLib.DatabasesName)
+            DataRow[] selected = databases.Select("Selected = true");
+            foreach (DataRow r in selected)
             {
                 frmDatabaseSynchronizer frm = new frmDatabaseSynchronizer(SetupLib.DataSource, r["Mapping"].ToString(), r["DbName"].ToString(),
                     r["SheetName"].ToString(), SetupLib.IntegritySecurity, SetupLib.Uid, SetupLib.Pwd);
                 frm.ShowDialog(this);
             }
-            if (SetupLib.DatabasesName.Count > 0)
+            if (selected.Length > 0)
                 LoadDatabases();
         }
 
