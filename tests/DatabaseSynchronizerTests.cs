@@ -41,9 +41,10 @@ namespace Tests
             Query("master", "CREATE DATABASE [" + source + "]");
             Query("master", "CREATE DATABASE [" + target + "]");
             Query(source, "CREATE TABLE Common (ID int NOT NULL PRIMARY KEY)");
-            Query(source, "CREATE TABLE T1 (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, Name nvarchar(50) NULL)");
-            Query(source, "CREATE PROCEDURE P AS SELECT 1 AS x");
+            Query(source, "CREATE TABLE T1 (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, Name varchar(50) NULL)");
+            Query(source, "CREATE FUNCTION P() RETURNS TABLE (x int) LANGUAGE sql AS $$SELECT 1$$");   // a procedure, as the schema files write one
             Query(target, "CREATE TABLE Common (ID int NOT NULL PRIMARY KEY)");
+            Error.AccountingExePath = "tests";   // no ErrorLog.txt beside the test host
             var frm = new frmDatabaseSynchronizer(Server, source, target, "", false, Uid, Pwd);
             // The run stops at a later step whose SQL or table name is a hidden string (README).
             Record.Exception(() => Call(frm, "ConnectAndLoadDatabases", frm, EventArgs.Empty));
@@ -55,7 +56,7 @@ namespace Tests
         {
             string target;
             Synchronize(out target);
-            var columns = Query(target, "SELECT COLUMN_NAME FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = 'T1' ORDER BY ORDINAL_POSITION");
+            var columns = Query(target, "SELECT COLUMN_NAME FROM INFORMATION_SCHEMA.COLUMNS WHERE lower(TABLE_NAME) = 't1' ORDER BY ORDINAL_POSITION");
             Assert.Equal(new[] { "ID", "Name" }, columns.Rows.Cast<DataRow>().Select(r => r[0].ToString()), StringComparer.OrdinalIgnoreCase);
             Query(target, "INSERT INTO T1 (Name) VALUES ('a'); INSERT INTO T1 (Name) VALUES ('b')");
             Assert.Equal(new[] { 1, 2 }, Query(target, "SELECT ID FROM T1 ORDER BY ID").Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])));

@@ -57,6 +57,14 @@ CREATE OR REPLACE VIEW sys.objects AS SELECT id AS object_id, name, xtype AS typ
 CREATE OR REPLACE VIEW sys.tables AS SELECT object_id, name FROM sys.objects WHERE type = 'U';
 CREATE OR REPLACE FUNCTION tsql.sp_helptext(objname text) RETURNS TABLE (""Text"" text) LANGUAGE sql STABLE AS
   $$SELECT l || E'\n' FROM tsql.syscomments c CROSS JOIN regexp_split_to_table(rtrim(c.text, E'\n'), E'\n') l JOIN tsql.sysobjects o ON o.id = c.id WHERE lower(o.name) = lower(objname)$$;
+CREATE OR REPLACE FUNCTION tsql.object_id(text) RETURNS int LANGUAGE sql STABLE AS
+  $$SELECT id FROM tsql.sysobjects WHERE lower(name) = lower(regexp_replace(regexp_replace($1, '^.*\.', ''), '[][""]', '', 'g')) ORDER BY xtype <> 'U' LIMIT 1$$;
+CREATE OR REPLACE FUNCTION tsql.object_name(int) RETURNS text LANGUAGE sql STABLE AS 'SELECT name FROM tsql.sysobjects WHERE id = $1 LIMIT 1';
+CREATE OR REPLACE VIEW sys.identity_columns AS
+  SELECT c.oid::int AS object_id, a.attname::text AS name, s.seqstart AS seed_value, s.seqincrement AS increment_value
+    FROM pg_class c JOIN pg_namespace n ON n.oid = c.relnamespace JOIN pg_attribute a ON a.attrelid = c.oid AND a.attnum > 0 AND NOT a.attisdropped
+    JOIN pg_sequence s ON s.seqrelid = pg_get_serial_sequence(format('%I.%I', n.nspname, c.relname), a.attname)::regclass
+    WHERE n.nspname = 'dbo' AND c.relkind = 'r';
 CREATE OR REPLACE VIEW sys.database_files AS SELECT fileid AS file_id, name, filename AS physical_name, 0 AS type FROM tsql.sysfiles;
 ";
 

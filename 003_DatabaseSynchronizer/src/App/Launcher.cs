@@ -57,14 +57,13 @@ namespace App {
             // where module access would fail.
             foreach (System.Diagnostics.Process process in System.Diagnostics.Process.GetProcesses())
             {
-                if (process.ProcessName.ToUpper() == "BRIMEMEXUPDATER" || process.ProcessName.ToUpper() == "GARLAREXUPDATER")
+                try
                 {
-                    try
-                    {
+                    // A process that has exited since the list was taken throws on ProcessName.
+                    if (process.ProcessName.ToUpper() == "BRIMEMEXUPDATER" || process.ProcessName.ToUpper() == "GARLAREXUPDATER")
                         process.Kill();
-                    }
-                    catch { }
                 }
+                catch { }
 
             }
             Application.EnableVisualStyles();
