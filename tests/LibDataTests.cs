@@ -17,7 +17,7 @@ namespace Tests
     public class LibCompanyDb
     {
         public const string Name = "_LibTest";
-        public readonly Credential Crd = new Credential { Server = "(local)", Integrity = false, SQLUID = "sa", SQLPWD = "sa", Database = "master" };
+        public readonly Credential Crd = new Credential { Server = "(local)", Database = "master" };
         public readonly bool Created;
         public readonly Exception Error = new Exception();
         public readonly DataTable Period = new DataTable();
