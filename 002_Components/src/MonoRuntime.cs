@@ -1,15 +1,27 @@
 using System;
+using System.Windows.Forms;
 
 namespace Components
 {
     /// <summary>
     /// Under Mono, DataGridViewTextBoxCell.InitializeEditingControl puts its own shared text box in
     /// place of the editing control the grid made from the cell's EditType (and disposes that
-    /// one), so the cells with their own editors skip that base call there; Mono's grid then hands
-    /// the cell's formatted value to the editor itself.
+    /// one), so the cells with their own editors skip that base call there and do its part for
+    /// their own editor instead.
     /// </summary>
     internal static class MonoRuntime
     {
         internal static readonly bool IsMono = Type.GetType("Mono.Runtime") != null;
+
+        /// <summary>
+        /// What the base call does for an editor of its own kind: a text box editor starts with the
+        /// cell's formatted value.
+        /// </summary>
+        internal static void InitializeEditingControl(DataGridView grid, object initialFormattedValue)
+        {
+            TextBox box = grid.EditingControl as TextBox;
+            if (box != null)
+                box.Text = initialFormattedValue == null ? "" : initialFormattedValue.ToString();
+        }
     }
 }

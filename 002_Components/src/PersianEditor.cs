@@ -520,7 +520,7 @@ namespace Components
             // The cell value is read before base initialization, and that value is the one placed
             // into the control, not initialFormattedValue.
             string value = (this.Value ?? "").ToString();
-            if (!MonoRuntime.IsMono) base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            if (!MonoRuntime.IsMono) base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle); else MonoRuntime.InitializeEditingControl(DataGridView, initialFormattedValue);
             obneniaDataGridViewTextAndButtonAndLabelEditingControl ctl = this.DataGridView.EditingControl as obneniaDataGridViewTextAndButtonAndLabelEditingControl;
             obneniaDataGridViewTextAndButtonAndLabelColumn col = this.OwningColumn as obneniaDataGridViewTextAndButtonAndLabelColumn;
 

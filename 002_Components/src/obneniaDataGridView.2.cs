@@ -1200,7 +1200,7 @@ namespace Components
             if (!ReadOnly)
             {
                 int fdsi = 0; fdsi = FirstDisplayedScrollingRowIndex;
-                bs.AddNew();
+                bs.Position = bs.IndexOf(bs.AddNew()); // under Mono the grid moves the position back to its current row
 
                 // AddNew can scroll the grid, so the previous top row is restored.
                 if (fdsi > -1) FirstDisplayedScrollingRowIndex = fdsi;

@@ -114,7 +114,7 @@ namespace Components
         }
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
-            if (!MonoRuntime.IsMono) base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            if (!MonoRuntime.IsMono) base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle); else MonoRuntime.InitializeEditingControl(DataGridView, initialFormattedValue);
             obneniaDataGridViewTextBoxEditingControl obneniaDataGridViewTextBoxEditingControl = DataGridView.EditingControl as obneniaDataGridViewTextBoxEditingControl;
             // A LeftToRight column forces the editor to left-to-right inside the grid.
             if (OwningColumn is obneniaDataGridViewTextBoxColumn && ((obneniaDataGridViewTextBoxColumn)OwningColumn).LeftToRight)

@@ -82,7 +82,7 @@ namespace Components
             }
             catch { vlu = null; }
 
-            if (!MonoRuntime.IsMono) base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            if (!MonoRuntime.IsMono) base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle); else MonoRuntime.InitializeEditingControl(DataGridView, initialFormattedValue);
             obneniaDataGridViewAutoCompleteTextAndButtonEditingControl ctl = this.DataGridView.EditingControl as obneniaDataGridViewAutoCompleteTextAndButtonEditingControl;
             obneniaDataGridViewAutoCompleteTextAndButtonColumn rw = this.OwningColumn as obneniaDataGridViewAutoCompleteTextAndButtonColumn;
 

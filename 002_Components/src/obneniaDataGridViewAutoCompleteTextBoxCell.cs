@@ -50,7 +50,7 @@ namespace Components
             // editor's text.
             try { val = (Value ?? "").ToString(); }
             catch { val = null; }
-            if (!MonoRuntime.IsMono) base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            if (!MonoRuntime.IsMono) base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle); else MonoRuntime.InitializeEditingControl(DataGridView, initialFormattedValue);
             obneniaDataGridViewAutoCompleteTextBoxEditingControl tb = DataGridView.EditingControl as obneniaDataGridViewAutoCompleteTextBoxEditingControl;
             obneniaDataGridViewAutoCompleteTextBoxColumn col = OwningColumn as obneniaDataGridViewAutoCompleteTextBoxColumn;
             tb.Table = col.Table;

@@ -47,7 +47,7 @@ namespace Components
         // Read-only columns keep the style but get no editor setup.
         if (OwningColumn.ReadOnly) return;
         
-        if (!MonoRuntime.IsMono) base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+        if (!MonoRuntime.IsMono) base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle); else MonoRuntime.InitializeEditingControl(DataGridView, initialFormattedValue);
 
         obneniaDataGridViewComboBoxEditingControl obneniaDataGridViewComboBoxEditingControl = DataGridView.EditingControl as obneniaDataGridViewComboBoxEditingControl;
         // The F3 handler is added each time editing starts, so repeated edits can attach it more

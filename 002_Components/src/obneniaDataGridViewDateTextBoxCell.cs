@@ -21,7 +21,7 @@ namespace Components
             string val = "";
             try { val = (Value ?? "").ToString(); }
             catch { val = null; }
-            if (!MonoRuntime.IsMono) base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            if (!MonoRuntime.IsMono) base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle); else MonoRuntime.InitializeEditingControl(DataGridView, initialFormattedValue);
             obneniaDataGridViewDateTextBoxEditingControl tb = DataGridView.EditingControl as obneniaDataGridViewDateTextBoxEditingControl;
         }
         public override bool KeyEntersEditMode(KeyEventArgs e)

@@ -20,7 +20,7 @@ namespace Components {
             try {
                 EditingText = (this.Value ?? "").ToString();
             } catch { EditingText = null; }
-            if (!MonoRuntime.IsMono) base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            if (!MonoRuntime.IsMono) base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle); else MonoRuntime.InitializeEditingControl(DataGridView, initialFormattedValue);
             obneniaDataGridViewDateTextBoxProEditingControl ctl = this.DataGridView.EditingControl as obneniaDataGridViewDateTextBoxProEditingControl;
            
         }

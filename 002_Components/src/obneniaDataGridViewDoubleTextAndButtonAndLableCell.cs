@@ -166,7 +166,7 @@ namespace Components
             // Read before base initialisation, which may touch the edit value.
             string str = (Value ?? "").ToString();
 
-            if (!MonoRuntime.IsMono) base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            if (!MonoRuntime.IsMono) base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle); else MonoRuntime.InitializeEditingControl(DataGridView, initialFormattedValue);
             obneniaDataGridViewDoubleTextAndButtonAndLableEditingControl ctl = DataGridView.EditingControl as obneniaDataGridViewDoubleTextAndButtonAndLableEditingControl;
             obneniaDataGridViewDoubleTextAndButtonAndLableColumn column = OwningColumn as obneniaDataGridViewDoubleTextAndButtonAndLableColumn;
             ctl.With2LableButton = With2LableButton;

@@ -116,7 +116,7 @@ namespace Components
                 Text = null;
             }
 
-            if (!MonoRuntime.IsMono) base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            if (!MonoRuntime.IsMono) base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle); else MonoRuntime.InitializeEditingControl(DataGridView, initialFormattedValue);
             obneniaDataGridViewTextAndButtonEditingControl ctl = this.DataGridView.EditingControl as obneniaDataGridViewTextAndButtonEditingControl;
             obneniaDataGridViewTextAndButtonColumn col = (this.OwningColumn as obneniaDataGridViewTextAndButtonColumn);
             

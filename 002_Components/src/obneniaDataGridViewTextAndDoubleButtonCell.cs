@@ -141,7 +141,7 @@ namespace Components
             // The base setup runs only when a formatted value is supplied; the mouse-down path
             // supplies null.
             if (initialFormattedValue != null)
-                if (!MonoRuntime.IsMono) base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+                if (!MonoRuntime.IsMono) base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle); else MonoRuntime.InitializeEditingControl(DataGridView, initialFormattedValue);
 
 
             // The grid's EditingControl must already be the two-button editing control, and the

@@ -770,7 +770,7 @@ namespace Components
             // existing rows.
             if (ReadOnly == false)
             {
-                bs.AddNew();
+                bs.Position = bs.IndexOf(bs.AddNew()); // under Mono the grid moves the position back to its current row
                 if (bs.Count > 0)
                 {
                     // Takes the largest xRow among rows that are not deleted and adds one; a value
