@@ -27,6 +27,7 @@ namespace ComponentsExample
             CMP.xCurrentDate = "1403/05/10";
             CMP.xStartPeriod = "1403/01/01";
             CMP.xEndPeriod = "1403/12/29";
+            CMP.CurPriceFormat = "#,##0";
 
             DataTable people = new DataTable("People");
             people.Columns.Add("xCode", typeof(int));
