@@ -91,6 +91,8 @@ namespace Tests
                 Assert.Equal("1403/06/31", box.Date);
                 box.tbYear.Text = "2";
                 Assert.Equal("1402/06/31", box.Date);
+                box.tbYear.Text = "399";
+                Assert.Equal("1399/06/31", box.Date);
                 MethodInfo valid = typeof(obneniaDateTextbox).GetMethod("DateValidation", BindingFlags.NonPublic | BindingFlags.Instance);
                 Assert.True((bool)valid.Invoke(box, null));
                 box.Date = "1403/07/31";

@@ -195,11 +195,6 @@ namespace Components
                 value = ((char)(num)).ToString();
             else
                 return false;
-            // An empty value starts from "0001/01/01". The first 6 characters are kept and the
-            // typed digit is appended. Example: "0001/01/01" plus key 5 gives "0001/05".
-            Value = (Value ?? "").ToString() == "" ? "0001/01/01" : Value;
-            Value = Value.ToString().Substring(0, 6) + value;
-
             return true;
         }
 

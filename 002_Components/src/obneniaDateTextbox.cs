@@ -59,10 +59,10 @@ namespace Components
                 string x = tbYear.Text.TrimStart(new char[]{'0' ,'/'});
                 if (x.Contains("/"))
                     x = x.Substring(0, x.IndexOf('/'));
-                // A year shorter than four characters takes its first two digits from
-                // CMP.xCurrentDate and is written back to the box. Example: "5" becomes "1405"
-                // when xCurrentDate starts with "14".
-                if (x.Length < 4) { tbYear.Text = CMP.xCurrentDate.Substring(0, 2) + (x).PadLeft(2, '0'); }
+                // A year shorter than four characters takes its missing leading digits from
+                // CMP.xCurrentDate and is written back to the box. Example: "5" becomes "1405" and
+                // "403" becomes "1403" when xCurrentDate starts with "14".
+                if (x.Length < 4) { tbYear.Text = CMP.xCurrentDate.Substring(0, 4 - Math.Max(2, x.Length)) + (x).PadLeft(2, '0'); }
                 // Each part passes through Val, so an empty month or day reads as "01".
                 return Val(tbYear.Text) + "/" + Val(tbMonth.Text) + "/" + Val(tbDay.Text); 
             }
@@ -441,7 +441,7 @@ namespace Components
             int.TryParse(tbYear.Text, out year);
             if (month + day + year == 0) return true;
             if (tbYear.Text.Length < 4)
-                tbYear.Text = CMP.xCurrentDate.Substring(0, 2) + year.ToString("00");
+                tbYear.Text = CMP.xCurrentDate.Substring(0, 4 - Math.Max(2, year.ToString("00").Length)) + year.ToString("00");
             if (month > 0 && month < 13) R2 = true;
             if (!CMP.IsGregorianDate)
             {
