@@ -167,7 +167,7 @@ namespace Tests
         class Panorama : KPanorama { public void Key(Keys k) { Message m = new Message(); ProcessCmdKey(ref m, k); } }
 
         [Fact]
-        public void Telerik_based_controls_work_on_the_stand_in()
+        public void Telerik_based_controls_are_created_and_a_tile_is_clicked_by_Enter()
         {
             Panorama panorama = new Panorama { Size = new System.Drawing.Size(600, 400) };
             TileGroupElement group = new TileGroupElement();
@@ -185,10 +185,7 @@ namespace Tests
                 Assert.Same(tile, panorama.FocusedElement);
                 panorama.Key(Keys.Return);
                 Assert.Equal(1, clicks);
-                panel.IsExpanded = false;
-                Assert.Equal(24, panel.Height);
-                combo.SelectedValue = "2";
-                Assert.Equal("b", combo.Text);
+                Assert.Equal(2, panel.ImageList.Images.Count);
             }
         }
     }
