@@ -29,20 +29,22 @@ namespace Loan._Code._01_عمليات
             CheckSecurity = false;
             bsCode1.DataSource = ds;
             bsCode1.DataMember = "spCode1_Combo";
-            bsCode2.DataSource = bsCode1;
-            bsCode2.DataMember = "spCode1_Combo_spCode2_Combo";
+            bsCode2.DataSource = ds;
+            bsCode2.DataMember = "spCode2_Combo";
             Combo(cmxCode1, bsCode1, "xCode1_Name", "سرفصل كل:", 12);
             Combo(cmxCode2, bsCode2, "xCode2_Name", "سرفصل معين:", 44);
+            // The subsidiary headings follow the general heading chosen.
+            cmxCode1.SelectedIndexChanged += (s, e) => bsCode2.Filter = "xCode1_ = " + ((bsCode1.Current as System.Data.DataRowView)?["x_"] ?? -1);
             btnOk.Click += (s, e) =>
             {
-                if (cmxCode2.SelectedValue == null)
+                if (bsCode2.Current == null)
                 {
                     MsgLib.Alarm("سرفصل معين مشخص نشده است.");
                     DialogResult = DialogResult.None;
                     return;
                 }
-                _xCode1 = (int)cmxCode1.SelectedValue;
-                _xCode2 = (int)cmxCode2.SelectedValue;
+                _xCode1 = (int)((System.Data.DataRowView)bsCode1.Current)["x_"];
+                _xCode2 = (int)((System.Data.DataRowView)bsCode2.Current)["x_"];
             };
             pdats.AddRange(new[] {
                 new Datum.Organ(ds, "spCode1_Combo", new SqlDataAdapter(new SqlCommand("dbo.spCode1_Combo") { CommandType = System.Data.CommandType.StoredProcedure }), false),
@@ -66,10 +68,11 @@ namespace Loan._Code._01_عمليات
         protected override void SetPositionWithKey()
         {
             System.Data.DataRow[] rows = ds.spCode2_Combo.Select("x_ = " + _xCode2);
-            if (rows.Length == 0)
-                return;
-            cmxCode1.SelectedValue = rows[0]["xCode1_"];
-            cmxCode2.SelectedValue = _xCode2;
+            object code1 = rows.Length > 0 ? rows[0]["xCode1_"] : (bsCode1.Current as System.Data.DataRowView)?["x_"] ?? -1;
+            bsCode1.Position = bsCode1.Find("x_", code1);
+            bsCode2.Filter = "xCode1_ = " + code1;
+            if (rows.Length > 0)
+                bsCode2.Position = bsCode2.Find("x_", _xCode2);
         }
     }
 }

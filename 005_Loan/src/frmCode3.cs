@@ -74,6 +74,10 @@ namespace Loan
 
 		private void frmUser_Load(object sender, EventArgs e)
 		{
+			// Mono drops a relation DataMember set before its DataSource (as the designer sets it); the grid and combos bind again.
+			bsCode2.DataMember = "spCode1_Combo_spCode2_Combo"; bsCode3.DataMember = "spCode2_Combo_spCode3_Select"; dataGridView1.DataSource = null; dataGridView1.DataSource = bsCode3;
+			cmxCode2.DataSource = cmxCode2Name.DataSource = null; cmxCode2.DataSource = cmxCode2Name.DataSource = bsCode2; cmxCode2.ValueMember = cmxCode2Name.ValueMember = "x_";
+			cmxCode2.DisplayMember = "xCode2"; cmxCode2Name.DisplayMember = "xCode2_Name";
 			GUI.SetHidenColumn(this.dgvtbcx_);
 			GUI.SetCodeTextBoxColumn(this.dgvtbcxCode3, false, "كد", GUI.SZ(18, true), Components.CMP.CellKeyPress.All, "xCode2");
 			GUI.SetCustomizeColumn(this.dgvtbcxCode3_Name, false, "نام سرفصل", GUI.SZ(20, false), Components.CMP.CellKeyPress.All);

@@ -84,6 +84,8 @@ namespace Loan
         //*****************************************************        
         private void frmUser_Load(object sender, EventArgs e)
         {
+            // Mono drops a relation DataMember set before its DataSource (as the designer sets it); the grid binds again.
+            this.bsLoanReturnDetails.DataMember = "FK_spLoanReturn_Select_spLoanReturnDetails_Select"; this.dataGridView1.DataSource = null; this.dataGridView1.DataSource = this.bsLoanReturnDetails;
             // In a closed period editing stays off, whatever the navigator allowed.
             if (Util.xIsClosedPeriod)
                 this.Navigator.EnableEdit = this.Navigator.EnableEdit && !Util.xIsClosedPeriod;

@@ -11,7 +11,10 @@ namespace Loan
         public frmMain()
         {
             MenuStrip menu = new MenuStrip();
-            menu.Items.Add(Part("وام"));
+            menu.Items.Add(Part("وام",
+                Item("سرفصل جزء", () => new frmCode3()),
+                Item("دريافت اقساط", () => new frmLoanReturn()),
+                Item("اقساط مانده", () => new frmLoanRemain())));
             menu.Items.Add(Part("پيك"));
             menu.Items.Add(Part("كالا"));
             menu.Items.Add(Part("حقوق و دستمزد"));
