@@ -101,13 +101,13 @@ namespace Tests
     public class DatumTests
     {
         /// <summary>
-        /// Runs SetDVC on the current row of bs, closing the message box it shows.
+        /// Runs SetDVC on the current row of bs, closing the (modal) message box it shows.
         /// </summary>
         static bool Cancels(Datum.DVCs dvcs, BindingSource bs)
         {
             CancelEventArgs e = new CancelEventArgs();
             Timer t = new Timer { Interval = 300 };
-            t.Tick += (s, a) => { foreach (Form f in Application.OpenForms) { f.Close(); break; } };
+            t.Tick += (s, a) => { foreach (Form f in Application.OpenForms) if (f.Modal) { f.Close(); break; } };
             t.Start();
             Datum.SetDVC(dvcs, bs, e);
             t.Dispose();
