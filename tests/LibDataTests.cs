@@ -29,6 +29,8 @@ namespace Tests
             Created = DataTier.CreateNewDb(Name, Path.GetFullPath(bak), Path.GetTempPath(), Crd.ConnectionString, "Loan", "1395", ref error);
             Error = error;
             Crd.Database = Name + "$1395";
+            // As in the wizard, no one is logged in yet: Transmit would hand the adapter that session's database.
+            Login.CrdBase = null;
             // The wizard's period insert: a stored procedure with typed parameters, some given
             // without '@'.
             SqlCommand cmd = new SqlCommand("dbo.spPeriod_Insert", new SqlConnection(Crd.ConnectionString)) { CommandType = CommandType.StoredProcedure };
