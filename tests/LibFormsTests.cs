@@ -42,6 +42,10 @@ namespace Tests
         public void Dispose()
         {
             form?.Dispose();
+            // No session is left behind: Transmit.Fill puts a logged-in session's database into
+            // commands of other databases.
+            Login.CrdBase = null;
+            Util.xCurUser_ = -1;
         }
 
         frmFormTest Open(frmFormTest.SavePath saveBy, string where, Action<frmFormTest> before = null)
