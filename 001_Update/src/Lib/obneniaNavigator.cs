@@ -223,16 +223,19 @@ namespace Lib
         /// <summary>True while a save started by the save button runs.</summary>
         public bool btnSaveClicked { get; private set; }
 
+        /// <summary>Commits the pending edits of the grid and the rows, the detail navigator's first.</summary>
         public void EndEdit()
         {
+            nvgtrDetails?.EndEdit();
             if (GridView != null && GridView.IsCurrentCellInEditMode)
                 GridView.EndEdit();
             Bindingsrc?.EndEdit();
         }
 
-        /// <summary>Empties the table behind Bindingsrc.</summary>
+        /// <summary>Empties the table behind Bindingsrc, and the detail navigator's first.</summary>
         public void Clear()
         {
+            nvgtrDetails?.Clear();
             Table()?.Clear();
         }
 
