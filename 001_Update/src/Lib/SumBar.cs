@@ -15,13 +15,21 @@ namespace Lib
         SumBar(DataGridView g)
         {
             grid = g;
-            Dock = DockStyle.Bottom;
             Height = 20;
+            Anchor = AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Bottom;
             TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             BackColor = System.Drawing.SystemColors.Info;
             g.DataBindingComplete += (s, e) => Recalc();
             g.CellValueChanged += (s, e) => Recalc();
             g.RowsRemoved += (s, e) => Recalc();
+            g.Resize += (s, e) => Place();
+            Place();
+            Recalc();
+        }
+
+        void Place()
+        {
+            SetBounds(0, grid.ClientSize.Height - Height, grid.ClientSize.Width, Height);
         }
 
         public static void Attach(DataGridView g)
