@@ -1172,11 +1172,11 @@ namespace Startup
             // 
             // scSQLServer
             // 
-            this.scSQLServer.ServiceName = "MSSQLSERVER";
+            try { this.scSQLServer.ServiceName = "MSSQLSERVER"; } catch (System.NotImplementedException) { } // Mono has no services
             // 
             // scSQLServiceManager
             // 
-            this.scSQLServiceManager.ServiceName = "SQLSERVERAGENT";
+            try { this.scSQLServiceManager.ServiceName = "SQLSERVERAGENT"; } catch (System.NotImplementedException) { }
             // 
             // frmStart
             // 

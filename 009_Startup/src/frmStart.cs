@@ -120,12 +120,12 @@ namespace Startup
             {
                 case "tpStart":
                     tabControl.SelectedTab = tpKind;
-                    scSQLServer.ServiceName = "MSSQLSERVER";
-                    scSQLServiceManager.ServiceName = "SQLSERVERAGENT";
                     // Failures are swallowed so the wizard still continues when the services are
                     // missing or cannot be started from this account.
                     try
                     {
+                        scSQLServer.ServiceName = "MSSQLSERVER";
+                        scSQLServiceManager.ServiceName = "SQLSERVERAGENT";
                         if (scSQLServer.Status != System.ServiceProcess.ServiceControllerStatus.Running)
                             scSQLServer.Start();
                         if (scSQLServiceManager.Status != System.ServiceProcess.ServiceControllerStatus.Running)
@@ -381,10 +381,10 @@ namespace Startup
                 CompanyName = "حسابداري چهارباغ";
 
             WshShell shell = new WshShellClass();
-            string linkTA = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\" + CompanyName + ".lnk";
+            string linkTA = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\" + CompanyName.Replace("/", " ") + ".lnk";
 
             // '/' is not allowed in file names, so "A/B" becomes "A B.lnk".
-            IWshShortcut shortcut = (IWshShortcut)shell.CreateShortcut(linkTA.Replace("/", " "));
+            IWshShortcut shortcut = (IWshShortcut)shell.CreateShortcut(linkTA);
 
             if (File.Exists(Application.StartupPath + "\\" + Lib.Info.ExecFileName + ".exe"))
                 shortcut.TargetPath = Application.StartupPath + "\\" + Lib.Info.ExecFileName + ".exe";
@@ -420,7 +420,7 @@ namespace Startup
             // found, the next drop-down scans again.
             if (dtSQL.Rows.Count == 0)
             {
-                dtSQL = System.Data.Sql.SqlDataSourceEnumerator.Instance.GetDataSources();
+                try { dtSQL = System.Data.Sql.SqlDataSourceEnumerator.Instance.GetDataSources(); } catch (NotImplementedException) { } // Mono can't browse the network
 
                 foreach (System.Data.DataRow item in dtSQL.Rows)
                 {

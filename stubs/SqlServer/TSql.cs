@@ -52,20 +52,30 @@ namespace SqlServer
             return r;
         }
 
-        /// <summary>Splits a batch into statements at top-level semicolons and GO lines.</summary>
+        /// <summary>
+        /// Splits a batch into statements at top-level semicolons and GO lines, and before a top-level
+        /// INSERT, UPDATE or DELETE that follows the end of a statement (T-SQL needs no semicolon).
+        /// </summary>
         public static List<string> Split(string batch)
         {
             var list = new List<string>();
             var cur = new StringBuilder();
             int depth = 0;
+            Tok last = null;
             foreach (var t in Lex(batch))
             {
                 if (t.Kind == K.Punct && t.Text == "(") depth++;
                 if (t.Kind == K.Punct && t.Text == ")") depth--;
+                bool starts = depth <= 0 && t.Kind == K.Ident && last != null && Regex.IsMatch(t.Text, "^(?i)(INSERT|UPDATE|DELETE)$")
+                    && (last.Text == ")" || last.Kind is K.Str or K.Word || (last.Kind is K.Ident or K.Quoted
+                        && !Regex.IsMatch(last.Text, "^(?i)(FOR|AFTER|BEFORE|OR|OF|ON|DO|THEN|GRANT|REVOKE)$")));
+                if (starts && cur.ToString().Trim().Length > 0) { list.Add(cur.ToString()); cur.Clear(); }
+                if (t.Kind != K.Space && t.Kind != K.Comment) last = t;
                 if (depth <= 0 && ((t.Kind == K.Punct && t.Text == ";") || (t.Kind == K.Ident && t.Text.Equals("GO", StringComparison.OrdinalIgnoreCase) && cur.ToString().TrimEnd(' ', '\t').EndsWith("\n"))))
                 {
                     if (cur.ToString().Trim().Length > 0) list.Add(cur.ToString());
                     cur.Clear();
+                    last = null;
                     continue;
                 }
                 cur.Append(t.Text);
