@@ -761,7 +761,7 @@ namespace Startup
             dataGridView2.Rows.Clear();
             Application.DoEvents();
                 List<string> fileList = new List<string>();
-                GetFiles(tbAutoPath.Text, "*.Mdf", ref fileList);
+                GetFiles(tbAutoPath.Text, "*.mdf", ref fileList); // the stand-in writes .mdf; Mono matches case
                 foreach (var item in fileList)
                 {
 
@@ -832,7 +832,7 @@ namespace Startup
                         item);
                     }
                     
-                    dataGridView2.EndEdit();
+                    dataGridView2.CancelEdit(); // Mono: ending the edit of the new current cell would write back its unticked box
                     dataGridView2.SetRowBackColor(System.Drawing.Color.SeaShell, xIsSelected.Index, "True");
 
                 }

@@ -158,6 +158,17 @@ CREATE OR REPLACE VIEW sys.database_files AS SELECT fileid AS file_id, name, fil
             return cmd.ExecuteScalar() as string ?? Path.Combine(DataDir, pg + ".mdf");
         }
 
+        /// <summary>Whether a database is attached with this data file (SQL Server holds such a file open).</summary>
+        public static bool InUse(string file)
+        {
+            using var c = Open("postgres");
+            using var cmd = new NpgsqlCommand("SELECT shobj_description(oid, 'pg_database') FROM pg_database", c);
+            using var rd = cmd.ExecuteReader();
+            while (rd.Read())
+                if (!rd.IsDBNull(0) && Path.GetFullPath(rd.GetString(0)) == Path.GetFullPath(LocalPath(file))) return true;
+            return false;
+        }
+
         /// <summary>BACKUP DATABASE / detach: the database as a plain SQL script, headed by its name.</summary>
         public static void Dump(string name, string file)
         {

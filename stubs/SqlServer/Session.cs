@@ -209,6 +209,8 @@ namespace SqlServer
             if (W(0) == "DBCC" && W(1) == "CHECKPRIMARYFILE")
             {
                 var file = Value(w[3]);
+                if (Program.InUse(file))
+                    throw new SqlError(5120, $"Unable to open the physical file \"{file}\". Operating system error 32: \"32(The process cannot access the file because it is being used by another process.)\".");
                 if (w.Count > 5 && w[5] == "2")
                     Result(tw, new[] { "property", "value" }, new[] { new object[] { "Database name", Program.NameInFile(file) }, new object[] { "Database version", "904" }, new object[] { "Collation", "Latin1_General_CI_AS" } }, done);
                 else Result(tw, new[] { "IsMDF" }, new[] { new object[] { File.Exists(Program.LocalPath(file)) ? 1 : 0 } }, done);
