@@ -84,10 +84,12 @@ case "${1:-start}" in
         start_standins
         trap stop_standins EXIT
         cd "$ROOT/bin"
+        # "| cat" waits for the programs it starts too (the setup wizard starts Loan.exe), which
+        # hold the pipe open, so the stand-ins stay up until they end
         if [ -n "${DISPLAY:-}" ]; then
-            mono "$prog.exe" "${@:3}"
+            mono "$prog.exe" "${@:3}" | cat
         else
-            xvfb-run -a mono "$prog.exe" "${@:3}"
+            xvfb-run -a sh -c 'mono "$@" | cat' sh "$prog.exe" "${@:3}"
         fi
         ;;
     *)

@@ -358,7 +358,7 @@ namespace Startup
             {
                 Process.Start(new ProcessStartInfo()
                 {
-                    FileName = Application.StartupPath + "\\" + Lib.Info.ExecFileName + ".exe"
+                    FileName = Path.Combine(Application.StartupPath, Lib.Info.ExecFileName + ".exe") // Mono finds the exe's assemblies beside it only by a real path
                 });
 
             }

@@ -15,7 +15,7 @@ namespace Lib
 
         static string KeyName(Credential crd)
         {
-            return (crd.DataSource + "|" + crd.Database).Replace('\\', '/');
+            return (crd.DataSource + "|" + crd.Database).Replace('\\', '!'); // not '/': Mono's registry nests keys at it
         }
 
         internal static string PathOf(Credential crd)
