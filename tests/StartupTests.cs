@@ -110,9 +110,10 @@ namespace Tests
         public void AttachPage_ListsDetachedDataFileAndAttachesIt()
         {
             const string db = "_StartupAttach$1398";
+            string folder = Path.Combine(Path.GetTempPath(), "StartupAttach") + "/";
             Exception error = null;
             Assert.True(DataTier.CreateNewDb("_StartupAttach", Util.AppPath + "/Data/Empty/accBak.bak",
-                Util.AppPath + "\\Data\\", Master.ConnectionString, "Loan", "1398", ref error), error?.ToString());
+                folder, Master.ConnectionString, "Loan", "1398", ref error), error?.ToString());
             Credential crd = Master.Clone();
             crd.Database = db;
             DataTier.GetTableData("insert into tPeriod(xName, xStartDate, xEndDate, xIsClosed) values ('1398', '1398/01/01', '1398/12/29', 0)", crd.ConnectionString);
@@ -120,6 +121,7 @@ namespace Tests
             Assert.False(Exists(db));
             using (frmStart f = OnPeriodPage())
             {
+                Field<TextBox>(f, "tbAutoPath").Text = folder;
                 Field<RadioButton>(f, "rbAutoAttachDb").Checked = true;
                 DataGridView grid = Field<DataGridView>(f, "dataGridView2");
                 DataGridViewRow row = null;
