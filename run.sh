@@ -18,7 +18,7 @@ install_packages() {
     [ -e /usr/lib/mono/4.5/System.Data.dll ] || need+=(mono-devel)
     ls /usr/lib/postgresql/*/bin/initdb >/dev/null 2>&1 || need+=(postgresql)
     ls /etc/gss/mech.d/*ntlmssp* >/dev/null 2>&1 || need+=(gss-ntlmssp)
-    python3 -c 'import pyftpdlib' 2>/dev/null || need+=(python3-pyftpdlib)
+    /usr/bin/python3 -c 'import pyftpdlib' 2>/dev/null || need+=(python3-pyftpdlib)
     [ ${#need[@]} -eq 0 ] && return 0
     if [ "$(id -u)" != 0 ]; then
         echo "missing packages: ${need[*]} (run as root to install them)" >&2
@@ -32,12 +32,32 @@ build() {
     dotnet build "$ROOT/Enterprise.sln" -nologo -v q "$@"
 }
 
+# --- The update server stand-in (issue 18): Debian's FTP server serving .run/ftp/ as ftp://updates.example/
+# (stubs/UpdateServer) with the login OnlineUpdate.cs sends (FtpDomain\FtpUserName, FtpPwd); updates.example
+# -> 127.0.0.1 in /etc/hosts (set as root).
+FTP_ROOT=$RUN/ftp
+start_ftp() {
+    mkdir -p "$FTP_ROOT/httpdocs/update"
+    if [ "$(id -u)" = 0 ] && ! grep -q '[[:space:]]updates\.example$' /etc/hosts; then
+        echo '127.0.0.1 updates.example' >> /etc/hosts
+    fi
+    /usr/bin/python3 "$ROOT/stubs/UpdateServer/ftp_server.py" "$FTP_ROOT" 'ftpuser@updates.example\ftpuser' '<FTP_PASSWORD>' \
+        >"$RUN/ftp.log" 2>&1 & echo $! > "$RUN/ftp.pid"
+    for _ in $(seq 50); do grep -q 'starting FTP server' "$RUN/ftp.log" && break; sleep 0.1; done
+}
+stop_ftp() {
+    if [ -f "$RUN/ftp.pid" ]; then kill "$(cat "$RUN/ftp.pid")" 2>/dev/null || true; rm -f "$RUN/ftp.pid"; fi
+}
+# ---
+
 start_standins() {
     mkdir -p "$RUN"
     start_sqlserver
+    start_ftp
 }
 
 stop_standins() {
+    stop_ftp
     stop_sqlserver
 }
 
@@ -73,6 +93,7 @@ case "${1:-start}" in
     test)
         install_packages
         build
+        export FTP_ROOT=$RUN/ftp-test    # the tests' own update server folder
         start_standins
         trap stop_standins EXIT
         xvfb-run -a dotnet test "$ROOT/tests/Tests.csproj" --no-build -nologo
