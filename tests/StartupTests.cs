@@ -60,6 +60,7 @@ namespace Tests
         /// <summary>The wizard on its database page (start, kind and connection pages passed).</summary>
         static frmStart OnPeriodPage()
         {
+            Login.CrdBase = null;   // the wizard runs before any login (other tests log in)
             frmStart f = new frmStart(true);
             f.Show();
             Press(f, "btnForward");
