@@ -120,12 +120,12 @@ namespace Startup
             {
                 case "tpStart":
                     tabControl.SelectedTab = tpKind;
-                    scSQLServer.ServiceName = "MSSQLSERVER";
-                    scSQLServiceManager.ServiceName = "SQLSERVERAGENT";
                     // Failures are swallowed so the wizard still continues when the services are
                     // missing or cannot be started from this account.
                     try
                     {
+                        scSQLServer.ServiceName = "MSSQLSERVER";
+                        scSQLServiceManager.ServiceName = "SQLSERVERAGENT";
                         if (scSQLServer.Status != System.ServiceProcess.ServiceControllerStatus.Running)
                             scSQLServer.Start();
                         if (scSQLServiceManager.Status != System.ServiceProcess.ServiceControllerStatus.Running)
@@ -358,7 +358,7 @@ namespace Startup
             {
                 Process.Start(new ProcessStartInfo()
                 {
-                    FileName = Application.StartupPath + "\\" + Lib.Info.ExecFileName + ".exe"
+                    FileName = Path.Combine(Application.StartupPath, Lib.Info.ExecFileName + ".exe") // Mono finds the exe's assemblies beside it only by a real path
                 });
 
             }
@@ -381,10 +381,10 @@ namespace Startup
                 CompanyName = "حسابداري چهارباغ";
 
             WshShell shell = new WshShellClass();
-            string linkTA = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\" + CompanyName + ".lnk";
+            string linkTA = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\" + CompanyName.Replace("/", " ") + ".lnk";
 
             // '/' is not allowed in file names, so "A/B" becomes "A B.lnk".
-            IWshShortcut shortcut = (IWshShortcut)shell.CreateShortcut(linkTA.Replace("/", " "));
+            IWshShortcut shortcut = (IWshShortcut)shell.CreateShortcut(linkTA);
 
             if (File.Exists(Application.StartupPath + "\\" + Lib.Info.ExecFileName + ".exe"))
                 shortcut.TargetPath = Application.StartupPath + "\\" + Lib.Info.ExecFileName + ".exe";
@@ -420,7 +420,7 @@ namespace Startup
             // found, the next drop-down scans again.
             if (dtSQL.Rows.Count == 0)
             {
-                dtSQL = System.Data.Sql.SqlDataSourceEnumerator.Instance.GetDataSources();
+                try { dtSQL = System.Data.Sql.SqlDataSourceEnumerator.Instance.GetDataSources(); } catch (NotImplementedException) { } // Mono can't browse the network
 
                 foreach (System.Data.DataRow item in dtSQL.Rows)
                 {
@@ -761,7 +761,7 @@ namespace Startup
             dataGridView2.Rows.Clear();
             Application.DoEvents();
                 List<string> fileList = new List<string>();
-                GetFiles(tbAutoPath.Text, "*.Mdf", ref fileList);
+                GetFiles(tbAutoPath.Text, "*.mdf", ref fileList); // the stand-in writes .mdf; Mono matches case
                 foreach (var item in fileList)
                 {
 
@@ -832,7 +832,7 @@ namespace Startup
                         item);
                     }
                     
-                    dataGridView2.EndEdit();
+                    dataGridView2.CancelEdit(); // Mono: ending the edit of the new current cell would write back its unticked box
                     dataGridView2.SetRowBackColor(System.Drawing.Color.SeaShell, xIsSelected.Index, "True");
 
                 }
