@@ -164,16 +164,16 @@ namespace Salary
         {
             // If the stored month is not among the loaded titles, SelectedValue stays null. The
             // current month is then both selected and written back to the user record.
-            comboBox1.SelectedValue = Registery.UserRecord[Registery.UR.CurMonth];
-            if (comboBox1.SelectedValue == null) comboBox1.SelectedValue = Registery.UserRecord[Registery.UR.CurMonth] = Lib.Util.xCurMonth;
+            comboBox1.SelectedValue = Registery.UserRecord[Registery.UR.Passive_strOrder];
+            if (comboBox1.SelectedValue == null) comboBox1.SelectedValue = Registery.UserRecord[Registery.UR.Passive_strOrder] = Lib.Util.xCurMonth;
             ControlArray[0].Focus();
         }
 
         private void btnOk_Click(object sender, EventArgs e)
         {
-            // Saves the chosen xIntValue as a string. This becomes the user's current month for
-            // later reads of CurMonth.
-            Registery.UserRecord[Registery.UR.CurMonth] = comboBox1.SelectedValue.ToString();
+            // Saves the chosen xIntValue as a string. This becomes the user's current month, the
+            // one frmSalary reads (Passive_strOrder).
+            Registery.UserRecord[Registery.UR.Passive_strOrder] = comboBox1.SelectedValue.ToString();
             this.Close();
         }
 

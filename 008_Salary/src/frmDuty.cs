@@ -221,6 +221,7 @@ namespace Salary
             this.obneniaNavigator1.TabIndex = 1000000010;
             this.obneniaNavigator1.Text = "bindingNavigator1";
             this.obneniaNavigator1.OnSave += new System.ComponentModel.CancelEventHandler(this.obneniaNavigator1_OnSave);
+            this.obneniaNavigator1.BeforeSave += new System.ComponentModel.CancelEventHandler(this.obneniaNavigator1_BeforeSave);
             this.obneniaNavigator1.AfterEditableChange += new System.EventHandler(this.obneniaNavigator1_AfterEditableChange);
             // 
             // tDutyTableAdapter
@@ -419,6 +420,7 @@ namespace Salary
 
         private void obneniaNavigator1_BeforeSave(object sender, CancelEventArgs e)
         {
+            Datum.SetDVC(DVCs, tDutyBindingSource, e);
         }
 
         private void obneniaNavigator1_OnSave(object sender, CancelEventArgs e)

@@ -478,7 +478,7 @@ namespace Salary
 
         private void ClearDetails(object sender, EventArgs e)
         {
-            dsDutyList.spDutyList.Clear();
+            dsDutyList.spDutyListStatistics.Clear();
         }
 
         #region Variables

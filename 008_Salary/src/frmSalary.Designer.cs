@@ -1717,6 +1717,7 @@ namespace Salary
         {
             InitializeComponent();
             Navigator = obneniaNavigator1;
+            cmxPersonel.Validated += cmxPersonelName_Validated;
             ControlArray = new System.Collections.Generic.List<System.Windows.Forms.Control>
             {
                 this.xYearTextBox,
@@ -2011,7 +2012,7 @@ namespace Salary
 
         private void obneniaNavigator1_AfterDelete(object sender, System.EventArgs e)
         {
-            obneniaNavigator1_OnSave(sender, null);
+            tSalaryTableAdapter.Update(dsSalary);
         }
 
         private void obneniaNavigator1_OnViewReport(object sender, System.ComponentModel.CancelEventArgs e)
