@@ -14,7 +14,12 @@ namespace Loan
             menu.Items.Add(Part("وام"));
             menu.Items.Add(Part("پيك"));
             menu.Items.Add(Part("كالا"));
-            menu.Items.Add(Part("حقوق و دستمزد"));
+            menu.Items.Add(Part("حقوق و دستمزد",
+                Item("ساعت كاركرد", () => new Salary.frmDuty()),
+                Item("فهرست كاركرد اشخاص", () => new Salary.frmDutyList()),
+                Item("آمار كاركرد اشخاص", () => new Salary.frmDutyListStatistics()),
+                Item("انتخاب ماه جاري", () => new Salary.frmCurrentMonth()),
+                Item("درج كاركرد ماهانه", () => new Salary.frmSalary())));
             Controls.Add(menu);
             MainMenuStrip = menu;
             RightToLeft = RightToLeft.Yes;
