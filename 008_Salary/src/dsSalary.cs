@@ -47,7 +47,9 @@ namespace Salary
 
         public class _SearchTitle_SelectDataTable : SalaryTable<DataRow>
         {
-            public _SearchTitle_SelectDataTable() : base("_SearchTitle_Select", ("x_", typeof(int)), ("xIntValue", typeof(int)),
+            // xIntValue is the value of the month combos, which the forms set from the user setting's
+            // text: text, so that the value matches the item (Mono compares them with Equals).
+            public _SearchTitle_SelectDataTable() : base("_SearchTitle_Select", ("x_", typeof(int)), ("xIntValue", typeof(string)),
                 ("xCharValue", typeof(string)), ("xTitle", typeof(string))) { }
         }
 
@@ -57,10 +59,11 @@ namespace Salary
                 ("xPersonelNo", typeof(string)), ("xStatus", typeof(int))) { }
         }
 
+        /// <summary>The payroll rows; xMonth is text as the month combo's value (xIntValue).</summary>
         public class tSalaryDataTable : SalaryTable<DataRow>
         {
             public tSalaryDataTable() : base("tSalary", ("x_", typeof(int)), ("xPersonel_", typeof(int)), ("xYear", typeof(int)),
-                ("xMonth", typeof(int)), ("xPeriod_", typeof(int)), ("xUser_Creator_", typeof(int)), ("xUser_Editor_", typeof(int)))
+                ("xMonth", typeof(string)), ("xPeriod_", typeof(int)), ("xUser_Creator_", typeof(int)), ("xUser_Editor_", typeof(int)))
             {
                 foreach (string c in Hours)
                     Columns.Add(c, typeof(decimal));

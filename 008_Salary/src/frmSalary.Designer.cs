@@ -1797,6 +1797,7 @@ namespace Salary
             this.xPersonelDataGridViewTextBoxColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.xPersonelDataGridViewTextBoxColumn.ValueMember = "x_";
 
+            cmxCurMonth.BindingContext = BindingContext; // Mono binds the combo's list only once it has a BindingContext
             cmxCurMonth.SelectedValue = Lib.Registery.UserRecord[Lib.Registery.UR.Passive_strOrder];
             tbCurYear.Text = Lib.Login.CrdBase.Period;
 
@@ -1904,7 +1905,7 @@ namespace Salary
             if (curRules == null)
                 return;
 
-            tSalaryBindingSource.EndEdit();
+            Navigator.EndEdit();
 
             //محاسبه حقوق
             xDutyPriceTextBox.Price = System.Math.Round((decimal)curRules.xSalaryPriceUnit * decimal.Parse(xDutyHourCountTextBox.Price)).ToString();

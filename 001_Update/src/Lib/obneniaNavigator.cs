@@ -227,6 +227,15 @@ namespace Lib
         {
             if (GridView != null && GridView.IsCurrentCellInEditMode)
                 GridView.EndEdit();
+            // While editing, the values the controls show go into the row first, as EndCurrentEdit
+            // does on .NET (Mono's leaves values the code set in the controls out of the row). List
+            // controls are left to their own validation: under Mono they may not show the row yet.
+            DataRowView row = editable ? Bindingsrc?.Current as DataRowView : null;
+            if (row != null)
+                foreach (Binding b in Bindingsrc.CurrencyManager.Bindings)
+                    if (b.DataSourceUpdateMode != DataSourceUpdateMode.Never && !(b.Control is ListControl)
+                        && Convert.ToString(b.Control.GetType().GetProperty(b.PropertyName)?.GetValue(b.Control)) != Convert.ToString(row[b.BindingMemberInfo.BindingField]))
+                        b.WriteValue();
             Bindingsrc?.EndEdit();
         }
 
@@ -416,7 +425,11 @@ namespace Lib
                 return;
             EndEdit();
             btnInsertIsClickedNow = true;
-            Bindingsrc.AddNew();
+            // The new row becomes the current one and is added to its table at once (Mono's AddNew
+            // leaves the position where it was, and loses what the controls put into a row still
+            // being added).
+            Bindingsrc.Position = Bindingsrc.IndexOf(Bindingsrc.AddNew());
+            Bindingsrc.EndEdit();
             SetPositionLable();
             SetEnablityButtons();
             AfterInsert?.Invoke(this, EventArgs.Empty);

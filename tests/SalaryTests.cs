@@ -1,0 +1,189 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Lib;
+using Salary;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// A company database of year 1403 made from the template, with two persons, the salary rules
+    /// of the first, and a payroll row of month 5.
+    /// </summary>
+    public class SalaryDb
+    {
+        public readonly Credential Crd = new Credential { Server = "(local)", Integrity = false, SQLUID = "sa", SQLPWD = "sa", Database = "master", Period = "1403" };
+        public readonly int Ali, Reza;
+
+        public SalaryDb()
+        {
+            string bak = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin", "Data", "Empty", "accBak.bak"));
+            Exception error = null;
+            Assert.True(DataTier.CreateNewDb("_Salary", bak, Path.GetTempPath(), Crd.ConnectionString, "Loan", "1403", ref error), error?.ToString());
+            Crd.Database = "_Salary$1403";
+            DataTable p = DataTier.GetTableData("insert into tPersonel (xFullName, xPersonelNo) values ('علي', '101'), ('رضا', '102'); " +
+                "select x_ from tPersonel order by xPersonelNo", Crd.ConnectionString);
+            Ali = (int)p.Rows[0][0];
+            Reza = (int)p.Rows[1][0];
+            DataTier.GetTableData("insert into tSalaryRules (x_, xSalaryPriceUnit, xHousingPrice, xFoodPrice) values (" + Ali + ", 1000000, 9000000, 11000000); " +
+                "insert into tSalary (xPersonel_, xYear, xMonth, xSumDutyIncPrice) values (" + Reza + ", 1403, 5, 1)", Crd.ConnectionString);
+        }
+    }
+
+    public class SalaryTests : IClassFixture<SalaryDb>, IDisposable
+    {
+        readonly SalaryDb db;
+        readonly List<Form> forms = new List<Form>();
+
+        public SalaryTests(SalaryDb db)
+        {
+            this.db = db;
+            Assert.True(Login.LogIn(db.Crd, "مدير", "123"));
+        }
+
+        public void Dispose()
+        {
+            forms.ForEach(f => f.Dispose());
+            // The session ends with the test: adapters of other fixtures keep their own connection before a login.
+            Login.CrdBase = null;
+        }
+
+        T Open<T>(T form) where T : Form
+        {
+            forms.Add(form);
+            form.Show();
+            return form;
+        }
+
+        static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
+        }
+
+        /// <summary>Sets a control's property and leaves the control, as typing and tabbing on does.</summary>
+        static void Type(Control c, string property, object value)
+        {
+            c.GetType().GetProperty(property).SetValue(c, value);
+            foreach (Binding b in c.DataBindings)
+                b.WriteValue();
+            typeof(Control).GetMethod("OnValidated", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>Clicks the form's button name.</summary>
+        static void Press(object form, string name)
+        {
+            object b = Field<object>(form, name);
+            b.GetType().GetMethod("PerformClick", System.Type.EmptyTypes).Invoke(b, null);
+        }
+
+        /// <summary>Runs act, answering the message boxes it shows with their default button; their captions.</summary>
+        static List<string> Answering(Action act)
+        {
+            List<string> captions = new List<string>();
+            Timer t = new Timer { Interval = 200 };
+            t.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().FullName.Contains("MessageBox")).ToList())
+                {
+                    captions.Add(f.Text);
+                    if (f.AcceptButton != null)
+                        f.AcceptButton.PerformClick();
+                    else
+                        f.Close();
+                }
+            };
+            t.Start();
+            try
+            {
+                act();
+            }
+            finally
+            {
+                t.Dispose();
+            }
+            return captions;
+        }
+
+        static DataTable Rows(string sql)
+        {
+            return DataTier.GetTableData(sql, CommandType.Text);
+        }
+
+        [Fact]
+        public void Duty_TwoDaysSaved_ListedAndSummedForTheDates_PersonRequired()
+        {
+            frmDuty duty = Open(new frmDuty());
+            obneniaNavigator nav = duty.Navigator;
+            nav.btnInsert_Click(null, null);
+            Assert.Equal(new[] { "هشدار" }, Answering(() => nav.Save()));
+            Assert.Equal(0, Rows("select * from tDuty").Rows.Count);
+            foreach (string date in new[] { "1403/02/01", "1403/02/02" })
+            {
+                if (!nav.Editable)
+                    nav.btnInsert_Click(null, null);
+                Type(Field<Control>(duty, "xEmployeeNameTextBox"), "SelectedValue", db.Ali);
+                Type(Field<Control>(duty, "xDateTextBox"), "Date", date);
+                Type(Field<Control>(duty, "tbExtraHour"), "Value", 2m);
+                nav.Save();
+            }
+            Assert.Equal("16.00 4.00", Rows("select sum(xDutyHour) || ' ' || sum(xExtraHour) from tDuty where xPerson_ = " + db.Ali).Rows[0][0]);
+
+            frmDutyList list = Open(new frmDutyList());
+            Type(Field<Control>(list, "tbDate1"), "Date", "1403/01/01");
+            Type(Field<Control>(list, "tbDate2"), "Date", "1403/12/29");
+            Press(list, "btnShow");
+            DataTable shown = Field<dsDutyList>(list, "dsDutyList").spDutyList;
+            Assert.Equal(new[] { "1403/02/01", "1403/02/02" }, shown.Rows.Cast<DataRow>().Select(r => r["xDate"].ToString()));
+
+            frmDutyListStatistics stats = Open(new frmDutyListStatistics());
+            Type(Field<Control>(stats, "tbDate1"), "Date", "1403/02/02");
+            Type(Field<Control>(stats, "tbDate2"), "Date", "1403/02/30");
+            Press(stats, "btnShow");
+            DataRow sum = Field<dsDutyList>(stats, "dsDutyList").spDutyListStatistics.Rows.Cast<DataRow>().Single();
+            Assert.Equal("علي 1 8.00 2.00", sum["xFullName"] + " " + sum["xCountDays"] + " " + sum["xDutyHour"] + " " + sum["xExtraHour"]);
+        }
+
+        [Fact]
+        public void CurrentMonth_Chosen_IsTheMonthSalaryOpensOn()
+        {
+            frmCurrentMonth month = Open(new frmCurrentMonth());
+            Field<ComboBox>(month, "comboBox1").SelectedValue = "5";
+            Press(month, "btnOk");
+
+            frmSalary salary = Open(new frmSalary());
+            Assert.Equal("5", Field<ComboBox>(salary, "cmxCurMonth").SelectedValue);
+            Assert.Equal(1, Field<dsSalary>(salary, "dsSalary").tSalary.Rows.Count);
+        }
+
+        [Fact]
+        public void Salary_PersonWithRules_ComputesSavesAndRegistersArticle_DeleteRemovesIt()
+        {
+            Registery.UserRecord[Registery.UR.Passive_strOrder] = "5";
+            frmSalary salary = Open(new frmSalary());
+            obneniaNavigator nav = salary.Navigator;
+            nav.btnInsert_Click(null, null);
+            Type(salary.cmxPersonel, "SelectedValue", db.Ali);
+            Type(Field<Control>(salary, "xDutyHourCountTextBox"), "Price", "176");
+            Type(Field<Control>(salary, "xExtraHourCountTextBox"), "Price", "10");
+            // 176 h x 1,000,000 + 10 h x 1.4 x 1,000,000 + housing 9,000,000 + food 11,000,000 (the
+            // person's rules) = 210,000,000; insurance 7% of it; tax 10% of 176 + 9 + 11 - 1,440 / 12 million.
+            Assert.Equal(new[] { "210000000", "14700000", "48300000", "7600000", "187700000" },
+                new[] { "xSumDutyIncPriceTextBox", "xInsuredPriceTextBox", "xLeaderPriceTextBox", "xTaxPriceTextBox", "xSalaryDutyTextBox" }
+                    .Select(n => Field<Components.CalvezaPrice>(salary, n).Price));
+            Assert.Equal(new[] { "توجه" }, Answering(() => nav.Save()));
+            DataRow saved = Rows("select s.xMonth, s.xSalaryDuty, a.xArticleNo, (select sum(xDebit) - sum(xCredit) from tArticleDetails d where d.xArticle_ = a.x_) as xDiff " +
+                "from tSalary s join tArticle a on a.x_ = s.xArticle_ where s.xPersonel_ = " + db.Ali).Rows[0];
+            Assert.Equal("5 187700000 1 0", saved["xMonth"] + " " + saved["xSalaryDuty"] + " " + saved["xArticleNo"] + " " + saved["xDiff"]);
+
+            // Deleting leaves Reza's row of the month current: its article is not registered.
+            Answering(() => nav.btnDelete_Click(null, null));
+            Assert.Equal(0, Rows("select * from tSalary where xPersonel_ = " + db.Ali).Rows.Count);
+            Assert.Equal(0, Rows("select * from tArticle").Rows.Count);
+        }
+    }
+}
