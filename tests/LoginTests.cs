@@ -6,9 +6,6 @@ using Lib;
 using Microsoft.Win32;
 using Xunit;
 
-// The tests share Lib's static session (Login.CrdBase, Util): one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Tests
 {
     public class LoginTests
