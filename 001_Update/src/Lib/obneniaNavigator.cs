@@ -228,12 +228,13 @@ namespace Lib
             if (GridView != null && GridView.IsCurrentCellInEditMode)
                 GridView.EndEdit();
             // While editing, the values the controls show go into the row first, as EndCurrentEdit
-            // does on .NET (Mono's leaves values the code set in the controls out of the row). List
-            // controls are left to their own validation: under Mono they may not show the row yet.
+            // does on .NET (Mono's leaves values the code set in the controls out of the row). A list
+            // control only while it has the focus (else its validation has put it in): under Mono
+            // one may not show the row yet.
             DataRowView row = editable ? Bindingsrc?.Current as DataRowView : null;
             if (row != null)
                 foreach (Binding b in Bindingsrc.CurrencyManager.Bindings)
-                    if (b.DataSourceUpdateMode != DataSourceUpdateMode.Never && !(b.Control is ListControl)
+                    if (b.DataSourceUpdateMode != DataSourceUpdateMode.Never && (!(b.Control is ListControl) || b.Control.ContainsFocus)
                         && Convert.ToString(b.Control.GetType().GetProperty(b.PropertyName)?.GetValue(b.Control)) != Convert.ToString(row[b.BindingMemberInfo.BindingField]))
                         b.WriteValue();
             Bindingsrc?.EndEdit();
