@@ -48,16 +48,16 @@ namespace Lib
             get { return xCurPeriodStartDate.Length >= 4 ? xCurPeriodStartDate.Substring(0, 4) : xCurDate.Substring(0, 4); }
         }
 
-        /// <summary>The user's report date range, remembered in _registry.</summary>
+        /// <summary>The user's report date range, remembered in _registry; the current period's until set.</summary>
         public static string xUserStartDate
         {
-            get { return Registery.Read("xUserStartDate", xCurUser_); }
+            get { string d = Registery.Read("xUserStartDate", xCurUser_); return d != "" ? d : xCurPeriodStartDate; }
             set { Registery.Write("xUserStartDate", value, xCurUser_); }
         }
 
         public static string xUserEndDate
         {
-            get { return Registery.Read("xUserEndDate", xCurUser_); }
+            get { string d = Registery.Read("xUserEndDate", xCurUser_); return d != "" ? d : xCurPeriodEndDate; }
             set { Registery.Write("xUserEndDate", value, xCurUser_); }
         }
 
