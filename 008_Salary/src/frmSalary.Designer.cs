@@ -1797,7 +1797,7 @@ namespace Salary
             this.xPersonelDataGridViewTextBoxColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.xPersonelDataGridViewTextBoxColumn.ValueMember = "x_";
 
-            cmxCurMonth.BindingContext = BindingContext; // Mono binds the combo's list only once it has a BindingContext
+            xMonthTextBox.BindingContext = cmxCurMonth.BindingContext = BindingContext; // Mono binds the month combos' list only once they have a BindingContext
             cmxCurMonth.SelectedValue = Lib.Registery.UserRecord[Lib.Registery.UR.Passive_strOrder];
             tbCurYear.Text = Lib.Login.CrdBase.Period;
 
