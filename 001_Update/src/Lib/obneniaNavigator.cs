@@ -223,8 +223,10 @@ namespace Lib
         /// <summary>True while a save started by the save button runs.</summary>
         public bool btnSaveClicked { get; private set; }
 
+        /// <summary>Commits the pending edits of the grid and the rows, the detail navigator's first.</summary>
         public void EndEdit()
         {
+            nvgtrDetails?.EndEdit();
             if (GridView != null && GridView.IsCurrentCellInEditMode)
                 GridView.EndEdit();
             // While editing, the values the controls show go into the row first, as EndCurrentEdit
@@ -240,9 +242,10 @@ namespace Lib
             Bindingsrc?.EndEdit();
         }
 
-        /// <summary>Empties the table behind Bindingsrc.</summary>
+        /// <summary>Empties the table behind Bindingsrc, and the detail navigator's first.</summary>
         public void Clear()
         {
+            nvgtrDetails?.Clear();
             Table()?.Clear();
         }
 
