@@ -134,6 +134,10 @@ namespace Tests
                 Assert.Equal("اتصال به پايگاه داده برقرار گرديد.", row.Cells["xResult"].Value);
             }
             Assert.True(Exists(db));
+            // The wizard saved the attached connection: leave the user's saved connections as they were.
+            foreach (Credential saved in Regedit.LoadCredentials())
+                if (saved.Database == db)
+                    Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(saved.FullPath.Substring(Microsoft.Win32.Registry.CurrentUser.Name.Length + 1), false);
         }
     }
 }
