@@ -859,7 +859,7 @@ namespace Salary
             this.tableLayoutPanel2.AutoSize = true;
             this.tableLayoutPanel2.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.tableLayoutPanel2.ColumnCount = 3;
-            this.tableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+            this.tableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 295F)); // panel2's width: Mono sizes the scrolling panel to nothing
             this.tableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
             this.tableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.tableLayoutPanel2.Controls.Add(this.panel4, 2, 0);
@@ -1717,6 +1717,7 @@ namespace Salary
         {
             InitializeComponent();
             Navigator = obneniaNavigator1;
+            cmxPersonel.Validated += cmxPersonelName_Validated;
             ControlArray = new System.Collections.Generic.List<System.Windows.Forms.Control>
             {
                 this.xYearTextBox,
@@ -1796,6 +1797,7 @@ namespace Salary
             this.xPersonelDataGridViewTextBoxColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.xPersonelDataGridViewTextBoxColumn.ValueMember = "x_";
 
+            xMonthTextBox.BindingContext = cmxCurMonth.BindingContext = BindingContext; // Mono binds the month combos' list only once they have a BindingContext
             cmxCurMonth.SelectedValue = Lib.Registery.UserRecord[Lib.Registery.UR.Passive_strOrder];
             tbCurYear.Text = Lib.Login.CrdBase.Period;
 
@@ -1903,7 +1905,7 @@ namespace Salary
             if (curRules == null)
                 return;
 
-            tSalaryBindingSource.EndEdit();
+            Navigator.EndEdit();
 
             //محاسبه حقوق
             xDutyPriceTextBox.Price = System.Math.Round((decimal)curRules.xSalaryPriceUnit * decimal.Parse(xDutyHourCountTextBox.Price)).ToString();
@@ -2011,7 +2013,7 @@ namespace Salary
 
         private void obneniaNavigator1_AfterDelete(object sender, System.EventArgs e)
         {
-            obneniaNavigator1_OnSave(sender, null);
+            tSalaryTableAdapter.Update(dsSalary);
         }
 
         private void obneniaNavigator1_OnViewReport(object sender, System.ComponentModel.CancelEventArgs e)
