@@ -34,27 +34,13 @@ begin
     return lpad(y::text, 4, '0') || '/' || lpad(m::text, 2, '0') || '/' || lpad(d::text, 2, '0');
 end $$;
 
--- Titles of the look-up lists; category 2 = the natures (kinds) of a code.
-create table dbo._SearchTitle (
-    x_ serial primary key,
-    xCategory int not null,
-    xIntValue int,
-    xCharValue varchar(50),
-    xTitle varchar(100)
-);
-insert into dbo._SearchTitle(xCategory, xIntValue, xCharValue, xTitle) values
+-- Titles of the look-up lists (dbo.tSearchTitle, dbo._SearchTitle_Select of Lib's db/); category 2 = the
+-- natures (kinds) of a code.
+insert into dbo.tSearchTitle(xCategory, xIntValue, xCharValue, xTitle) values
     (2, -1, '', 'بدهكار'),
     (2, 0, '', 'بستانكار'),
     (2, 1, '', 'بدهكار و بستانكار'),
     (2, 2, '', 'وام گيرنده');
-
-create function dbo._SearchTitle_Select(xWithAll int default 0, xCategory int default -2)
-returns table(x_ int, xIntValue int, xCharValue varchar(50), xTitle varchar(100)) language sql as $$
-    select 0, -2, ''::varchar, 'همه'::varchar where _SearchTitle_Select.xWithAll = 1
-    union all
-    select * from (select t.x_, t.xIntValue, t.xCharValue, t.xTitle from dbo._SearchTitle t
-        where _SearchTitle_Select.xCategory = -2 or t.xCategory = _SearchTitle_Select.xCategory order by t.x_) s;
-$$;
 
 -- Codes by level for frmCode3.
 create function dbo.spCode1_Combo(xWithAll int default 0)

@@ -19,7 +19,8 @@ namespace Loan
                 Item("فهرست كاركرد اشخاص", () => new Salary.frmDutyList()),
                 Item("آمار كاركرد اشخاص", () => new Salary.frmDutyListStatistics()),
                 Item("انتخاب ماه جاري", () => new Salary.frmCurrentMonth()),
-                Item("درج كاركرد ماهانه", () => new Salary.frmSalary())));
+                Item("درج كاركرد ماهانه", () => new Salary.frmSalary()),
+                Item("محاسبه حقوق پرسنل", () => new Salary.frmSalaryCredit())));
             Controls.Add(menu);
             MainMenuStrip = menu;
             RightToLeft = RightToLeft.Yes;

@@ -178,17 +178,17 @@ begin
     a := s.xArticle_;
     if a is not null and exists (select 1 from dbo.tArticle t where t.x_ = a) then
         delete from dbo.tArticleDetails t where t.xArticle_ = a;
-        select t.xArticleNo into n from dbo.tArticle t where t.x_ = a;
+        select t.xNo into n from dbo.tArticle t where t.x_ = a;
     else
         n := dbo.fNextArticleNo(s.xPeriod_);
-        insert into dbo.tArticle(xPeriod_, xArticleNo, xDate, xDescription, xUser_Creator_)
+        insert into dbo.tArticle(xPeriod_, xNo, xDate, xComments, xUser_Creator_)
         values (s.xPeriod_, n,
                 s.xYear || '/' || lpad(s.xMonth::text, 2, '0') || '/' || case when s.xMonth <= 6 then '31' when s.xMonth <= 11 then '30' else '29' end,
                 'حقوق ' || s.xYear || '/' || s.xMonth || ' ' || coalesce(who, ''), s.xUser_Editor_)
         returning x_ into a;
         update dbo.tSalary t set xArticle_ = a where t.x_ = s.x_;
     end if;
-    insert into dbo.tArticleDetails(xArticle_, xRow, xDescription, xDebit, xCredit)
+    insert into dbo.tArticleDetails(xArticle_, xRow, xComments, xDebit, xCredit)
     select a, row_number() over (order by l.r), l.d, l.debit, l.credit
     from (values (1, 'حقوق و مزايا', s.xSumDutyIncPrice, 0::numeric),
                  (2, 'سهم بيمه كارفرما', s.xLeaderPrice, 0),

@@ -162,6 +162,11 @@ namespace Salary
                 new GeneralMenu.mnItem("نمایش سند ریالی", (a,b)=> {if (Navigator["xArticle_"] != DBNull.Value) (new Accounting.frmArticle2(Navigator["xArticle_"].ToString())).ShowDialog();}, Keys.F1 | Keys.Alt),
             };
         }
+        /// <summary>Opens the form on the document xSalaryCredit_.</summary>
+        public frmSalaryCredit(int xSalaryCredit_) : this()
+        {
+            _xSalaryCredit = xSalaryCredit_;
+        }
         #region ColumnChanged Events
 
         void spSalaryCredit_Select_ColumnChanging(object sender, DataColumnChangeEventArgs e)
@@ -574,7 +579,7 @@ namespace Salary
             if (SelectedFreportPath.Contains("rptSalaryLeaveDaysReport"))
             {
                 Lib.frmBase.FillAnyWhere(() => { spSalaryLeaveDaysReportTableAdapter.Fill(this.dsSalaryCredit1.spSalaryLeaveDaysReport, Util.xCurPeriod_); });
-                FReport.RegisterData(dsSalaryCredit1.spSalaryLeaveDaysReport.Rows, "SalaryLeaveDays");
+                FReport.RegisterData((DataTable)dsSalaryCredit1.spSalaryLeaveDaysReport, "SalaryLeaveDays");
             }
             // Each parameter is set only if the loaded report declares it.
             if (FReport.Parameters.FindByName("xPeriod_") != null)
@@ -682,8 +687,8 @@ namespace Salary
 
         public void SetNames(int xCode_, int RowIndex)
         {
-            dsSalaryCredit.vCodeRemainRow dr1 = dsSalaryCredit1.vCodeRemain.First(x => x.xCode_ == xCode_);
-            dataGridView1[xCodeDataGridViewTextBoxColumn1.Index, RowIndex].Value = dr1.xCode_;
+            dsSalaryCredit.spCode_ComboSimpleRow dr1 = dsSalaryCredit1.spCode_ComboSimple.First(x => x.xCode_ == xCode_);
+            dataGridView1[xCodeDataGridViewTextBoxColumn1.Index, RowIndex].Value = dr1.xCode;
             dataGridView1[xCodeNameDataGridViewTextBoxColumn.Index, RowIndex].Value = dr1.xFullName;
             if (dataGridView1.EditingControl != null)
             {
@@ -859,7 +864,7 @@ namespace Salary
                     FReport = new FastReport.Report();
                     FReport.Load(Util.FReportPath + frm.xReportPath);
                     FReport.PrintSettings.Printer = frm.SelectedPrinter;
-                    FReport.RegisterData(dsSalaryCredit1.spSalaryCredit_Select, "tSalaryCredit");
+                    FReport.RegisterData((DataTable)dsSalaryCredit1.spSalaryCredit_Select, "tSalaryCredit");
                     // Only the clicked employee's detail row is passed to the payslip report.
                     FReport.RegisterData(dsSalaryCredit1.spSalaryCreditDetails_Select.Where(x => x.x_ == (int)obneniaNavigator2["x_"]).CopyToDataTable(), "tSalaryCreditDetails");
                     FReport.PrintSettings.Copies = frm.CopyCount;
