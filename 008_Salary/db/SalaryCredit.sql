@@ -27,7 +27,7 @@ create table dbo.tSalaryCredit (
     xDescription varchar(500),
     xDocNo int,
     xSumPrice bigint not null default 0,
-    xIsCredit boolean not null default true,
+    xIsCredit int not null default 1,
     xUser_Creator_ int,
     xUser_Editor_ int,
     xArticle_ int references dbo.tArticle(x_) on delete set null
@@ -74,7 +74,7 @@ $$;
 
 create function dbo.spSalaryCredit_Select(x_ int)
 returns table(x_ int, xPeriod_ int, xDate char(10), xYear int, xMonth int, xDescription varchar(500), xDocNo int, xSumPrice bigint,
-    xIsCredit boolean, xUser_Creator_ int, xUser_Editor_ int, xArticle_ int) language sql as $$
+    xIsCredit int, xUser_Creator_ int, xUser_Editor_ int, xArticle_ int) language sql as $$
     select s.x_, s.xPeriod_, s.xDate, s.xYear, s.xMonth, s.xDescription, s.xDocNo, s.xSumPrice, s.xIsCredit, s.xUser_Creator_,
         s.xUser_Editor_, s.xArticle_
     from dbo.tSalaryCredit s where s.x_ = spSalaryCredit_Select.x_;

@@ -42,7 +42,7 @@ namespace Salary
         {
             public spSalaryCredit_SelectDataTable() : base("spSalaryCredit_Select", ("x_", typeof(int)), ("xPeriod_", typeof(int)),
                 ("xDate", typeof(string)), ("xYear", typeof(int)), ("xMonth", typeof(int)), ("xDescription", typeof(string)),
-                ("xDocNo", typeof(int)), ("xSumPrice", typeof(long)), ("xIsCredit", typeof(bool)), ("xUser_Creator_", typeof(int)),
+                ("xDocNo", typeof(int)), ("xSumPrice", typeof(long)), ("xIsCredit", typeof(int)), ("xUser_Creator_", typeof(int)),
                 ("xUser_Editor_", typeof(int)), ("xArticle_", typeof(int)), ("xBirthDate", typeof(string)))
             {
                 Key();
