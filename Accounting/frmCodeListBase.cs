@@ -22,7 +22,8 @@ namespace Accounting
         /// <summary>The kind of code a picker asks for.</summary>
         public enum CodeListType
         {
-            Bank
+            Bank,
+            Product
         }
 
         /// <summary>The code picked (on opening: the code to start on).</summary>

@@ -13,7 +13,9 @@ namespace Loan
             MenuStrip menu = new MenuStrip();
             menu.Items.Add(Part("وام"));
             menu.Items.Add(Part("پيك"));
-            menu.Items.Add(Part("كالا"));
+            menu.Items.Add(Part("كالا",
+                Item("فرمول تولید", () => new Product.frmProduct(Product.frmProduct.ProductKind.Product, -1)),
+                Item("فرمول کالاهای ترکیبی", () => new Product.frmProduct(Product.frmProduct.ProductKind.MergedMatter, -1))));
             menu.Items.Add(Part("حقوق و دستمزد"));
             Controls.Add(menu);
             MainMenuStrip = menu;
