@@ -47,7 +47,6 @@ namespace Accounting
             dgvMatter.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "xMatterCode", HeaderText = "كد كالا", Width = 110 });
             dgvMatter.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "xMatterName", HeaderText = "نام كالا", AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill });
             dgvMatter.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "xUnit_Name", HeaderText = "واحد", Width = 70 });
-            dgvMatter.DataSource = view;
             dgvMatter.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) Pick(); };
             tbSearch.TextChanged += (s, e) =>
             {
@@ -71,6 +70,7 @@ namespace Accounting
             base.OnLoad(e);
             btnNew.Visible = OpenToInsertMatter;
             RefreshList();
+            dgvMatter.DataSource = view;
             Select(xMatter_);
             tbSearch.Focus();
         }

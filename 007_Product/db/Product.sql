@@ -40,8 +40,14 @@ create table dbo.tProductDerives (
     xAmountType int
 );
 
+-- The price types of the formula lines (_SearchTitle_Select, category 1; xIntValue = type).
+insert into dbo._SearchTitle(xCategory, xIntValue, xCharValue, xTitle) values
+    (1, 0, '', 'ميانگين قيمت خريد'), (1, 1, '', 'قيمت ثابت'), (1, 2, '', 'قيمت خريد'),
+    (1, 3, '', 'قيمت فروش 1'), (1, 4, '', 'قيمت فروش 2'), (1, 5, '', 'قيمت فروش 3'),
+    (1, 6, '', 'قيمت فروش 4'), (1, 7, '', 'قيمت فروش 5'), (1, 8, '', 'قيمت فروش 6');
+
 -- dbo.spProduct_Select: formula x_ if its product is of kind xKind_ (null = any kind).
-create function dbo.spProduct_Select(x_ int, xKind_ int default null)
+create function dbo.spProduct_Select(x_ int default -1, xKind_ int default null)
 returns table(x_ int, xMatter_ int, xRegistrationDate timestamp, xDate char(10), xUser_Creator_ int, xUser_Editor_ int,
     xAmount numeric(24, 10), xFinalValue bigint, xExpense bigint, xIsWeightFormul boolean)
 language sql as $$
@@ -81,7 +87,7 @@ returns void language sql as $$
 $$;
 
 -- The lines of a formula with the names the grids show.
-create function dbo.spProductDetails_Select(xProduct_ int)
+create function dbo.spProductDetails_Select(xProduct_ int default -1)
 returns table(x_ int, xProduct_ int, xMatter_ int, xAmount numeric(24, 10), xDepot_ int, xPrice bigint, xPriceType int,
     xAmountType int, xMatterName varchar(200), xMatterCode varchar(50), xUnit_Name varchar(50), xPriceTypeName varchar(100),
     xAmountTypeName varchar(100), xDepot_Name varchar(100))
@@ -91,7 +97,7 @@ language sql as $$
     from dbo.tProductDetails d
     join dbo.tMatter m on m.x_ = d.xMatter_
     left join dbo.tUnit u on u.x_ = m.xUnit_
-    left join dbo.tSearchTitle t on t.xCategory = 1 and t.xIntValue = d.xPriceType
+    left join dbo._SearchTitle t on t.xCategory = 1 and t.xIntValue = d.xPriceType
     left join dbo.tAmountType a on a.x_ = d.xAmountType
     left join dbo.tDepot dp on dp.x_ = d.xDepot_
     where d.xProduct_ = spProductDetails_Select.xProduct_
@@ -124,7 +130,7 @@ returns void language sql as $$
     delete from dbo.tProductDetails d where d.x_ = spProductDetails_Delete.x_;
 $$;
 
-create function dbo.spProductDerives_Select(xProduct_ int)
+create function dbo.spProductDerives_Select(xProduct_ int default -1)
 returns table(x_ int, xProduct_ int, xMatter_ int, xAmount numeric(24, 10), xDepot_ int, xPrice bigint, xPriceType int,
     xAmountType int, xMatterName varchar(200), xMatterCode varchar(50), xUnit_Name varchar(50), xPriceTypeName varchar(100),
     xAmountTypeName varchar(100), xDepot_Name varchar(100))
@@ -134,7 +140,7 @@ language sql as $$
     from dbo.tProductDerives d
     join dbo.tMatter m on m.x_ = d.xMatter_
     left join dbo.tUnit u on u.x_ = m.xUnit_
-    left join dbo.tSearchTitle t on t.xCategory = 1 and t.xIntValue = d.xPriceType
+    left join dbo._SearchTitle t on t.xCategory = 1 and t.xIntValue = d.xPriceType
     left join dbo.tAmountType a on a.x_ = d.xAmountType
     left join dbo.tDepot dp on dp.x_ = d.xDepot_
     where d.xProduct_ = spProductDerives_Select.xProduct_
@@ -192,7 +198,7 @@ returns numeric language sql as $$
         0);
 $$;
 
--- dbo.spGetMatterPrice: an item's price by price type (tSearchTitle category 1): 0 average buy
+-- dbo.spGetMatterPrice: an item's price by price type (_SearchTitle category 1): 0 average buy
 -- (cost) price at the end of the period, 1 fixed price, 2 buy price, 3..8 sell prices 1..6.
 create function dbo.spGetMatterPrice(xPeriod_ int, xMatter_ int, xType_ int)
 returns table(x_ int, xMatterCode varchar(50), xMatterName varchar(200), xPrice numeric) language sql as $$

@@ -88,6 +88,8 @@ namespace Product
         public frmProduct(ProductKind xKind, int xProduct_) // -1 به معنای محصول جدید
         {
             InitializeComponent();
+            // Under Mono the relation members set while the binding sources initialize are lost.
+            bsProductDetails.DataMember = "FK_spProduct_Select_spProductDetails_Select"; bsProductDerives.DataMember = "FK_spProduct_Select_spProductDerives_Select";
             xCurProduct_ = xProduct_.ToString();
             _Kind = xKind;
             // SetType is called directly only for production, because SetText below also reaches
@@ -414,7 +416,7 @@ namespace Product
                 if (dr["x_"].ToString() == xMatter_)
                 {
                     // pre holds the previous code. The loop stops once the code written equals it.
-                    string pre = CurGrid[xMatterCode.Index, RowIndex].Value.ToString();
+                    string pre = (CurGrid[xMatterCode.Index, RowIndex].Value ?? "").ToString();
                     CurGrid[xMatterName.Index, RowIndex].Value = dr["xMatterName"].ToString();
                     CurGrid[xMatterCode.Index, RowIndex].Value = dr["xMatterCode"].ToString();
                     CurGrid[CurGrid == dgvProductDerives ? xUnitNameDataGridViewTextBoxColumn.Index : xUnit_Name.Index, RowIndex].Value = dr["xUnit_Name"].ToString();

@@ -1,5 +1,5 @@
 -- The goods and depots that the parts share (PostgreSQL dialect, schema dbo): units, goods
--- items with their prices, depots, weight-calculation types, and the titles of the pickers.
+-- items with their prices, depots and weight-calculation types.
 
 -- Units of goods.
 create table dbo.tUnit (
@@ -8,7 +8,7 @@ create table dbo.tUnit (
 );
 
 -- Goods items. xMatterKind_ is frmMatter.MatterKind: 1 goods, 3 product (has a production
--- formula), 6 combined goods. The prices are those of the price types (_SearchTitle_Select, 1).
+-- formula), 6 combined goods. The prices are those of the price types (_SearchTitle category 1).
 create table dbo.tMatter (
     x_ serial primary key,
     xMatterCode varchar(50) not null unique,
@@ -44,22 +44,9 @@ create table dbo.tAmountType (
     xAmountTypeName varchar(100) not null
 );
 
--- Titles of the pickers by category; category 1 = the price types (xIntValue = type code).
-create table dbo.tSearchTitle (
-    x_ serial primary key,
-    xCategory int not null,
-    xIntValue int,
-    xCharValue varchar(50),
-    xTitle varchar(100) not null
-);
-
 insert into dbo.tUnit(xUnit_Name) values ('عدد'), ('كيلوگرم'), ('متر'), ('ليتر');
 insert into dbo.tDepot(x_, xDepotNo, xDepot_Name) values (0, '0', 'انبار مركزي');
 insert into dbo.tAmountType(x_, xAmountTypeName) values (1, 'درصد وزن محصول'), (2, 'مقدار ثابت');
-insert into dbo.tSearchTitle(xCategory, xIntValue, xTitle) values
-    (1, 0, 'ميانگين قيمت خريد'), (1, 1, 'قيمت ثابت'), (1, 2, 'قيمت خريد'),
-    (1, 3, 'قيمت فروش 1'), (1, 4, 'قيمت فروش 2'), (1, 5, 'قيمت فروش 3'),
-    (1, 6, 'قيمت فروش 4'), (1, 7, 'قيمت فروش 5'), (1, 8, 'قيمت فروش 6');
 
 -- dbo.spMatter_Combo: the goods for the pickers, of one kind (xMatterKind_; null = every kind),
 -- with an empty row when asked. xPeriod_ and xIsHeader (-2 = every group) are accepted.
@@ -94,13 +81,4 @@ returns table(x_ int, xDepotNo varchar(20), xDepot_Name varchar(100)) language s
     select -1, ''::varchar(20), 'همه'::varchar(100) where spDepot_Combo.xWithAll = 1
     union all
     select * from (select d.x_, d.xDepotNo, d.xDepot_Name from dbo.tDepot d order by d.xDepotNo) depots;
-$$;
-
--- dbo._SearchTitle_Select: the titles of a category, with a row "all" (-1) when xWithAll = 1.
-create function dbo._SearchTitle_Select(xWithAll int default 0, xCategory int default 1)
-returns table(x_ int, xIntValue int, xCharValue varchar(50), xTitle varchar(100)) language sql as $$
-    select -1, -1, ''::varchar(50), 'همه'::varchar(100) where _SearchTitle_Select.xWithAll = 1
-    union all
-    select * from (select t.x_, t.xIntValue, t.xCharValue, t.xTitle from dbo.tSearchTitle t
-        where t.xCategory = _SearchTitle_Select.xCategory order by t.xIntValue) titles;
 $$;

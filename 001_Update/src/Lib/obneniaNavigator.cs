@@ -415,6 +415,8 @@ namespace Lib
             if (!editable)
                 return;
             EndEdit();
+            // A detail line is added under its master row, which must be in its table first.
+            (Bindingsrc.DataSource as BindingSource)?.EndEdit();
             btnInsertIsClickedNow = true;
             Bindingsrc.AddNew();
             SetPositionLable();
