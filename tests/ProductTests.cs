@@ -9,8 +9,6 @@ using Lib;
 using Product;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Tests
 {
     /// <summary>
