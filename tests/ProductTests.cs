@@ -15,7 +15,7 @@ namespace Tests
     /// A company database from the build's template with a period, the default user logged in, and
     /// the goods the formulas use: product P (kind 3), items A and B, by-product D, combined good M (kind 6).
     /// </summary>
-    public class ProductCompanyDb
+    public class ProductCompanyDb : IDisposable
     {
         public readonly Credential Crd = new Credential { Server = "(local)", Database = "master" };
         public readonly bool Created;
@@ -38,6 +38,12 @@ namespace Tests
             DataTable t = Query("select x_, xMatterCode from tMatter order by x_");
             int Id(string code) => (int)t.Select("xMatterCode = '" + code + "'")[0]["x_"];
             P = Id("P1"); A = Id("A1"); B = Id("B1"); D = Id("D1"); M = Id("M1");
+        }
+
+        /// <summary>Ends the session, so fixtures made later don't run on this database.</summary>
+        public void Dispose()
+        {
+            Login.CrdBase = null;
         }
 
         public DataTable Query(string sql)
