@@ -16,7 +16,9 @@ namespace Loan
                 Item("دريافت اقساط", () => new frmLoanReturn()),
                 Item("اقساط مانده", () => new frmLoanRemain())));
             menu.Items.Add(Part("پيك"));
-            menu.Items.Add(Part("كالا"));
+            menu.Items.Add(Part("كالا",
+                Item("فرمول تولید", () => new Product.frmProduct(Product.frmProduct.ProductKind.Product, -1)),
+                Item("فرمول کالاهای ترکیبی", () => new Product.frmProduct(Product.frmProduct.ProductKind.MergedMatter, -1))));
             menu.Items.Add(Part("حقوق و دستمزد",
                 Item("ساعت كاركرد", () => new Salary.frmDuty()),
                 Item("فهرست كاركرد اشخاص", () => new Salary.frmDutyList()),

@@ -428,6 +428,8 @@ namespace Lib
             if (!editable)
                 return;
             EndEdit();
+            // A detail line is added under its master row, which must be in its table first.
+            (Bindingsrc.DataSource as BindingSource)?.EndEdit();
             btnInsertIsClickedNow = true;
             // The new row becomes the current one and is added to its table at once (Mono's AddNew
             // leaves the position where it was, and loses what the controls put into a row still
