@@ -337,19 +337,18 @@ begin
             xFinePrice = case when n = 1 then r.xSumFinePrice else 0 end
         where x_ = d.x_;
     end loop;
-    insert into dbo.tArticle(xNo, xDate, xPeriod_, xComments, xUser_Creator_)
-    values ((select coalesce(max(a.xNo), 0) + 1 from dbo.tArticle a where a.xPeriod_ is not distinct from r.xPeriod_), r.xDate, r.xPeriod_,
-        'دريافت قسط وام', r.xUser_Editor_)
+    insert into dbo.tArticle(xArticleNo, xDate, xPeriod_, xDescription, xUser_Creator_)
+    values (dbo.fNextArticleNo(r.xPeriod_), r.xDate, r.xPeriod_, 'دريافت قسط وام', r.xUser_Editor_)
     returning x_ into art;
-    insert into dbo.tArticleDetails(xArticle_, xRow, xCode_, xDebit, xCredit, xComments)
+    insert into dbo.tArticleDetails(xArticle_, xRow, xCode_, xDebit, xCredit, xDescription)
     values (art, 1, r.xBankCode_, r.xPaymentPrice + r.xSumFinePrice, 0, 'دريافت قسط وام') returning x_ into bank;
-    insert into dbo.tArticleDetails(xArticle_, xRow, xCode_, xDebit, xCredit, xComments)
+    insert into dbo.tArticleDetails(xArticle_, xRow, xCode_, xDebit, xCredit, xDescription)
     values (art, 2, r.xLoanCode_, 0, r.xPaymentPrice, 'قسط وام') returning x_ into code;
     if r.xSumFinePrice <> 0 then
-        insert into dbo.tArticleDetails(xArticle_, xRow, xCode_, xDebit, xCredit, xComments)
+        insert into dbo.tArticleDetails(xArticle_, xRow, xCode_, xDebit, xCredit, xDescription)
         values (art, 3, r.xLoanCode_, 0, r.xSumFinePrice, 'جريمه تاخير') returning x_ into fine;
     end if;
-    update dbo.tLoanReturn set xArticle_ = art, xNo = (select a.xNo from dbo.tArticle a where a.x_ = art),
+    update dbo.tLoanReturn set xArticle_ = art, xNo = (select a.xArticleNo from dbo.tArticle a where a.x_ = art),
         xBankArticleDetails_ = bank, xCodeArticleDetails_ = code, xFineArticleDetails_ = fine
     where x_ = r.x_;
 end $$;

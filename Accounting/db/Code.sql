@@ -1,5 +1,5 @@
--- The accounting objects of a company database (PostgreSQL dialect, schema dbo): the chart of
--- codes (levels 1, 2 and 3 in one table) and the vouchers with their lines.
+-- The accounting codes of a company database (PostgreSQL dialect, schema dbo): the chart of codes
+-- (levels 1, 2 and 3 in one table) and their balances from the vouchers' lines (Article.sql).
 
 -- Codes: xCode is the full code (a level-3 code starts with its level-2 parent's code).
 -- xNature is also the code's list kind (xType of spCode_Combo): -1 debit, 0 credit, 1 both, 2 borrower.
@@ -15,27 +15,6 @@ create table dbo.tCode (
     xIsActive int not null default 1,
     xUser_Creator_ int,
     xUser_Editor_ int
-);
-
--- Vouchers and their lines.
-create table dbo.tArticle (
-    x_ serial primary key,
-    xNo int,
-    xDate char(10),
-    xPeriod_ int,
-    xComments varchar(500),
-    xUser_Creator_ int,
-    xRegistrationDate timestamp not null default now()
-);
-
-create table dbo.tArticleDetails (
-    x_ serial primary key,
-    xArticle_ int not null references dbo.tArticle(x_) on delete cascade,
-    xRow int,
-    xCode_ int not null references dbo.tCode(x_),
-    xDebit bigint not null default 0,
-    xCredit bigint not null default 0,
-    xComments varchar(500)
 );
 
 -- The general and subsidiary headings a new company starts with; the user adds level-3 codes.
