@@ -84,7 +84,7 @@ namespace Tests
                 Answer(DialogResult.OK);
                 f.Navigator.btnInsert_Click(null, null);
                 string code = f.Navigator["xCode3"].ToString();
-                Assert.True(code.Length == 8 && code.StartsWith("102"), code);
+                Assert.Equal("10200000", code);
                 f.Navigator["xCode3_Name"] = "حسن";
                 f.Navigator.btnSave_Click(null, null);
                 Assert.Equal("حسن", DataTier.GetTableData("select xCode_Name from tCode where xCode = '" + code + "'", CommandType.Text).Rows[0][0]);
@@ -94,7 +94,7 @@ namespace Tests
         [Fact]
         public void LoanReturn_ReceivesInstalments_ComputesAmountAndFine_UpdatesStatus()
         {
-            int borrower = NewCode("10200100", "رضا", 2), bank = NewCode("10100100", "بانك ملي", -1);
+            int borrower = NewCode("20100100", "رضا", 2), bank = NewCode("10100100", "بانك ملي", -1);
             int loan = NewLoan(borrower, 3000000, 3);
             Registery.SystemRecord[Registery.SR.LoanPercentageForCalcFine] = "2";
             using (frmLoanReturn f = new frmLoanReturn())
@@ -128,7 +128,7 @@ namespace Tests
         [Fact]
         public void LoanRemain_ListsLoansWithUnpaidInstalmentsOnly()
         {
-            int borrower = NewCode("10200200", "مريم", 2), bank = NewCode("10100200", "صندوق", -1);
+            int borrower = NewCode("20100200", "مريم", 2), bank = NewCode("10100200", "صندوق", -1);
             int open = NewLoan(borrower, 500000, 2), paid = NewLoan(borrower, 400000, 1);
             DataTier.GetTableData("exec dbo.spLoanReturn_Insert @xDate = '1395/02/01', @xPeriod_ = " + Util.xCurPeriod_ + ", @xBankCode_ = " + bank
                 + ", @xLoanCode_ = " + borrower + ", @xPaymentPrice = 400000, @xCountPayment = 1, @xLoan_ = " + paid, CommandType.Text);

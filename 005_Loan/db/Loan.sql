@@ -130,13 +130,6 @@ create table dbo.tPerson (
     xBankAccount varchar(50)
 );
 
-create function dbo.spPerson_Combo(xWithAll int default 0)
-returns table(x_ int, xPerson_Name varchar(100), xPerson_Family varchar(100), xStockCount int, xNo int, xLoanCode_ int) language sql as $$
-    select 0, 'همه'::varchar, ''::varchar, 0, 0, 0 where spPerson_Combo.xWithAll = 1
-    union all
-    select p.x_, p.xPerson_Name, p.xPerson_Family, p.xStockCount, p.xNo, p.x_ from dbo.tPerson p;
-$$;
-
 -- Loans: paid out to a borrower's code, repaid in xCount monthly instalments from xFirstDate.
 create table dbo.tLoan (
     x_ serial primary key,

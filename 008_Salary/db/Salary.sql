@@ -111,7 +111,7 @@ $$;
 
 -- dbo.spPerson_Combo: the persons of the duty forms, of status xStatus (-2: any); with
 -- xWithAll = 1 also a row 0 for "all".
-create function dbo.spPerson_Combo(xWithAll int, xStatus int)
+create function dbo.spPerson_Combo(xWithAll int default 0, xStatus int default -2)
 returns table(xPerson_ int, xFullName varchar(100)) language sql as $$
     select 0, 'همه'::varchar(100) where spPerson_Combo.xWithAll = 1
     union all
