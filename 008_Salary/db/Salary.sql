@@ -113,7 +113,6 @@ $$;
 -- xStatus (the duty forms) the personnel of that status (-2: any) as xPerson_, xFullName; without it
 -- (the loan forms, Loan.sql's columns) the members (tPerson) with their loan code. xWithAll = 1 adds a
 -- row 0 for "all".
-drop function dbo.spPerson_Combo(int);
 create function dbo.spPerson_Combo(xWithAll int default 0, xStatus int default null)
 returns table(x_ int, xPerson_ int, xFullName varchar(100), xPerson_Name varchar(100), xPerson_Family varchar(100), xStockCount int,
     xNo int, xLoanCode_ int) language sql as $$
