@@ -11,7 +11,8 @@ namespace Loan
         public frmMain()
         {
             MenuStrip menu = new MenuStrip();
-            menu.Items.Add(Part("وام"));
+            menu.Items.Add(Part("وام",
+                Item("درج واريز بانكي", () => new frmImportBankPayament())));
             menu.Items.Add(Part("پيك"));
             menu.Items.Add(Part("كالا"));
             menu.Items.Add(Part("حقوق و دستمزد"));
