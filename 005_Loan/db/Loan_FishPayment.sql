@@ -71,11 +71,14 @@ returns table(x_ int, xDate char(10), xBankCode_ int, xComments varchar(500), xP
     where coalesce(spFishPayment_Select.x_, -1) <= 0 or f.x_ = spFishPayment_Select.x_ order by f.xDate, f.x_;
 $$;
 
+-- A new statement belongs to the period of its date when none is given.
 create function dbo.spFishPayment_Insert(xDate char(10), xBankCode_ int default null, xComments varchar(500) default null,
     xPeriod_ int default null)
 returns table(x_ int) language sql as $$
     insert into dbo.tFishPayment(xDate, xBankCode_, xComments, xPeriod_)
-    values (spFishPayment_Insert.xDate, spFishPayment_Insert.xBankCode_, spFishPayment_Insert.xComments, spFishPayment_Insert.xPeriod_)
+    values (spFishPayment_Insert.xDate, spFishPayment_Insert.xBankCode_, spFishPayment_Insert.xComments,
+        coalesce(spFishPayment_Insert.xPeriod_, (select p.x_ from dbo.tPeriod p
+            where spFishPayment_Insert.xDate between p.xStartDate and p.xEndDate order by p.x_ limit 1)))
     returning tFishPayment.x_;
 $$;
 

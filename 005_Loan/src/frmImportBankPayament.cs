@@ -1007,6 +1007,8 @@ namespace Loan
         public frmImportBankPayament(int x_, int xAd_)
         {
             InitializeComponent();
+            // Mono's BindingSource drops a DataMember set before its DataSource (as the designer does).
+            this.bsFishPaymentDetails.DataMember = "FK_spFishPayment_Select_spFishPaymentDetails_Select";
             #region pdats Add
 
             pdats.AddRange(new List<Lib.Datum.Organ>() {
@@ -1169,8 +1171,10 @@ namespace Loan
                 (new DataGridViewMrg.DataGridViewMergeColumn("LoanInfo", "مشخصات وام", yy));
 
             // Sorting by xOkPercent first puts the least certain matches at the top, with
-            // unmatched rows (null) before them.
-            this.bsFishPaymentDetails.Sort = "xOkPercent, xRow";
+            // unmatched rows (null) before them. (Under Mono the relation's list of an empty
+            // statement list cannot sort, so the sort waits for a statement.)
+            if (this.bsFishPayment.Count > 0)
+                this.bsFishPaymentDetails.Sort = "xOkPercent, xRow";
 
             this.filterView1.Navigator = this.obneniaNavigatorDetails;
             this.filterView1.FilterColoumn = "xComments";
@@ -1929,6 +1933,7 @@ FROM            vPersonAccount AS v INNER JOIN
                 this.Navigator.btnInsert_Click(null, null);
             if (this.bsFishPayment.Current == null)
                 return;
+            this.Navigator.EndEdit();
             int xRow = dsFishPayament2.spFishPaymentDetails_Select.Any() ? dsFishPayament2.spFishPaymentDetails_Select.Max(x => x.xRow) : 0;
             foreach (string[] r in deposits)
             {
