@@ -32,7 +32,12 @@ namespace Accounting
             // One BindingSource under both lists, so choosing a code shows its name and the other way round.
             foreach (ComboBox c in new[] { cmxAccountNo, cmxAccountName })
             {
-                c.SelectionChangeCommitted += (s, e) => { value = SelectedValue; DataBindings["SelectedValue"]?.WriteValue(); };
+                c.SelectionChangeCommitted += (s, e) =>
+                {
+                    (s == cmxAccountNo ? cmxAccountName : cmxAccountNo).SelectedIndex = ((ComboBox)s).SelectedIndex;
+                    value = SelectedValue;
+                    DataBindings["SelectedValue"]?.WriteValue();
+                };
                 c.SelectedIndexChanged += (s, e) => SelectedValueChanged?.Invoke(this, EventArgs.Empty);
             }
         }
@@ -102,7 +107,7 @@ namespace Accounting
         void ShowValue(object v)
         {
             if (v == DBNull.Value)
-                cmxAccountNo.SelectedIndex = -1;
+                cmxAccountNo.SelectedIndex = cmxAccountName.SelectedIndex = -1;
             else
                 cmxAccountNo.SelectedValue = v;
         }

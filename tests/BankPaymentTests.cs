@@ -133,6 +133,7 @@ namespace Tests
             int statement = (int)f.Navigator["x_"];
             Assert.True(statement > 0);
             Assert.Equal(2, Deposits(statement).Rows.Count);
+            Assert.Contains(All(f).OfType<DataGridView>().First().Rows.Cast<DataGridViewRow>(), r => "0101.2.33.4".Equals(r.Cells["xBankAccount"].Value));
 
             Click(f, "button1");
             DataTable rows = Deposits(statement);

@@ -358,8 +358,8 @@ namespace Loan
             // 
             // bsFishPaymentDetails
             // 
-            this.bsFishPaymentDetails.DataMember = "FK_spFishPayment_Select_spFishPaymentDetails_Select";
             this.bsFishPaymentDetails.DataSource = this.bsFishPayment;
+            this.bsFishPaymentDetails.DataMember = "FK_spFishPayment_Select_spFishPaymentDetails_Select";
             // 
             // filterView1
             // 
@@ -1007,8 +1007,6 @@ namespace Loan
         public frmImportBankPayament(int x_, int xAd_)
         {
             InitializeComponent();
-            // Mono's BindingSource drops a DataMember set before its DataSource (as the designer does).
-            this.bsFishPaymentDetails.DataMember = "FK_spFishPayment_Select_spFishPaymentDetails_Select";
             #region pdats Add
 
             pdats.AddRange(new List<Lib.Datum.Organ>() {
@@ -1107,6 +1105,10 @@ namespace Loan
                         this.spFishPaymentDetails_SelectTableAdapter.Fill(this.dsFishPayament2.spFishPaymentDetails_Select, this.Navigator.Curx_, -2);
                     });
 
+                    // Mono's grid keeps the columns of the list it was bound to first (the empty
+                    // list of no statement), so it is bound again to the rows just loaded.
+                    this.dgvRequest.DataSource = null;
+                    this.dgvRequest.DataSource = this.bsFishPaymentDetails;
                     // Reapplied because the fill replaces all rows.
                     this.ColorizeGrid();
                 }
