@@ -109,7 +109,10 @@ namespace Accounting
             if (v == DBNull.Value)
                 cmxAccountNo.SelectedIndex = cmxAccountName.SelectedIndex = -1;
             else
+            {
                 cmxAccountNo.SelectedValue = v;
+                cmxAccountName.SelectedIndex = cmxAccountNo.SelectedIndex;
+            }
         }
 
         protected override void OnLoad(EventArgs e)
