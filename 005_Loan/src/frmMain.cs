@@ -12,6 +12,9 @@ namespace Loan
         {
             MenuStrip menu = new MenuStrip();
             menu.Items.Add(Part("وام",
+                Item("سرفصل جزء", () => new frmCode3()),
+                Item("دريافت اقساط", () => new frmLoanReturn()),
+                Item("اقساط مانده", () => new frmLoanRemain()),
                 Item("درج واريز بانكي", () => new frmImportBankPayament())));
             menu.Items.Add(Part("پيك"));
             menu.Items.Add(Part("كالا"));
