@@ -1177,6 +1177,7 @@ namespace Loan
             // statement list cannot sort, so the sort waits for a statement.)
             if (this.bsFishPayment.Count > 0)
                 this.bsFishPaymentDetails.Sort = "xOkPercent, xRow";
+            this.ColorizeGrid();
 
             this.filterView1.Navigator = this.obneniaNavigatorDetails;
             this.filterView1.FilterColoumn = "xComments";
