@@ -124,8 +124,8 @@ namespace Tests
         {
             Loan.frmImportBankPayament f = Open();
             f.Navigator.btnInsert_Click(null, null);
-            f.Navigator["xDate"] = "1395/05/10";
-            f.Navigator["xBankCode_"] = DataTier.GetTableData("select x_ from tCode where xCode = '101001'", CommandType.Text).Rows[0][0];
+            All(f).OfType<Components.obneniaDateTextbox>().First().Date = "1395/05/10";
+            All(f).OfType<Accounting.SelectCodeNew>().First().SelectedValue = DataTier.GetTableData("select x_ from tCode where xCode = '101001'", CommandType.Text).Rows[0][0];
             file = Statement(new object[] { "واريز نقدي", "علي رضايي", "0101.2.33.4", 2500000000 },
                 new object[] { "انتقال", "ناشناس", "9999", "700,000" },
                 new object[] { "كارمزد", "", "", "", 5000 });
@@ -146,7 +146,7 @@ namespace Tests
             rows = Deposits(statement);
             Assert.NotEqual(DBNull.Value, rows.Rows[0]["xNo"]);
             Assert.Equal(DBNull.Value, rows.Rows[1]["xNo"]);
-            DataTable lines = DataTier.GetTableData("select c.xCode, d.xDebit, d.xCredit from tArticleDetails d join tCode c on c.x_ = d.xCode_ order by d.xRow",
+            DataTable lines = DataTier.GetTableData("select c.xCode, cast(d.xDebit as bigint), cast(d.xCredit as bigint) from tArticleDetails d join tCode c on c.x_ = d.xCode_ order by d.xRow",
                 CommandType.Text);
             Assert.Equal(new object[] { "101001", 2500000000L, 0L, "201001", 0L, 2500000000L },
                 lines.Rows.Cast<DataRow>().SelectMany(r => r.ItemArray).ToArray());

@@ -34,27 +34,12 @@ begin
     return lpad(y::text, 4, '0') || '/' || lpad(m::text, 2, '0') || '/' || lpad(d::text, 2, '0');
 end $$;
 
--- Titles of the look-up lists; category 2 = the natures (kinds) of a code.
-create table dbo._SearchTitle (
-    x_ serial primary key,
-    xCategory int not null,
-    xIntValue int,
-    xCharValue varchar(50),
-    xTitle varchar(100)
-);
-insert into dbo._SearchTitle(xCategory, xIntValue, xCharValue, xTitle) values
+-- The natures (kinds) of a code: category 2 of Lib's titles (dbo._SearchTitle_Select).
+insert into dbo.tSearchTitle(xCategory, xIntValue, xCharValue, xTitle) values
     (2, -1, '', 'بدهكار'),
     (2, 0, '', 'بستانكار'),
     (2, 1, '', 'بدهكار و بستانكار'),
     (2, 2, '', 'وام گيرنده');
-
-create function dbo._SearchTitle_Select(xWithAll int default 0, xCategory int default -2)
-returns table(x_ int, xIntValue int, xCharValue varchar(50), xTitle varchar(100)) language sql as $$
-    select 0, -2, ''::varchar, 'همه'::varchar where _SearchTitle_Select.xWithAll = 1
-    union all
-    select * from (select t.x_, t.xIntValue, t.xCharValue, t.xTitle from dbo._SearchTitle t
-        where _SearchTitle_Select.xCategory = -2 or t.xCategory = _SearchTitle_Select.xCategory order by t.x_) s;
-$$;
 
 -- Codes by level for frmCode3.
 create function dbo.spCode1_Combo(xWithAll int default 0)
@@ -352,19 +337,18 @@ begin
             xFinePrice = case when n = 1 then r.xSumFinePrice else 0 end
         where x_ = d.x_;
     end loop;
-    insert into dbo.tArticle(xNo, xDate, xPeriod_, xComments, xUser_Creator_)
-    values ((select coalesce(max(a.xNo), 0) + 1 from dbo.tArticle a where a.xPeriod_ is not distinct from r.xPeriod_), r.xDate, r.xPeriod_,
-        'دريافت قسط وام', r.xUser_Editor_)
+    insert into dbo.tArticle(xArticleNo, xDate, xPeriod_, xDescription, xUser_Creator_)
+    values (dbo.fNextArticleNo(r.xPeriod_), r.xDate, r.xPeriod_, 'دريافت قسط وام', r.xUser_Editor_)
     returning x_ into art;
-    insert into dbo.tArticleDetails(xArticle_, xRow, xCode_, xDebit, xCredit, xComments)
+    insert into dbo.tArticleDetails(xArticle_, xRow, xCode_, xDebit, xCredit, xDescription)
     values (art, 1, r.xBankCode_, r.xPaymentPrice + r.xSumFinePrice, 0, 'دريافت قسط وام') returning x_ into bank;
-    insert into dbo.tArticleDetails(xArticle_, xRow, xCode_, xDebit, xCredit, xComments)
+    insert into dbo.tArticleDetails(xArticle_, xRow, xCode_, xDebit, xCredit, xDescription)
     values (art, 2, r.xLoanCode_, 0, r.xPaymentPrice, 'قسط وام') returning x_ into code;
     if r.xSumFinePrice <> 0 then
-        insert into dbo.tArticleDetails(xArticle_, xRow, xCode_, xDebit, xCredit, xComments)
+        insert into dbo.tArticleDetails(xArticle_, xRow, xCode_, xDebit, xCredit, xDescription)
         values (art, 3, r.xLoanCode_, 0, r.xSumFinePrice, 'جريمه تاخير') returning x_ into fine;
     end if;
-    update dbo.tLoanReturn set xArticle_ = art, xNo = (select a.xNo from dbo.tArticle a where a.x_ = art),
+    update dbo.tLoanReturn set xArticle_ = art, xNo = (select a.xArticleNo from dbo.tArticle a where a.x_ = art),
         xBankArticleDetails_ = bank, xCodeArticleDetails_ = code, xFineArticleDetails_ = fine
     where x_ = r.x_;
 end $$;

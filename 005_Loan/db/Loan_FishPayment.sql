@@ -108,7 +108,7 @@ returns table(x_ int, xFishPayment_ int, xCode_ int, xArticle_ int, xTime varcha
     xCode varchar(50), xFullName varchar(100), xLoanPrice bigint, xLoanNo int, xLoanDate char(10), xPaymentAccount varchar(50), xNo int,
     xStatus varchar(200), xOkPercent int, xArticleDetails1_ int, xArticleDetails2_ int, xName varchar(200)) language sql as $$
     select d.x_, d.xFishPayment_, d.xCode_, d.xArticle_, d.xTime, d.xRow, d.xDate, d.xComments, d.xBankAccount, d.xArticleNo, d.xRem,
-        d.xResult, d.xDebit, d.xCredit, d.xPrice, d.xRegKind, c.xCode, c.xCode_Name, l.xPrice, l.xNo, l.xDate, l.xPaymentAccount, a.xNo,
+        d.xResult, d.xDebit, d.xCredit, d.xPrice, d.xRegKind, c.xCode, c.xCode_Name, l.xPrice, l.xNo, l.xDate, l.xPaymentAccount, a.xArticleNo,
         d.xStatus, d.xOkPercent, d.xArticleDetails1_, d.xArticleDetails2_, d.xName
     from dbo.tFishPaymentDetails d
     left join dbo.tCode c on c.x_ = d.xCode_
@@ -235,20 +235,20 @@ begin
             perform dbo.LoanReturn_Post(receipt);
             select r.xArticle_, r.xBankArticleDetails_, r.xCodeArticleDetails_ into art, line1, line2 from dbo.tLoanReturn r where r.x_ = receipt;
         else
-            insert into dbo.tArticle(xNo, xDate, xPeriod_, xComments, xUser_Creator_)
-            values ((select coalesce(max(a.xNo), 0) + 1 from dbo.tArticle a where a.xPeriod_ is not distinct from FishPayment_Post.xPeriod_),
+            insert into dbo.tArticle(xArticleNo, xDate, xPeriod_, xDescription, xUser_Creator_)
+            values (dbo.fNextArticleNo(FishPayment_Post.xPeriod_),
                 coalesce(d.xDate, s.xDate), FishPayment_Post.xPeriod_, 'واريز بانكي ' || coalesce(d.xComments, ''), xUser_)
             returning tArticle.x_ into art;
-            insert into dbo.tArticleDetails(xArticle_, xRow, xCode_, xDebit, xCredit, xComments)
+            insert into dbo.tArticleDetails(xArticle_, xRow, xCode_, xDebit, xCredit, xDescription)
             values (art, 1, s.xBankCode_, d.xPrice, 0, d.xComments) returning tArticleDetails.x_ into line1;
-            insert into dbo.tArticleDetails(xArticle_, xRow, xCode_, xDebit, xCredit, xComments)
+            insert into dbo.tArticleDetails(xArticle_, xRow, xCode_, xDebit, xCredit, xDescription)
             values (art, 2, d.xCode_, 0, d.xPrice, case when d.xRegKind = 1 then 'پس انداز' else 'قسط وام' end) returning tArticleDetails.x_ into line2;
         end if;
         update dbo.tFishPaymentDetails t set xArticle_ = art, xArticleDetails1_ = line1, xArticleDetails2_ = line2, xLoanReturn_ = receipt,
             xResult = 1, xStatus = 'سند ثبت شد'
         where t.x_ = d.x_;
         xDetail_ := d.x_; xRegKind := d.xRegKind; xResult := 1;
-        select a.xNo into xArticleNo from dbo.tArticle a where a.x_ = art;
+        select a.xArticleNo into xArticleNo from dbo.tArticle a where a.x_ = art;
         return next;
     end loop;
     update dbo.tFishPayment f set xPeriod_ = coalesce(f.xPeriod_, FishPayment_Post.xPeriod_) where f.x_ = s.x_;
