@@ -14,7 +14,8 @@ namespace Loan
             menu.Items.Add(Part("وام",
                 Item("سرفصل جزء", () => new frmCode3()),
                 Item("دريافت اقساط", () => new frmLoanReturn()),
-                Item("اقساط مانده", () => new frmLoanRemain())));
+                Item("اقساط مانده", () => new frmLoanRemain()),
+                Item("درج واريز بانكي", () => new frmImportBankPayament())));
             menu.Items.Add(Part("پيك"));
             menu.Items.Add(Part("كالا",
                 Item("فرمول تولید", () => new Product.frmProduct(Product.frmProduct.ProductKind.Product, -1)),
