@@ -29,6 +29,8 @@ namespace Tests
             Created = DataTier.CreateNewDb(Name, Path.GetFullPath(bak), Path.GetTempPath(), Crd.ConnectionString, "Loan", "1395", ref error);
             Error = error;
             Crd.Database = Name + "$1395";
+            // As in the wizard, no one is logged in yet: Transmit would hand the adapter that session's database.
+            Login.CrdBase = null;
             // The wizard's period insert: a stored procedure with typed parameters, some given
             // without '@'.
             SqlCommand cmd = new SqlCommand("dbo.spPeriod_Insert", new SqlConnection(Crd.ConnectionString)) { CommandType = CommandType.StoredProcedure };
@@ -101,13 +103,13 @@ namespace Tests
     public class DatumTests
     {
         /// <summary>
-        /// Runs SetDVC on the current row of bs, closing the message box it shows.
+        /// Runs SetDVC on the current row of bs, closing the (modal) message box it shows.
         /// </summary>
         static bool Cancels(Datum.DVCs dvcs, BindingSource bs)
         {
             CancelEventArgs e = new CancelEventArgs();
             Timer t = new Timer { Interval = 300 };
-            t.Tick += (s, a) => { foreach (Form f in Application.OpenForms) { f.Close(); break; } };
+            t.Tick += (s, a) => { foreach (Form f in Application.OpenForms) if (f.Modal) { f.Close(); break; } };
             t.Start();
             Datum.SetDVC(dvcs, bs, e);
             t.Dispose();
