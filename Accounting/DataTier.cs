@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Data;
 using System.Data.SqlClient;
 
@@ -22,6 +23,34 @@ namespace Accounting
                 da.Fill(dt);
             }
             return new CodeRemain(dt.Rows[0]);
+        }
+
+        /// <summary>
+        /// The finished price of the production vouchers that changed (dbo.spCalcProductFinishedPrice):
+        /// each key is "voucher-goods-depot-kind"; "*2" for the goods and depot recomputes the
+        /// voucher from its lines, a goods item and depot (a line changed or deleted) also re-prices
+        /// that item in the later vouchers when CalcNextFactors.
+        /// </summary>
+        public static void CalcProductFinishedPrice(ArrayList Keys, bool CalcNextFactors)
+        {
+            using (SqlConnection cnn = new SqlConnection(Lib.Datum.Organ.ConnectionStr))
+            {
+                cnn.Open();
+                foreach (object key in Keys)
+                {
+                    string[] k = key.ToString().Split('-');
+                    int factor, matter, depot;
+                    if (k.Length < 3 || !int.TryParse(k[0], out factor))
+                        continue;
+                    SqlCommand cmd = new SqlCommand("dbo.spCalcProductFinishedPrice", cnn) { CommandType = CommandType.StoredProcedure };
+                    cmd.Parameters.AddWithValue("@xProductFactor_", factor);
+                    if (CalcNextFactors && int.TryParse(k[1], out matter))
+                        cmd.Parameters.AddWithValue("@xMatter_", matter);
+                    if (CalcNextFactors && int.TryParse(k[2], out depot))
+                        cmd.Parameters.AddWithValue("@xDepot_", depot);
+                    cmd.ExecuteNonQuery();
+                }
+            }
         }
     }
 }

@@ -15,7 +15,8 @@ namespace Loan
             menu.Items.Add(Part("پيك"));
             menu.Items.Add(Part("كالا",
                 Item("فرمول تولید", () => new Product.frmProduct(Product.frmProduct.ProductKind.Product, -1)),
-                Item("فرمول کالاهای ترکیبی", () => new Product.frmProduct(Product.frmProduct.ProductKind.MergedMatter, -1))));
+                Item("فرمول کالاهای ترکیبی", () => new Product.frmProduct(Product.frmProduct.ProductKind.MergedMatter, -1)),
+                Item("فاکتور تولید", () => new Product.frmProductFactor())));
             menu.Items.Add(Part("حقوق و دستمزد"));
             Controls.Add(menu);
             MainMenuStrip = menu;

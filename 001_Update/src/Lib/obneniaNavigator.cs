@@ -100,8 +100,14 @@ namespace Lib
         public object SelectPrintKey { get; set; }
         public obneniaNavigator nvgtrDetails { get; set; }
         public NavigatorState State { get; set; }
-        /// <summary>Sort field of the server-side paging when the caller gives none.</summary>
-        public string Sort { get; set; } = "";
+        /// <summary>Sort field of the server-side paging when the caller gives none; a change raises OnSorting.</summary>
+        public string Sort
+        {
+            get { return sort; }
+            set { if (sort == value) return; sort = value; OnSorting?.Invoke(this, EventArgs.Empty); }
+        }
+        string sort = "";
+        public event EventHandler OnSorting;
         public int BtnPading { get; set; }
         public bool AskBeforeSave { get; set; } = true;
         public bool AutoSaveAndInsertNewRowOnLastRow { get; set; }
