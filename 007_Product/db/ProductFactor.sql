@@ -105,10 +105,10 @@ $$;
 -- The lines of a voucher as the grids show them: depot and goods as "code" µ "name".
 create function dbo.spProductFactorDetails_Select(xProductFactor_ int)
 returns table(x_ int, xProductFactor_ int, xMatter_ int, xDepot_ int, xDepotNo varchar, xMatterCode varchar, xMatterName varchar,
-    xUnit_Name varchar, xAmount numeric, xPrice bigint, xSum numeric)
+    xUnit_Name varchar, xAmount numeric, xPrice bigint, xSum bigint)
 language sql as $$
     select d.x_, d.xProductFactor_, d.xMatter_, d.xDepot_, dp.xDepotNo || 'µ' || dp.xDepot_Name, m.xMatterCode || 'µ' || m.xMatterName,
-        m.xMatterName, u.xUnit_Name, d.xAmount, d.xPrice, d.xAmount * d.xPrice
+        m.xMatterName, u.xUnit_Name, d.xAmount, d.xPrice, floor(d.xAmount * d.xPrice)::bigint
     from dbo.tProductFactorDetails d
     join dbo.tMatter m on m.x_ = d.xMatter_
     left join dbo.tUnit u on u.x_ = m.xUnit_
@@ -141,10 +141,10 @@ $$;
 
 create function dbo.spProductFactorDerives_Select(xProductFactor_ int)
 returns table(x_ int, xProductFactor_ int, xMatter_ int, xDepot_ int, xDepotNo varchar, xMatterCode varchar, xMatterName varchar,
-    xUnit_Name varchar, xAmount numeric, xPrice bigint, xSum numeric)
+    xUnit_Name varchar, xAmount numeric, xPrice bigint, xSum bigint)
 language sql as $$
     select d.x_, d.xProductFactor_, d.xMatter_, d.xDepot_, dp.xDepotNo || 'µ' || dp.xDepot_Name, m.xMatterCode || 'µ' || m.xMatterName,
-        m.xMatterName, u.xUnit_Name, d.xAmount, d.xPrice, d.xAmount * d.xPrice
+        m.xMatterName, u.xUnit_Name, d.xAmount, d.xPrice, floor(d.xAmount * d.xPrice)::bigint
     from dbo.tProductFactorDerives d
     join dbo.tMatter m on m.x_ = d.xMatter_
     left join dbo.tUnit u on u.x_ = m.xUnit_

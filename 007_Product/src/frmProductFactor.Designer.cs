@@ -393,7 +393,7 @@ namespace Product
             this.label3.AutoSize = true;
             this.label3.Location = new System.Drawing.Point(760, 10);
             this.label3.Text = "هزینه سربار";
-            this.tbExpense.DataBindings.Add(new System.Windows.Forms.Binding("Price", this.bsFactor, "xExpense", true));
+            this.tbExpense.DataBindings.Add(new System.Windows.Forms.Binding("Price", this.bsFactor, "xExpense", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbExpense.Location = new System.Drawing.Point(620, 7);
             this.tbExpense.Name = "tbExpense";
             this.tbExpense.Size = new System.Drawing.Size(130, 24);
@@ -401,14 +401,14 @@ namespace Product
             this.label4.AutoSize = true;
             this.label4.Location = new System.Drawing.Point(540, 10);
             this.label4.Text = "فی تمام شده";
-            this.tbPrice.DataBindings.Add(new System.Windows.Forms.Binding("Price", this.bsFactor, "xPrice", true));
+            this.tbPrice.DataBindings.Add(new System.Windows.Forms.Binding("Price", this.bsFactor, "xPrice", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbPrice.Location = new System.Drawing.Point(400, 7);
             this.tbPrice.Name = "tbPrice";
             this.tbPrice.Size = new System.Drawing.Size(130, 24);
             this.label13.AutoSize = true;
             this.label13.Location = new System.Drawing.Point(320, 10);
             this.label13.Text = "مبلغ کل";
-            this.tbPriceSum.DataBindings.Add(new System.Windows.Forms.Binding("Price", this.bsFactor, "xPriceSum", true));
+            this.tbPriceSum.DataBindings.Add(new System.Windows.Forms.Binding("Price", this.bsFactor, "xPriceSum", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbPriceSum.Location = new System.Drawing.Point(160, 7);
             this.tbPriceSum.Name = "tbPriceSum";
             this.tbPriceSum.ReadOnly = true;

@@ -163,6 +163,7 @@ namespace Product { using System; using System.Data; using System.Linq; using Sy
             spProductFactor_SelectTableAdapter.Adapter.Fill(dsProductFactor1.spProductFactor_Select);
             spProductFactorDetails_SelectTableAdapter.Fill(dsProductFactor1.spProductFactorDetails_Select, Navigator.Curx_);
             spProductFactorDerives_SelectTableAdapter.Fill(dsProductFactor1.spProductFactorDerives_Select, Navigator.Curx_);
+            foreach (BindingSource b in new[] { bsFactor, bsFactorDetails, bsFactorDerives }) { b.Position = 0; b.ResetBindings(false); } // Mono leaves the position before the refilled rows
             FillCostshared();
         };
         dsProductFactor1.spProductFactor_Select.RowDeleting += new DataRowChangeEventHandler(this.spProductFactor_Select_RowDeleting);
@@ -277,17 +278,18 @@ namespace Product { using System; using System.Data; using System.Linq; using Sy
     }
     private void spProduct_Combo_ColumnChanging(object sender, DataColumnChangeEventArgs e) {
     }
-    private void SetDepot(int xDepot_) {
+    private void SetDepot(int xDepot_, obneniaNavigator nvgtr = null) {
+        nvgtr = nvgtr ?? nvgtrProductDetails;
         // A negative id means no store is chosen, and the details row is left as it is.
         if (xDepot_ < 0) return;
         // First throws when the id is not in spDepot_Combo, so the combo must be filled before
         // this is called with a real id.
         var mtt = dsProductFactor1.spDepot_Combo.First(x => x.x_ == xDepot_);
-        nvgtrProductDetails["xDepot_"] = mtt["x_"].ToString();
-        nvgtrProductDetails["xDepotNo"] = Util.GetMerge(mtt["xDepotNo"].ToString(), mtt["xDepot_Name"].ToString());
+        nvgtr["xDepot_"] = mtt["x_"].ToString();
+        nvgtr["xDepotNo"] = Util.GetMerge(mtt["xDepotNo"].ToString(), mtt["xDepot_Name"].ToString());
         // Ending the edit on both the grid and the binding source pushes the new store into the
         // underlying row at once, rather than leaving it pending until the user leaves the cell.
-        this.nvgtrProductDetails.GridView.EndEdit(); this.bsFactorDetails.EndEdit();
+        nvgtr.GridView.EndEdit(); nvgtr.Bindingsrc.EndEdit();
     }
 }
 }

@@ -425,7 +425,7 @@ namespace Lib
                 return;
             EndEdit();
             btnInsertIsClickedNow = true;
-            Bindingsrc.AddNew();
+            Bindingsrc.Position = Bindingsrc.IndexOf(Bindingsrc.AddNew()); // under Mono AddNew leaves the position where it was
             SetPositionLable();
             SetEnablityButtons();
             AfterInsert?.Invoke(this, EventArgs.Empty);

@@ -99,7 +99,7 @@ namespace Product.Input.ds
             {
                 Table(this, "x_", typeof(int), "xProductFactor_", typeof(int), "xMatter_", typeof(int), "xDepot_", typeof(int),
                     "xDepotNo", typeof(string), "xMatterCode", typeof(string), "xMatterName", typeof(string), "xUnit_Name", typeof(string),
-                    "xAmount", typeof(decimal), "xPrice", typeof(long), "xSum", typeof(decimal));
+                    "xAmount", typeof(decimal), "xPrice", typeof(long), "xSum", typeof(long));
                 Columns["x_"].AutoIncrement = true;
                 Columns["x_"].AutoIncrementSeed = -1;
                 Columns["x_"].AutoIncrementStep = -1;
