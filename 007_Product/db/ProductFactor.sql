@@ -9,7 +9,7 @@ create table dbo.tProductFactor (
     xProduct_ int not null references dbo.tProduct(x_),
     xDepot_ int,
     xPrdDepot_ int,
-    xAmount numeric(24, 10) not null default 0,
+    xAmount numeric not null default 0,
     xExpense bigint not null default 0,
     xPrice bigint not null default 0,
     xPriceSum bigint not null default 0,
@@ -27,7 +27,7 @@ create table dbo.tProductFactorDetails (
     xProductFactor_ int not null references dbo.tProductFactor(x_) on delete cascade,
     xMatter_ int not null references dbo.tMatter(x_),
     xDepot_ int,
-    xAmount numeric(24, 10) not null default 0,
+    xAmount numeric not null default 0,
     xPrice bigint not null default 0
 );
 
@@ -36,7 +36,7 @@ create table dbo.tProductFactorDerives (
     xProductFactor_ int not null references dbo.tProductFactor(x_) on delete cascade,
     xMatter_ int not null references dbo.tMatter(x_),
     xDepot_ int,
-    xAmount numeric(24, 10) not null default 0,
+    xAmount numeric not null default 0,
     xPrice bigint not null default 0
 );
 

@@ -471,6 +471,7 @@ namespace Product
 
 
 
+            Navigator["xProduct_"] = NewValue; // under Mono EndEdit does not take the value from the picker first
             bsFactor.EndEdit();
             InsertDetails(NewValue);
 

@@ -323,11 +323,12 @@ namespace Product
             this.label8.Text = "محصول";
             this.cmxProductCode.HasExistingBindingSource = true;
             this.cmxProductCode.Bindingsrc = this.bsProduct;
+            // Wired before the binding, so the handler sees the product the voucher had before the pick.
+            this.cmxProductCode.Validating += new System.ComponentModel.CancelEventHandler(this.cmxProductName_Validating);
             this.cmxProductCode.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.bsFactor, "xProduct_", true));
             this.cmxProductCode.Location = new System.Drawing.Point(330, 35);
             this.cmxProductCode.Name = "cmxProductCode";
             this.cmxProductCode.Size = new System.Drawing.Size(420, 30);
-            this.cmxProductCode.Validating += new System.ComponentModel.CancelEventHandler(this.cmxProductName_Validating);
             this.cmxProductCode.cmxAccountNo.OnF3 += new System.EventHandler(this.cmxProductCode_OnF3);
             this.label1.AutoSize = true;
             this.label1.Location = new System.Drawing.Point(270, 40);
