@@ -191,6 +191,7 @@ namespace Product
         }
         private void obneniaNavigator1_AfterInsert(object sender, EventArgs e)
         {
+            bsFactor.Position = bsFactor.Count - 1; // under Mono AddNew leaves the position where it was
             tbFactorNo.Select();
         }
         protected override void SetPositionWithKey()

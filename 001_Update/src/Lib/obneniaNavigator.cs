@@ -427,7 +427,7 @@ namespace Lib
             // A detail line is added under its master row, which must be in its table first.
             (Bindingsrc.DataSource as BindingSource)?.EndEdit();
             btnInsertIsClickedNow = true;
-            Bindingsrc.Position = Bindingsrc.IndexOf(Bindingsrc.AddNew()); // under Mono AddNew leaves the position where it was
+            Bindingsrc.AddNew();
             SetPositionLable();
             SetEnablityButtons();
             AfterInsert?.Invoke(this, EventArgs.Empty);
