@@ -66,7 +66,7 @@ namespace Tests
         {
             using (Timer t = new Timer { Interval = 300 })
             {
-                t.Tick += (s, a) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => f.Close());
+                t.Tick += (s, a) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => {  f.Close(); });
                 t.Start();
                 form.Navigator.btnSave_Click(null, null);
             }
@@ -112,6 +112,14 @@ namespace Tests
             Assert.Equal("312", Find<Components.CalvezaPrice>("tbPrice").Price);
             form.Navigator.btnInsert_Click(null, null);
             Assert.Equal(no + 1, Convert.ToInt32(form.Navigator["xNo"]));
+            Assert.Equal(0, form.Navigator.ds.Tables["spProductFactorDetails_Select"].Rows.Count);
+            Find<Product.SelectProduct>("cmxProductCode").SelectedValue = db.Formula;
+            form.Navigator["xProduct_"] = db.Formula;
+            Find<TextBox>("tbAmount").Text = "1";
+            form.Navigator["xAmount"] = 1m;
+            form.PrivateShortcuts[0].Act(form, EventArgs.Empty);
+            Assert.Equal(obneniaNavigator.SaveResult.SavedSuccesfully, Save());
+            Assert.Equal(new[] { 2, 2 }, Rows("select count(*) from tProductFactorDetails group by xProductFactor_ order by xProductFactor_").Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])));
         }
 
         [Fact]

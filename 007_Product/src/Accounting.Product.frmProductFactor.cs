@@ -191,7 +191,6 @@ namespace Product
         }
         private void obneniaNavigator1_AfterInsert(object sender, EventArgs e)
         {
-            bsFactor.Position = bsFactor.Count - 1; // under Mono AddNew leaves the position where it was
             tbFactorNo.Select();
         }
         protected override void SetPositionWithKey()
@@ -406,6 +405,8 @@ namespace Product
         }
         private void obneniaNavigator1_BeforeInsert(object sender, CancelEventArgs e)
         {
+            // One voucher at a time is loaded (GetX): a new one starts from empty tables.
+            foreach (DataTable t in new DataTable[] { dsProductFactor1.spProductFactorDetails_Select, dsProductFactor1.spProductFactorDerives_Select, dsProductFactor1.spProductFactor_Select, dsProductFactor1.spProductDetails_Select, dsProductFactor1.spProductDerives_Select }) t.Clear();
             dsProductFactor1.spProductFactor_Select.xNoColumn.DefaultValue = GetNewNo();
         }
         private string GetNewNo()
