@@ -12,7 +12,13 @@ namespace Loan
         {
             MenuStrip menu = new MenuStrip();
             menu.Items.Add(Part("وام"));
-            menu.Items.Add(Part("پيك"));
+            menu.Items.Add(Part("پيك",
+                Item("رانندگان", () => new Peyk.frmDriver()),
+                Item("سهام", () => new Peyk.frmShare()),
+                new ToolStripMenuItem("مسيرها", null, (s, e) => new Peyk.frmPath().ShowDialog()),
+                Item("استفاده رانندگان", () => new Peyk.frmDriverIo()),
+                Item("آمار خدمات", () => new Peyk.frmServiceStatistics()),
+                new ToolStripMenuItem("پشتيبان گيري و بازيابي", null, (s, e) => new Peyk.frmBackUpRestoreModal().ShowDialog(this))));
             menu.Items.Add(Part("كالا"));
             menu.Items.Add(Part("حقوق و دستمزد"));
             Controls.Add(menu);
