@@ -212,7 +212,10 @@ namespace Lib
                 if (e.Cancel)
                     return;
                 editable = value;
-                if (GridView != null && !NotWorkInGrid)
+                if (GridView is Components.obneniaDataGridView && !NotWorkInGrid)
+                    // its own read-only flag: the base one it keeps false
+                    ((Components.obneniaDataGridView)GridView).ReadOnly = !value || GridViewIsReadOnly;
+                else if (GridView != null && !NotWorkInGrid)
                     GridView.ReadOnly = !value || GridViewIsReadOnly;
                 SetEnablityButtons();
                 AfterEditableChange?.Invoke(this, EventArgs.Empty);
@@ -416,7 +419,12 @@ namespace Lib
                 return;
             EndEdit();
             btnInsertIsClickedNow = true;
-            Bindingsrc.AddNew();
+            object added = Bindingsrc.AddNew();
+            // Under Mono the grid keeps its own current row (none in an empty grid): the new row
+            // is made current in both.
+            Bindingsrc.Position = Bindingsrc.IndexOf(added);
+            if (GridView != null && Bindingsrc.Position < GridView.Rows.Count && GridView.CurrentCell?.RowIndex != Bindingsrc.Position)
+                GridView.CurrentCell = GridView.Rows[Bindingsrc.Position].Cells.Cast<DataGridViewCell>().FirstOrDefault(c => c.Visible);
             SetPositionLable();
             SetEnablityButtons();
             AfterInsert?.Invoke(this, EventArgs.Empty);
