@@ -5,10 +5,6 @@ using System.Windows.Forms;
 using Lib;
 using Xunit;
 
-// The forms share the static login (Login.CrdBase) and Mono's WinForms: the test classes run one
-// at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Tests
 {
     /// <summary>
