@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Lib;
@@ -7,19 +8,32 @@ using Xunit;
 
 namespace Tests
 {
+    /// <summary>A company database made from the template.</summary>
+    public class PeykDb
+    {
+        public readonly Credential Crd = new Credential { Server = "(local)", Integrity = false, SQLUID = "sa", SQLPWD = "sa", Database = "master" };
+
+        public PeykDb()
+        {
+            string bak = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin", "Data", "Empty", "accBak.bak"));
+            Exception error = null;
+            Assert.True(DataTier.CreateNewDb("_PeykTest", bak, Path.GetTempPath(), Crd.ConnectionString, "Loan", "1395", ref error), error?.ToString());
+            Crd.Database = "_PeykTest$1395";
+        }
+    }
+
     /// <summary>
-    /// The Peyk forms as the main window's Peyk menu opens them, on the company database of
-    /// LibCompanyDb; rows are typed through the navigator and read back through the stand-in.
+    /// The Peyk forms as the main window's Peyk menu opens them; rows are typed through the
+    /// navigator and read back through the stand-in.
     /// </summary>
-    public class PeykTests : IClassFixture<LibCompanyDb>, IDisposable
+    public class PeykTests : IClassFixture<PeykDb>, IDisposable
     {
         /// <summary>Closes the message boxes the forms show, counting them.</summary>
         readonly Timer answer = new Timer { Interval = 200 };
         int alarms;
 
-        public PeykTests(LibCompanyDb db)
+        public PeykTests(PeykDb db)
         {
-            Assert.True(db.Created, db.Error.ToString());
             Assert.True(Login.LogIn(db.Crd, "مدير", "123"));
             answer.Tick += (s, a) =>
             {
