@@ -20,7 +20,12 @@ namespace Loan
                 Item("آمار خدمات", () => new Peyk.frmServiceStatistics()),
                 new ToolStripMenuItem("پشتيبان گيري و بازيابي", null, (s, e) => new Peyk.frmBackUpRestoreModal().ShowDialog(this))));
             menu.Items.Add(Part("كالا"));
-            menu.Items.Add(Part("حقوق و دستمزد"));
+            menu.Items.Add(Part("حقوق و دستمزد",
+                Item("ساعت كاركرد", () => new Salary.frmDuty()),
+                Item("فهرست كاركرد اشخاص", () => new Salary.frmDutyList()),
+                Item("آمار كاركرد اشخاص", () => new Salary.frmDutyListStatistics()),
+                Item("انتخاب ماه جاري", () => new Salary.frmCurrentMonth()),
+                Item("درج كاركرد ماهانه", () => new Salary.frmSalary())));
             Controls.Add(menu);
             MainMenuStrip = menu;
             RightToLeft = RightToLeft.Yes;

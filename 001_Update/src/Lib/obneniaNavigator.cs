@@ -232,6 +232,16 @@ namespace Lib
             nvgtrDetails?.EndEdit();
             if (GridView != null && GridView.IsCurrentCellInEditMode)
                 GridView.EndEdit();
+            // While editing, the values the controls show go into the row first, as EndCurrentEdit
+            // does on .NET (Mono's leaves values the code set in the controls out of the row). A list
+            // control only while it has the focus (else its validation has put it in): under Mono
+            // one may not show the row yet.
+            DataRowView row = editable ? Bindingsrc?.Current as DataRowView : null;
+            if (row != null)
+                foreach (Binding b in Bindingsrc.CurrencyManager.Bindings)
+                    if (b.DataSourceUpdateMode != DataSourceUpdateMode.Never && (!(b.Control is ListControl) || b.Control.ContainsFocus)
+                        && Convert.ToString(b.Control.GetType().GetProperty(b.PropertyName)?.GetValue(b.Control)) != Convert.ToString(row[b.BindingMemberInfo.BindingField]))
+                        b.WriteValue();
             Bindingsrc?.EndEdit();
         }
 
@@ -422,10 +432,13 @@ namespace Lib
                 return;
             EndEdit();
             btnInsertIsClickedNow = true;
-            object added = Bindingsrc.AddNew();
-            // Under Mono the grid keeps its own current row (none in an empty grid): the new row
-            // is made current in both.
-            Bindingsrc.Position = Bindingsrc.IndexOf(added);
+            // The new row becomes the current one and is added to its table at once (Mono's AddNew
+            // leaves the position where it was, and loses what the controls put into a row still
+            // being added).
+            Bindingsrc.Position = Bindingsrc.IndexOf(Bindingsrc.AddNew());
+            Bindingsrc.EndEdit();
+            // Mono's grid keeps its own current row (none in an empty grid): the new row is made
+            // current in it too.
             if (GridView != null && Bindingsrc.Position < GridView.Rows.Count && GridView.CurrentCell?.RowIndex != Bindingsrc.Position)
                 GridView.CurrentCell = GridView.Rows[Bindingsrc.Position].Cells.Cast<DataGridViewCell>().FirstOrDefault(c => c.Visible);
             SetPositionLable();
