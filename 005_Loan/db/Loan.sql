@@ -48,7 +48,7 @@ insert into dbo._SearchTitle(xCategory, xIntValue, xCharValue, xTitle) values
     (2, 1, '', 'بدهكار و بستانكار'),
     (2, 2, '', 'وام گيرنده');
 
-create function dbo._SearchTitle_Select(xWithAll int default 0, xCategory int default -2)
+create or replace function dbo._SearchTitle_Select(xWithAll int default 0, xCategory int default -2)
 returns table(x_ int, xIntValue int, xCharValue varchar(50), xTitle varchar(100)) language sql as $$
     select 0, -2, ''::varchar, 'همه'::varchar where _SearchTitle_Select.xWithAll = 1
     union all

@@ -1,6 +1,6 @@
 -- Accounting articles (vouchers) that the modules register: a header per article, numbered in
 -- its period, and its debit/credit lines.
-create table dbo.tArticle (
+create table if not exists dbo.tArticle (
     x_ serial primary key,
     xPeriod_ int,
     xArticleNo int not null,
@@ -9,7 +9,7 @@ create table dbo.tArticle (
     xUser_Creator_ int
 );
 
-create table dbo.tArticleDetails (
+create table if not exists dbo.tArticleDetails (
     x_ serial primary key,
     xArticle_ int not null references dbo.tArticle(x_) on delete cascade,
     xRow int not null,
@@ -18,6 +18,9 @@ create table dbo.tArticleDetails (
     xDebit numeric(18, 0) not null default 0,
     xCredit numeric(18, 0) not null default 0
 );
+
+alter table dbo.tArticle add column if not exists xArticleNo int, add column if not exists xDescription varchar(500);
+alter table dbo.tArticleDetails add column if not exists xDescription varchar(500);
 
 -- dbo.fNextArticleNo: the number of the next article of a period.
 create function dbo.fNextArticleNo(xPeriod_ int)
