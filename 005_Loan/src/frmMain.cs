@@ -13,6 +13,7 @@ namespace Loan
             MenuStrip menu = new MenuStrip();
             menu.Items.Add(Part("وام"));
             menu.Items.Add(Part("پيك",
+                Item("سفارش", () => new Peyk.frmOrder()),
                 Item("رانندگان", () => new Peyk.frmDriver()),
                 Item("سهام", () => new Peyk.frmShare()),
                 new ToolStripMenuItem("مسيرها", null, (s, e) => new Peyk.frmPath().ShowDialog()),
