@@ -356,10 +356,12 @@ namespace Peyk
         /// <summary>Picks the customer from the list.</summary>
         private void btnSelectPath_Click(object sender, EventArgs e)
         {
+            // A customer cleared by the program (a new row shown) opens no picker, one cleared by the user does.
+            if (sender == pType && !pType.Focused)
+                return;
             var fields = new System.Collections.Generic.Dictionary<string, string>();
             fields.Add("نام", "xTitle");
             fields.Add("تلفن", "xTell");
-            spShare_Combo.Filter = "";
             var fdlg = new frmDialog(spShare_Combo, fields, "ID", "xTitle", new Action(RfrmShare), "مشتري", new int[] { 250, 100 });
             if (fdlg.ShowDialog() == DialogResult.Cancel || fdlg.SelectedRow == null)
                 return;
@@ -373,7 +375,6 @@ namespace Peyk
             var fields = new System.Collections.Generic.Dictionary<string, string>();
             fields.Add("نام", "xName");
             fields.Add("تلفن", "xTell");
-            spPerson_Combo.Filter = "";
             var fdlg = new frmDialog(spPerson_Combo, fields, "Id", "xName", new Action(RfrmDriver), "راننده", new int[] { 250, 100 });
             if (fdlg.ShowDialog() == DialogResult.Cancel || fdlg.SelectedRow == null)
                 return;
