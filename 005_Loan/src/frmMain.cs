@@ -11,7 +11,10 @@ namespace Loan
         public frmMain()
         {
             MenuStrip menu = new MenuStrip();
-            menu.Items.Add(Part("وام"));
+            menu.Items.Add(Part("وام",
+                Item("سرفصل جزء", () => new frmCode3()),
+                Item("دريافت اقساط", () => new frmLoanReturn()),
+                Item("اقساط مانده", () => new frmLoanRemain())));
             menu.Items.Add(Part("پيك",
                 Item("سفارش", () => new Peyk.frmOrder()),
                 Item("رانندگان", () => new Peyk.frmDriver()),
@@ -20,13 +23,16 @@ namespace Loan
                 Item("استفاده رانندگان", () => new Peyk.frmDriverIo()),
                 Item("آمار خدمات", () => new Peyk.frmServiceStatistics()),
                 new ToolStripMenuItem("پشتيبان گيري و بازيابي", null, (s, e) => new Peyk.frmBackUpRestoreModal().ShowDialog(this))));
-            menu.Items.Add(Part("كالا"));
+            menu.Items.Add(Part("كالا",
+                Item("فرمول تولید", () => new Product.frmProduct(Product.frmProduct.ProductKind.Product, -1)),
+                Item("فرمول کالاهای ترکیبی", () => new Product.frmProduct(Product.frmProduct.ProductKind.MergedMatter, -1))));
             menu.Items.Add(Part("حقوق و دستمزد",
                 Item("ساعت كاركرد", () => new Salary.frmDuty()),
                 Item("فهرست كاركرد اشخاص", () => new Salary.frmDutyList()),
                 Item("آمار كاركرد اشخاص", () => new Salary.frmDutyListStatistics()),
                 Item("انتخاب ماه جاري", () => new Salary.frmCurrentMonth()),
-                Item("درج كاركرد ماهانه", () => new Salary.frmSalary())));
+                Item("درج كاركرد ماهانه", () => new Salary.frmSalary()),
+                Item("محاسبه حقوق پرسنل", () => new Salary.frmSalaryCredit())));
             Controls.Add(menu);
             MainMenuStrip = menu;
             RightToLeft = RightToLeft.Yes;
