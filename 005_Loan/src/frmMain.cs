@@ -16,7 +16,14 @@ namespace Loan
                 Item("دريافت اقساط", () => new frmLoanReturn()),
                 Item("اقساط مانده", () => new frmLoanRemain()),
                 Item("درج واريز بانكي", () => new frmImportBankPayament())));
-            menu.Items.Add(Part("پيك"));
+            menu.Items.Add(Part("پيك",
+                Item("سفارش", () => new Peyk.frmOrder()),
+                Item("رانندگان", () => new Peyk.frmDriver()),
+                Item("سهام", () => new Peyk.frmShare()),
+                new ToolStripMenuItem("مسيرها", null, (s, e) => new Peyk.frmPath().ShowDialog()),
+                Item("استفاده رانندگان", () => new Peyk.frmDriverIo()),
+                Item("آمار خدمات", () => new Peyk.frmServiceStatistics()),
+                new ToolStripMenuItem("پشتيبان گيري و بازيابي", null, (s, e) => new Peyk.frmBackUpRestoreModal().ShowDialog(this))));
             menu.Items.Add(Part("كالا",
                 Item("فرمول تولید", () => new Product.frmProduct(Product.frmProduct.ProductKind.Product, -1)),
                 Item("فرمول کالاهای ترکیبی", () => new Product.frmProduct(Product.frmProduct.ProductKind.MergedMatter, -1)),
