@@ -247,7 +247,8 @@ namespace Lib
                 foreach (Binding b in Bindingsrc.CurrencyManager.Bindings)
                     if (b.DataSourceUpdateMode != DataSourceUpdateMode.Never && (!(b.Control is ListControl) || b.Control.ContainsFocus)
                         && Convert.ToString(b.Control.GetType().GetProperty(b.PropertyName)?.GetValue(b.Control)) != Convert.ToString(row[b.BindingMemberInfo.BindingField]))
-                        b.WriteValue();
+                        try { b.WriteValue(); }
+                        catch (ArgumentException) { } // shown formatted (a grouped price): the row keeps the value the control was given
             Bindingsrc?.EndEdit();
         }
 
