@@ -8,7 +8,6 @@ using Accounting;
 using Components;
 using Lib;
 using Product.Input.ds;
-using DataTier = Lib.DataTier;
 
 namespace Product
 {
