@@ -176,7 +176,7 @@ namespace Tests
                 new[] { "xSumDutyIncPriceTextBox", "xInsuredPriceTextBox", "xLeaderPriceTextBox", "xTaxPriceTextBox", "xSalaryDutyTextBox" }
                     .Select(n => Field<Components.CalvezaPrice>(salary, n).Price));
             Assert.Equal(new[] { "توجه" }, Answering(() => nav.Save()));
-            DataRow saved = Rows("select s.xMonth, s.xSalaryDuty, a.xArticleNo, (select sum(xDebit) - sum(xCredit) from tArticleDetails d where d.xArticle_ = a.x_) as xDiff " +
+            DataRow saved = Rows("select s.xMonth, s.xSalaryDuty, a.xNo as xArticleNo, (select sum(xDebit) - sum(xCredit) from tArticleDetails d where d.xArticle_ = a.x_) as xDiff " +
                 "from tSalary s join tArticle a on a.x_ = s.xArticle_ where s.xPersonel_ = " + db.Ali).Rows[0];
             Assert.Equal("5 187700000 1 0", saved["xMonth"] + " " + saved["xSalaryDuty"] + " " + saved["xArticleNo"] + " " + saved["xDiff"]);
 

@@ -40,6 +40,10 @@ namespace Components
         public bool WithDecimal = false;
         private bool showTooltip = false;
         private ToolTip toolTip1;
+
+        /// <summary>Raised when Price changes, so a binding of Price can write it at once (OnPropertyChanged).</summary>
+        public event EventHandler PriceChanged;
+
         public CalvezaPrice() : base()
         {
             // DesignMode is still false inside the constructor, so this early return does not stop
@@ -449,6 +453,7 @@ namespace Components
         protected override void OnTextChanged(EventArgs e)
         {
             base.OnTextChanged(e);
+            PriceChanged?.Invoke(this, e);
             if (DesignMode)
             {
                 return;

@@ -163,7 +163,7 @@ namespace Loan
                 cmxAccountName.SelectedValue = cmxAccountNo.SelectedValue = Value;
                 // A null or DBNull value also clears the selection, so neither combo is left
                 // showing a stale row.
-                if ((value ?? DBNull.Value) == DBNull.Value) cmxAccountNo.SelectedIndex = cmxAccountNo.SelectedIndex = -1;
+                if ((value ?? DBNull.Value) == DBNull.Value) cmxAccountName.SelectedIndex = cmxAccountNo.SelectedIndex = -1;
             }
         }
 

@@ -74,6 +74,10 @@ namespace Loan
 
 		private void frmUser_Load(object sender, EventArgs e)
 		{
+			// Mono drops a relation DataMember set before its DataSource (as the designer sets it); the grid and combos bind again.
+			bsCode2.DataMember = "spCode1_Combo_spCode2_Combo"; bsCode3.DataMember = "spCode2_Combo_spCode3_Select"; dataGridView1.DataSource = null; dataGridView1.DataSource = bsCode3;
+			cmxCode2.DataSource = cmxCode2Name.DataSource = null; cmxCode2.DataSource = cmxCode2Name.DataSource = bsCode2; cmxCode2.ValueMember = cmxCode2Name.ValueMember = "x_";
+			cmxCode2.DisplayMember = "xCode2"; cmxCode2Name.DisplayMember = "xCode2_Name";
 			GUI.SetHidenColumn(this.dgvtbcx_);
 			GUI.SetCodeTextBoxColumn(this.dgvtbcxCode3, false, "كد", GUI.SZ(18, true), Components.CMP.CellKeyPress.All, "xCode2");
 			GUI.SetCustomizeColumn(this.dgvtbcxCode3_Name, false, "نام سرفصل", GUI.SZ(20, false), Components.CMP.CellKeyPress.All);
@@ -102,12 +106,8 @@ namespace Loan
 				this.cmxCode1.DroppedDown = false;
 				this.dataGridView1.Focus();
 				this.dataGridView1.Select();
-				DataView view = (DataView)this.bsCode3.List;
-				// Find needs a sort on x_. The sort is cleared afterwards so grid order and row
-				// indexes match the unsorted view.
-				view.Sort = "x_";
-				int index = view.Find(_Code3);
-				view.Sort = "";
+				// The row's index in the grid's own (unsorted) order.
+				int index = this.bsCode3.Find("x_", _Code3);
 				Navigator.Editable = true;
 				if (index > -1)
 					this.dataGridView1.CurrentCell = this.dataGridView1.Rows[index].Cells[dgvtbcxCode3.Index];
@@ -239,6 +239,7 @@ namespace Loan
 				{
 					MsgLib.Alarm("حساب كل و معين مشخص نشده است.");
 					e.Cancel = true;
+					return;
 				}
 
 				// The next code continues the highest code in the sub-account's current rows. For

@@ -12,10 +12,12 @@ using System.Xml.Xsl;
 using Telerik.WinControls;
 using Lib.Permission;
 using static Components.CMP;
+using Action = System.Action;
 using Accounting;
 using Components;
 using Telerik.WinControls.UI;
 using Lib;
+using ClosedXML.Excel;
 
 namespace Loan
 {
@@ -356,8 +358,8 @@ namespace Loan
             // 
             // bsFishPaymentDetails
             // 
-            this.bsFishPaymentDetails.DataMember = "FK_spFishPayment_Select_spFishPaymentDetails_Select";
             this.bsFishPaymentDetails.DataSource = this.bsFishPayment;
+            this.bsFishPaymentDetails.DataMember = "FK_spFishPayment_Select_spFishPaymentDetails_Select";
             // 
             // filterView1
             // 
@@ -1103,6 +1105,10 @@ namespace Loan
                         this.spFishPaymentDetails_SelectTableAdapter.Fill(this.dsFishPayament2.spFishPaymentDetails_Select, this.Navigator.Curx_, -2);
                     });
 
+                    // Mono's grid keeps the columns of the list it was bound to first (the empty
+                    // list of no statement), so it is bound again to the rows just loaded.
+                    this.dgvRequest.DataSource = null;
+                    this.dgvRequest.DataSource = this.bsFishPaymentDetails;
                     // Reapplied because the fill replaces all rows.
                     this.ColorizeGrid();
                 }
@@ -1167,8 +1173,11 @@ namespace Loan
                 (new DataGridViewMrg.DataGridViewMergeColumn("LoanInfo", "مشخصات وام", yy));
 
             // Sorting by xOkPercent first puts the least certain matches at the top, with
-            // unmatched rows (null) before them.
-            this.bsFishPaymentDetails.Sort = "xOkPercent, xRow";
+            // unmatched rows (null) before them. (Under Mono the relation's list of an empty
+            // statement list cannot sort, so the sort waits for a statement.)
+            if (this.bsFishPayment.Count > 0)
+                this.bsFishPaymentDetails.Sort = "xOkPercent, xRow";
+            this.ColorizeGrid();
 
             this.filterView1.Navigator = this.obneniaNavigatorDetails;
             this.filterView1.FilterColoumn = "xComments";
@@ -1252,6 +1261,7 @@ namespace Loan
             // Pending cell edits are pushed into the rows so the save sees them.
             this.vshnavigatorMaster.EndEdit();
             this.obneniaNavigatorDetails.EndEdit();
+            Lib.Datum.SetDVC(this.DVCs, this.bsFishPayment, e);
         }
 
         private void btnSetArshiveCode_Click(object sender, EventArgs e)
@@ -1276,7 +1286,7 @@ namespace Loan
 
             // The dialog may add codes, so the code list is reloaded before the chosen one is
             // looked up.
-            this.Navigator.RefreshTable(new string[] { "spCode_ComboSimple" });
+            this.Navigator.RefreshTable(new string[] { "spCode_Combo" });
 
             this.obneniaNavigatorDetails["xCode_"] = frm.xCode_.ToString();
             this.SetCodeNames(frm.xCode_.ToString(), this.dgvRequest.CurrentRow.Index);
@@ -1457,9 +1467,9 @@ namespace Loan
                             // of exactly 700000 always keeps what the procedure returned. Example:
                             // suggestion 0 with price 500000 becomes 1, and suggestion 1 with
                             // price 900000 becomes 0.
-                            if (dt.Rows[0]["xRegKind"].ToString() == "0" && int.Parse(r["xPrice"].ToString()) < 700000)
+                            if (dt.Rows[0]["xRegKind"].ToString() == "0" && long.Parse(r["xPrice"].ToString()) < 700000)
                                 r["xRegKind"] = 1;
-                            else if (dt.Rows[0]["xRegKind"].ToString() == "1" && int.Parse(r["xPrice"].ToString()) > 700000)
+                            else if (dt.Rows[0]["xRegKind"].ToString() == "1" && long.Parse(r["xPrice"].ToString()) > 700000)
                                 r["xRegKind"] = 0;
 
                             else r["xRegKind"] = dt.Rows[0]["xRegKind"];
@@ -1522,13 +1532,14 @@ namespace Loan
 
                     bool b = true;
                     // A person matches only when every token of their name appears as a whole
-                    // token in the deposit name. A person whose name has no tokens leaves b true
-                    // and matches any deposit.
+                    // token in the deposit name, each deposit token used once. A person whose name
+                    // has no tokens leaves b true and matches any deposit.
+                    string[] left = arrName.ToArray();
                     for (int i = 0; i < PersonName.Length; i++)
                     {
-                        var kk = arrName.Any(x => x == PersonName[i]);
+                        var kk = left.Any(x => x == PersonName[i]);
                         if (kk)
-                            arrName.First(x => x == PersonName[i]).Replace(PersonName[i], "*");
+                            left[Array.IndexOf(left, PersonName[i])] = "*";
                         b = b && kk;
                     }
 
@@ -1543,9 +1554,9 @@ namespace Loan
                         // The same 700000 threshold decides the kind: below it means 1 (savings,
                         // as labelled in the query), above it means 0. At exactly 700000 xRegKind
                         // is left as it was.
-                        if (int.Parse(drv["xPrice"].ToString()) < 700000)
+                        if (long.Parse(drv["xPrice"].ToString()) < 700000)
                             drv["xRegKind"] = 1;
-                        else if (int.Parse(drv["xPrice"].ToString()) > 700000)
+                        else if (long.Parse(drv["xPrice"].ToString()) > 700000)
                             drv["xRegKind"] = 0;
 
                         drv["xOkPercent"] = 50;
@@ -1562,11 +1573,9 @@ namespace Loan
             {
                 DataRowView drv = dr; DataRow r = null;
                 string xBankAccount = Lib.Util.FarsiToSystem(drv.Row["xBankAccount"].ToString());
-                // The dot index is taken from the forward string but applied to the reversed one.
-                // Example: "12.345.678" has its first '.' at 2. Reversed it is "876.543.21",
-                // Substring(2) gives "6.543.21", and reversing back gives "12.345.6". The result
-                // is the prefix used in the StartsWith test below.
-                xBankAccount = Lib.Util.ReverseString(Lib.Util.ReverseString(xBankAccount).Substring(xBankAccount.IndexOf('.')));
+                // The account without its last part: "12.345.678" gives "12.345.", the prefix used
+                // in the StartsWith test below.
+                xBankAccount = Lib.Util.ReverseString(Lib.Util.ReverseString(xBankAccount).Substring(Lib.Util.ReverseString(xBankAccount).IndexOf('.')));
 
                 // A row is filled only when exactly one member account starts with the prefix.
                 // With no candidate, or with several, the deposit stays unmatched for staff to
@@ -1579,15 +1588,12 @@ namespace Loan
                         drv["xCode_"] = r["x_"];
                         drv["xCode"] = r["xCode"];
                         drv["xFullName"] = r["xPersonName"];
-                        if (int.Parse(drv["xPrice"].ToString()) < 700000)
+                        if (long.Parse(drv["xPrice"].ToString()) < 700000)
                             drv["xRegKind"] = 1;
-                        else if (int.Parse(drv["xPrice"].ToString()) > 700000)
+                        else if (long.Parse(drv["xPrice"].ToString()) > 700000)
                             drv["xRegKind"] = 0;
 
                         drv["xOkPercent"] = 50;
-                        // This break leaves the outer foreach, so this pass fills at most one
-                        // deposit per click.
-                        break;
                     }
             }
 
@@ -1626,20 +1632,23 @@ FROM            vPersonAccount AS v INNER JOIN
                 drv["xOkPercent"] = 100;
 
                 drv.EndEdit();
-                // These rows are written through the table adapter right away, not by the
-                // navigator save. New rows are inserted and modified rows update only code, kind,
+                // These rows are written through the table adapter right away. New rows are
+                // inserted (the save completes them) and modified rows update only code, kind,
                 // price, percent and account.
                 if (drv.Row.RowState == DataRowState.Added)
                 {
-                    spFishPaymentDetails_SelectTableAdapter.spFishPaymentDetails_Insert((int?)drv["xArticle_"], (int?)drv["xRow"],
+                    drv["x_"] = spFishPaymentDetails_SelectTableAdapter.spFishPaymentDetails_Insert(drv["xArticle_"] as int?, drv["xRow"] as int?,
                             drv["xDate"].ToString(), drv["xTime"].ToString(), drv["xComments"].ToString(),
-                            (long?)drv["xDebit"], (long?)drv["xCredit"], (long?)drv["xRem"], (int?)drv["xFishPayment_"],
-                            (int?)drv["xCode_"], (long?)drv["xPrice"], (int?)drv["xResult"], (int?)drv["xOkPercent"]);
+                            drv["xDebit"] as long?, drv["xCredit"] as long?, drv["xRem"] as long?, drv["xFishPayment_"] as int?,
+                            drv["xCode_"] as int?, drv["xPrice"] as long?, drv["xResult"] as int?, drv["xOkPercent"] as int?);
+                    // Inserted now under its new id; the save then writes the columns the insert does not take.
+                    drv.Row.AcceptChanges();
+                    drv.Row.SetModified();
                 }
                 else if (drv.Row.RowState == DataRowState.Modified)
                 {
-                    spFishPaymentDetails_SelectTableAdapter.spFishPaymentDetails_Update((int?)drv["xCode_"], (int?)drv["xRegKind"],
-                            (long?)drv["xPrice"], (int?)drv["xOkPercent"], drv["xBankAccount"].ToString(), (int?)drv["x_"]);
+                    spFishPaymentDetails_SelectTableAdapter.spFishPaymentDetails_Update(drv["xCode_"] as int?, drv["xRegKind"] as int?,
+                            drv["xPrice"] as long?, drv["xOkPercent"] as int?, drv["xBankAccount"].ToString(), drv["x_"] as int?);
                 }
             }
 
@@ -1668,9 +1677,9 @@ FROM            vPersonAccount AS v INNER JOIN
                     drv["xCode_"] = r["x_"];
                     drv["xCode"] = r["xCode"];
                     drv["xFullName"] = r["xCode_Name"];
-                    if (int.Parse(drv["xPrice"].ToString()) < 700000)
+                    if (long.Parse(drv["xPrice"].ToString()) < 700000)
                         drv["xRegKind"] = 1;
-                    else if (int.Parse(drv["xPrice"].ToString()) > 700000)
+                    else if (long.Parse(drv["xPrice"].ToString()) > 700000)
                         drv["xRegKind"] = 0;
 
                     drv["xOkPercent"] = 50;
@@ -1751,9 +1760,9 @@ FROM            vPersonAccount AS v INNER JOIN
                         drv["xCode_"] = r["x_"];
                         drv["xCode"] = r["xCode"];
                         drv["xFullName"] = r["xPersonName"];
-                        if (int.Parse(drv["xPrice"].ToString()) < 700000)
+                        if (long.Parse(drv["xPrice"].ToString()) < 700000)
                             drv["xRegKind"] = 1;
-                        else if (int.Parse(drv["xPrice"].ToString()) > 700000)
+                        else if (long.Parse(drv["xPrice"].ToString()) > 700000)
                             drv["xRegKind"] = 0;
 
                         drv["xOkPercent"] = 40;
@@ -1787,9 +1796,9 @@ FROM            vPersonAccount AS v INNER JOIN
                             drv["xCode_"] = r["x_"];
                             drv["xCode"] = r["xCode"];
                             drv["xFullName"] = r["xPersonName"];
-                            if (int.Parse(drv["xPrice"].ToString()) < 700000)
+                            if (long.Parse(drv["xPrice"].ToString()) < 700000)
                                 drv["xRegKind"] = 1;
-                            else if (int.Parse(drv["xPrice"].ToString()) > 700000)
+                            else if (long.Parse(drv["xPrice"].ToString()) > 700000)
                                 drv["xRegKind"] = 0;
 
                             drv["xOkPercent"] = 30;
@@ -1855,6 +1864,100 @@ FROM            vPersonAccount AS v INNER JOIN
                 str += a[1, i] ?? "";
 
             return str;
+        }
+
+        /// <summary>
+        /// The titles of a statement's columns (its first row) and the deposit fields they fill.
+        /// </summary>
+        static readonly Dictionary<string, string> StatementColumns = new Dictionary<string, string>
+        {
+            { "رديف", "xRow" }, { "تاريخ", "xDate" }, { "زمان", "xTime" }, { "شماره", "xArticleNo" }, { "توضيحات", "xComments" },
+            { "نام", "xName" }, { "حساب بانكي", "xBankAccount" }, { "واريز", "xDebit" }, { "برداشت", "xCredit" }, { "مانده", "xRem" }
+        };
+
+        /// <summary>
+        /// Reads the deposits of a bank statement (.xlsx, column titles in its first row, see
+        /// StatementColumns) into the current statement, or a new one, and saves them.
+        /// </summary>
+        private void btnImport_Click(object sender, EventArgs e)
+        {
+            this.openFileDialog1.FileName = "";
+            this.openFileDialog1.Filter = "Excel File (*.xlsx)|*.xlsx";
+            if (this.openFileDialog1.ShowDialog() != DialogResult.OK)
+                return;
+
+            List<string[]> rows = new List<string[]>();
+            try
+            {
+                using (new ExcelUILanguageHelper())
+                using (XLWorkbook wb = new XLWorkbook(this.openFileDialog1.FileName))
+                {
+                    IXLRange used = wb.Worksheets.First().RangeUsed();
+                    if (used != null)
+                        foreach (IXLRangeRow r in used.Rows())
+                        {
+                            // A row as Excel hands it over: a one-row array from index 1.
+                            object[,] values = (object[,])Array.CreateInstance(typeof(object), new[] { 1, r.CellCount() }, new[] { 1, 1 });
+                            for (int c = 1; c <= r.CellCount(); c++)
+                                values[1, c] = GetValue(r.Cell(c).Value).Trim();
+                            rows.Add(ConvertToStringArray(values));
+                        }
+                }
+            }
+            catch (Exception ex)
+            {
+                Lib.MsgLib.Alarm("فايل اكسل خوانده نشد.\n" + ex.Message);
+                return;
+            }
+
+            // Columns are found by their titles; a row is a deposit when its deposit amount is above 0.
+            Dictionary<string, int> at = new Dictionary<string, int>();
+            if (rows.Count > 0)
+                foreach (var c in StatementColumns)
+                {
+                    int i = Array.FindIndex(rows[0], x => Lib.Util.FarsiToSystem(x) == Lib.Util.FarsiToSystem(c.Key));
+                    if (i >= 0) at[c.Value] = i;
+                }
+            Func<string[], string, string> cell = (r, f) => at.ContainsKey(f) ? r[at[f]] : "";
+            Func<string, long?> price = x =>
+            {
+                decimal d;
+                return decimal.TryParse(Lib.Util.FarsiToSystem(x).Replace(",", ""), NumberStyles.Float | NumberStyles.AllowThousands,
+                    CultureInfo.InvariantCulture, out d) ? (long?)d : null;
+            };
+            var deposits = rows.Skip(1).Where(r => price(cell(r, "xDebit")) > 0).ToList();
+            if (deposits.Count == 0)
+            {
+                Lib.MsgLib.Alarm("در فايل واريزي پيدا نشد. رديف اول فايل عنوان ستونها است و ستون واريز مبلغ واريز را دارد.");
+                return;
+            }
+
+            if (this.bsFishPayment.Current == null)
+                this.Navigator.btnInsert_Click(null, null);
+            if (this.bsFishPayment.Current == null)
+                return;
+            this.Navigator.EndEdit();
+            int xRow = dsFishPayament2.spFishPaymentDetails_Select.Any() ? dsFishPayament2.spFishPaymentDetails_Select.Max(x => x.xRow) : 0;
+            foreach (string[] r in deposits)
+            {
+                DataRow dr = dsFishPayament2.spFishPaymentDetails_Select.NewRow();
+                dr["xFishPayment_"] = this.Navigator["x_"];
+                dr["xRow"] = ++xRow;
+                dr["xDate"] = cell(r, "xDate") == "" ? this.Navigator["xDate"] : Lib.Util.FarsiToSystem(cell(r, "xDate"));
+                foreach (string f in new[] { "xTime", "xArticleNo", "xComments", "xName" })
+                    dr[f] = cell(r, f);
+                dr["xBankAccount"] = Lib.Util.FarsiToSystem(cell(r, "xBankAccount"));
+                foreach (string f in new[] { "xDebit", "xCredit", "xRem" })
+                    dr[f] = (object)price(cell(r, f)) ?? DBNull.Value;
+                dr["xPrice"] = dr["xDebit"];
+                dsFishPayament2.spFishPaymentDetails_Select.Rows.Add(dr);
+            }
+
+            if (this.Navigator.GuarantySave(false) != obneniaNavigator.SaveResult.SavedSuccesfully)
+                return;
+            // Reloaded from the server, so the paging stays on this statement.
+            this.Navigator.Curx_ = (int)this.Navigator["x_"];
+            this.Navigator.GetX((int)AccessMode.Current);
         }
 
         private void dgvRequest_CellContentClick(object sender, DataGridViewCellEventArgs e)

@@ -81,7 +81,7 @@ namespace Loan
 
             // This restores the filter choice saved by OK or on closing. Setting Checked may raise
             // CheckedChange before the SetSum below runs.
-            this.rbMustPey.Checked = Registery.UserRecord[Registery.UR.xLoan] == "1";
+            this.rbMustPey.Checked = IsMustPey = Registery.UserRecord[Registery.UR.xLoan] == "1";
             SetSum();
         }
 

@@ -790,6 +790,7 @@ namespace Loan
             this.cmxCode.SelectedValue = resources.GetObject("cmxCode.SelectedValue");
             this.cmxCode.Size = new System.Drawing.Size(526, 27);
             this.cmxCode.TabIndex = 1000050;
+            this.cmxCode.SelectedIndexChange += new System.EventHandler(this.cmxCode_SelectedIndexChange);
             // 
             // cmxBankCode
             // 

@@ -84,6 +84,8 @@ namespace Loan
         //*****************************************************        
         private void frmUser_Load(object sender, EventArgs e)
         {
+            // Mono drops a relation DataMember set before its DataSource (as the designer sets it); the grid binds again.
+            this.bsLoanReturnDetails.DataMember = "FK_spLoanReturn_Select_spLoanReturnDetails_Select"; this.dataGridView1.DataSource = null; this.dataGridView1.DataSource = this.bsLoanReturnDetails;
             // In a closed period editing stays off, whatever the navigator allowed.
             if (Util.xIsClosedPeriod)
                 this.Navigator.EnableEdit = this.Navigator.EnableEdit && !Util.xIsClosedPeriod;
@@ -228,10 +230,11 @@ namespace Loan
                 new Organ.SqlInParameter("@xLoan_",this.cmxLoan.SelectedValue.ToString()),
                 new Organ.SqlInParameter("@xCurPeriod_",Util.xCurPeriod_.ToString())
             }, null, false);
-            // With no status row the count and date fields are blanked.
+            // With no status row every figure is blanked.
             if (tmpTable.Rows.Count == 0)
             {
-                this.tbCountPaid.Price = this.tbCountRemained.Price = this.tbUnpaid.Text = this.tbFirstUnpaidDate.Text = "";
+                this.tbCountPaid.Price = this.tbCountRemained.Price = this.tbUnpaid.Text = this.tbFirstUnpaidDate.Text = this.tbSumDebit.Price = this.tbSumCredit.Price = "";
+                this.srRemain.Number = 0;
             }
             else
             {
@@ -275,7 +278,7 @@ namespace Loan
         {
             // With a key, open that record. Otherwise go to the last one.
             if (ShowForms.xKey_ != "")
-                base.Navigator.Position = ShowDialog.GetPosition(this.bsLoanReturn, "x_", ShowForms.xKey_);
+                base.Navigator.Position = ProSeek(this.bsLoanReturn, "x_", "x_ = " + ShowForms.xKey_);
             else base.Navigator.Position = this.bsLoanReturn.Count - 1;
         }
         //*****************************************************

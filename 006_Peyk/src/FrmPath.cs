@@ -3,6 +3,7 @@ using System.Linq;
 using System.Data.SqlClient;
 using Lib;
 using Accounting;
+using DataTier = Lib.DataTier;
 using System.Windows.Forms;
 
 using System.Data;
@@ -42,9 +43,9 @@ namespace Peyk
                
                 // The code is checked first; the name is queried only when the code passes, so a
                 // row raises at most one alarm.
-                string str = "select  dbo.Fun_String_ValidateString  ('strpath_name' ,'check'," + dr["intpath_id"].ToString()+ ")";
+                string str = "select  dbo.Fun_String_ValidateString  ('intpath_id' ,'check'," + dr["intpath_id"].ToString()+ ")";
                 DataTable dt = DataTier.GetTableData(str, CommandType.Text);
-                if (dt.Rows.Count > 0)
+                if (Convert.ToInt32(dt.Rows[0][0]) > 0)
                 {
                     MsgLib.Alarm(" کد مسیر تکراری است شماره کد  " + dr["intpath_id"].ToString() + "تکراری است ");
                     // Save is cancelled, but the loop continues so every duplicate row gets its
@@ -57,7 +58,7 @@ namespace Peyk
                     // the N'' literal.
                     str = "select  dbo.Fun_String_ValidateString  ('strpath_name' ,'strcheck',N'" + dr["strpath_name"].ToString().Replace("'", "''") + "')";
                     dt = DataTier.GetTableData(str, CommandType.Text);
-                    if (dt.Rows.Count > 0)
+                    if (Convert.ToInt32(dt.Rows[0][0]) > 0)
                     {
                         DialogResult result=MsgLib.Alarm("  مسیر تکراری است   " + dr["strpath_name"].ToString() + "تکراری است ");
                         e.Cancel = true;
@@ -66,18 +67,18 @@ namespace Peyk
             
               
             }
-            // Edited rows repeat the same two checks, adding an intpath_id condition so the row is
+            // Edited rows repeat the same two checks, passing the row's saved code so the row is
             // not compared with itself.
             foreach (DataRow dr in fp.Table.Rows.Cast<DataRow>().Where(q => q.RowState == DataRowState.Modified))
             {
                 object[] g=new object[4];
-                g[0] ="select  dbo.Fun_String_ValidateString  ('strpath_name' ,'check'," ;
+                g[0] ="select  dbo.Fun_String_ValidateString  ('intpath_id' ,'check'," ;
                 g[1]=dr["intpath_id"].ToString();
-                g[2]=" and intpath_id<> " ;
-                g[3]=dr["intpath_id"];
+                g[2]=" , " ;
+                g[3]=dr["intpath_id", DataRowVersion.Original] + ")";
                 string str = string.Concat(g);
                 DataTable dt = DataTier.GetTableData(str, CommandType.Text);
-                if (dt.Rows.Count > 0)
+                if (Convert.ToInt32(dt.Rows[0][0]) > 0)
                 {
                     MsgLib.Alarm(" کد مسیر تکراری است شماره کد   " + dr["intpath_id"].ToString() + "تکراری است ");
                     e.Cancel = true;
@@ -87,11 +88,11 @@ namespace Peyk
                     g = new object[4];
                     g[0] = "select  dbo.Fun_String_ValidateString  ('strpath_name' ,'strcheck'," ;
                     g[1]="N'" + dr["strpath_name"].ToString().Replace("'", "''") + "'";
-                    g[2]=" and intpath_id<> " ;
-                    g[3]=dr["intpath_id"];
+                    g[2]=" , " ;
+                    g[3]=dr["intpath_id", DataRowVersion.Original] + ")";
                     str = string.Concat(g);
                     dt = DataTier.GetTableData(str, CommandType.Text);
-                    if (dt.Rows.Count > 0)
+                    if (Convert.ToInt32(dt.Rows[0][0]) > 0)
                     {
                         DialogResult result = MsgLib.Alarm("  مسیر تکراری است   " + dr["strpath_name"].ToString() + "تکراری است ");
                         e.Cancel = true;
@@ -121,8 +122,8 @@ namespace Peyk
         void Navigator_BeforeInsert(object sender, System.ComponentModel.CancelEventArgs e)
         {
             // The next route number is computed when insertion starts, not at save. On an empty
-            // tpath, max()+1 is NULL, so the default becomes DBNull.
-            string str = "Select max(intpath_id)+1 as strid from tpath";
+            // tpath the first number is 1.
+            string str = "Select isnull(max(intpath_id),0)+1 as strid from tpath";
             DataTable dt = DataTier.GetTableData(str, CommandType.Text);
             fp.Table.Columns[ "intpath_id"].DefaultValue = dt.Rows[0]["strid"];
 

@@ -75,7 +75,7 @@ namespace Peyk
                     // returned without querying.
                     if (Accounting.HesabLib.LinkerCode[HesabLib.LnkEnum.Peyk_Customer_Kind] != "")
                     {
-                        DataTable dtp = Lib.DataTier.GetTableData("select dbo.FuncPerson(default," + Accounting.HesabLib.LinkerCode[HesabLib.LnkEnum.Peyk_Customer_Kind], CommandType.Text);
+                        DataTable dtp = Lib.DataTier.GetTableData("select dbo.FuncPerson(default," + Accounting.HesabLib.LinkerCode[HesabLib.LnkEnum.Peyk_Customer_Kind] + ")", CommandType.Text);
                         if (dtp.Rows.Count > 0)
                         {
                             otherPerson = (int)dtp.Rows[0][0];

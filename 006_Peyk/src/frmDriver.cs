@@ -32,7 +32,7 @@ namespace Peyk
             // leave are run against.
             DVCs = new Lib.Datum.DVCs 
             { 
-                new Lib.Datum.DVC(this.bindingSource, F.S(39112), this.dsDriver.spDriver_Select.xDriverCodeColumn, false, true, "", ""), 
+                new Lib.Datum.DVC(this.bindingSource, F.S(39112), this.dsDriver.spDriver_Select.xDriverActorColumn, false, true, "", ""), 
                 new Lib.Datum.DVC(this.bindingSource, F.S(39166), this.dsDriver.spDriver_Select.xDriverNameColumn, false, false, "", "")
             };
         }

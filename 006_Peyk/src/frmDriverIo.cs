@@ -30,6 +30,7 @@ namespace Peyk
 		private Lib.obneniaFilterView fvDriverIo;
 		private System.Windows.Forms.Label lblDriver;
 		private Components.obneniaComboBox cmbDriver;
+		private Components.obneniaShowButton btnShowReport;
 		private System.Data.SqlClient.SqlDataAdapter daDriverIo;
 		private System.Data.SqlClient.SqlCommand cmdDriverIo;
 		private Peyk.Forms.ds.dsDriverIoList dsDriverIoList1;

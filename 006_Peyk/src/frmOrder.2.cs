@@ -35,7 +35,7 @@ namespace Peyk
             // The choice is written to the navigator and the combo both, and then committed with
             // EndEdit, so the bound row takes it even if the combo does not raise its change
             // event.
-            Navigator["PersonID"] = fdlg.SelectedRow["ID"].ToString();
+            Navigator["xPath_"] = fdlg.SelectedRow["ID"].ToString();
             pPerson_.SelectedValue = fdlg.SelectedRow["ID"].ToString();
             spOrder_BindingSource.EndEdit();
         }
@@ -43,13 +43,13 @@ namespace Peyk
         /// <summary>
         /// This builds the number as the period, then the highest PeriodPart in the period plus one
         /// padded to three digits, then the period again. For period 12 with a highest part of 7,
-        /// that gives 12 + "008" + "12". If the period has no orders yet, max() returns NULL and so
-        /// does the whole result.
+        /// that gives "12" + "008" + "12" = "1200812". If the period has no orders yet, max() returns
+        /// NULL and fn_FillNumber starts the period at "001".
         /// </summary>
         private string GetPeriodPart()
         {
-            string s = "select " + 
-                Util.xCurPeriod_ + " + dbo.fn_FillNumber(max(PeriodPart) + 1, 3) " +
+            string s = "select '" + 
+                Util.xCurPeriod_ + "' + dbo.fn_FillNumber(max(PeriodPart) + 1, 3) " +
                 "+ '" + Util.xCurPeriod_ + "' from Peyk..spOrder_Select(0,0,1,0,'' ) " +
                     "where Period_ = " + Util.xCurPeriod_ ;
             return DataTier.GetTableData(s, CommandType.Text).Rows[0][0].ToString();
@@ -113,7 +113,7 @@ namespace Peyk
             Datum.Transmit.Fill(spDriverIo_TableAdapter, dsOrder.spDriverIo_Select,
                 new Datum.Organ.SqlInParameter[] { new Datum.Organ.SqlInParameter("Barcode", frm.xDriver.ToString()) },
                 null, false);
-            pdats["spDriverIn_Select"].RefreshTable();
+            pdats["spDriverIo_Select"].RefreshTable();
             pType.Select();
         }
 
@@ -326,7 +326,7 @@ namespace Peyk
             if (fPath.ShowDialog() == DialogResult.Cancel)
                 return;
 
-            pdats["spPath_Combo"].RefreshTable();
+            pdats["spPath_Select"].RefreshTable();
             // The same ID selects both the name and the phone combo, so the two stay in sync.
             pPerson_.SelectedValue = pPersonTel.SelectedValue = fPath.frm.SelectedRow["ID"].ToString();
             pPersonTel.Text = fPath.frm.SelectedRow["تلفن"].ToString();
@@ -341,9 +341,10 @@ namespace Peyk
             Datum.SetDVC(DVCs, spOrder_BindingSource, ce);
             if (ce.Cancel)
                 return;
+            c3c0b4d2885859767dcfa859efdb325e6 = true;
             Navigator.Editable = false;
             pType.Select();
-            pdats["spDriverIn_Select"].RefreshTable();
+            pdats["spDriverIo_Select"].RefreshTable();
         }
 
         private void spOrder_BindingSource_CurrentChanged(object sender, EventArgs e)

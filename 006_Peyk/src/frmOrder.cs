@@ -19,9 +19,9 @@ namespace Peyk
             // The flag is raised only when the proposed xShareOrder text differs from the row's
             // current text. A null proposed value is compared as DBNull, so null and DBNull count
             // as the same value.
-            if (e.Column == this.cfea33a0cdfcdbc14014cd07ff5c89942.spOrder_Select.xShareOrder_Column)
+            if (e.Column == this.dsOrder.spOrder_Select.xShareOrder_Column)
             {
-                if ((e.ProposedValue ?? DBNull.Value).ToString() != e.Row["xShareOrder"].ToString())
+                if ((e.ProposedValue ?? DBNull.Value).ToString() != e.Row["xShareOrder_"].ToString())
                 {
                     cafea84e01b89d41700086fa8073e87d9 = true;
                 }
@@ -32,7 +32,7 @@ namespace Peyk
         {
             // ColumnChanging fires before the new price is stored, so this row still holds the old
             // price during FillSubsidiary_Combo.
-            if ((e.Column == this.cfea33a0cdfcdbc14014cd07ff5c89942.spOrder_Select.xServicePriceColumn) || (e.Column == this.cfea33a0cdfcdbc14014cd07ff5c89942.spOrder_Select.xFarePriceColumn))
+            if ((e.Column == this.dsOrder.spOrder_Select.xServicePriceColumn) || (e.Column == this.dsOrder.spOrder_Select.xFarePriceColumn))
             {
                 FillSubsidiary_Combo();
             }
@@ -105,14 +105,14 @@ namespace Peyk
                 txtKindName.Text = "شماره تماس : " + Cel;
                 // The phone table is refreshed first, so numbers added since the last load can
                 // match.
-                this.c3084073867c14ae661ab6a721a20a60b.RefreshTable(new string[] { EmbeddedResources.StringTable.ReadStringAt(1525) });
-                var query = cfea33a0cdfcdbc14014cd07ff5c89942.spTell_Combo.Any(a => a.xNum == Cel);
+                this.navOrder.RefreshTable(new string[] { EmbeddedResources.StringTable.ReadStringAt(1525) });
+                var query = dsOrder.spTell_Combo.Any(a => a.xNum == Cel);
 
                 if (query == true)
                 {
 
                     // If several entries share this number, the first one is shown.
-                    var row = cfea33a0cdfcdbc14014cd07ff5c89942.spTell_Combo.First(a => a.xNum == Cel);
+                    var row = dsOrder.spTell_Combo.First(a => a.xNum == Cel);
                     txtKindName.Text += Environment.NewLine + "عنوان : " + row.xTitle;
                     txtKindName.Text += Environment.NewLine + "آدرس : " + row.xAddress;
                     // If xKey_ is empty, Substring(1) throws.
@@ -205,7 +205,7 @@ namespace Peyk
 
         void frmOrder_PeykDataFlowChanging(object sender, CancelEventArgs e)
         {
-            Lib.Datum.SetDVC(this.DVCs, this.c5ee2324a41254a4e24a4583eddb58139, e);
+            Lib.Datum.SetDVC(this.DVCs, this.spOrder_BindingSource, e);
         }
 
         void frmOrder_Shown(object sender, EventArgs e)
@@ -217,21 +217,21 @@ namespace Peyk
 
         void frmOrder_PeykDataFlowChanged(object sender, EventArgs e)
         {
-            ca49781f749f6f96153fb0663d2555f8b.ReadOnly = !c3084073867c14ae661ab6a721a20a60b.Editable;
-            c53efe49c0ef66eb1d09190b4792a7cbb.ReadOnly = !c3084073867c14ae661ab6a721a20a60b.Editable;
-            ce7a5f60999c3caa0adf79dcc069c2ce4.ReadOnly = !c3084073867c14ae661ab6a721a20a60b.Editable;
-            c5d3adf2d331bcb10e8769f145a8e50c8.ReadOnly = !c3084073867c14ae661ab6a721a20a60b.Editable;
-            c4107ea2eabd501f79c2024e205b37eb9.ReadOnly = !c3084073867c14ae661ab6a721a20a60b.Editable;
-            c6b2ba2aaf56e1af1b2152f2ea6a0d355.ReadOnly = !c3084073867c14ae661ab6a721a20a60b.Editable;
-            c54e6680f566078e8c93ee609c6cc1ce1.ReadOnly = !c3084073867c14ae661ab6a721a20a60b.Editable;
-            cbb4029f0f50ea9da211ab438e3813e51.ReadOnly = !c3084073867c14ae661ab6a721a20a60b.Editable;
-            c6b02d024bea9f99a472070288ef74ce4.ReadOnly = !c3084073867c14ae661ab6a721a20a60b.Editable;
-            c049b11a206cc222c55dbb6569ca4c951.ReadOnly = !c3084073867c14ae661ab6a721a20a60b.Editable;
-            c5f9614492e3fbff99d8c88ea8701d78c.ReadOnly = !c3084073867c14ae661ab6a721a20a60b.Editable;
-            c913b4296bc3af8efd31b0010b5a1501e.ReadOnly = !c3084073867c14ae661ab6a721a20a60b.Editable;
-            ce3cd8692ea5244d4b118aaa93d18d65e.ReadOnly = !c3084073867c14ae661ab6a721a20a60b.Editable;
-            cc4ad6a07e67d31f7a09e1f7ccfe3c76e.ReadOnly = !c3084073867c14ae661ab6a721a20a60b.Editable;
-            cd28ce88249552f72b251198e28921ad2.ReadOnly = !c3084073867c14ae661ab6a721a20a60b.Editable;
+            ca49781f749f6f96153fb0663d2555f8b.ReadOnly = !navOrder.Editable;
+            c53efe49c0ef66eb1d09190b4792a7cbb.ReadOnly = !navOrder.Editable;
+            ce7a5f60999c3caa0adf79dcc069c2ce4.ReadOnly = !navOrder.Editable;
+            c5d3adf2d331bcb10e8769f145a8e50c8.ReadOnly = !navOrder.Editable;
+            c4107ea2eabd501f79c2024e205b37eb9.ReadOnly = !navOrder.Editable;
+            c6b2ba2aaf56e1af1b2152f2ea6a0d355.ReadOnly = !navOrder.Editable;
+            c54e6680f566078e8c93ee609c6cc1ce1.ReadOnly = !navOrder.Editable;
+            cbb4029f0f50ea9da211ab438e3813e51.ReadOnly = !navOrder.Editable;
+            c6b02d024bea9f99a472070288ef74ce4.ReadOnly = !navOrder.Editable;
+            c049b11a206cc222c55dbb6569ca4c951.ReadOnly = !navOrder.Editable;
+            c5f9614492e3fbff99d8c88ea8701d78c.ReadOnly = !navOrder.Editable;
+            c913b4296bc3af8efd31b0010b5a1501e.ReadOnly = !navOrder.Editable;
+            ce3cd8692ea5244d4b118aaa93d18d65e.ReadOnly = !navOrder.Editable;
+            cc4ad6a07e67d31f7a09e1f7ccfe3c76e.ReadOnly = !navOrder.Editable;
+            cd28ce88249552f72b251198e28921ad2.ReadOnly = !navOrder.Editable;
 
             // This control stays read-only whatever Editable is.
             ca64bf0cd9ae11658e11a5b1fb297c166.ReadOnly = true;
@@ -280,9 +280,9 @@ namespace Peyk
                 cea3c9b6ecb58a57589cc8e4bc5ecd111,
                 fields, EmbeddedResources.StringTable.ReadStringAt(119), EmbeddedResources.StringTable.ReadStringAt(41203),delegate { RfrmShare(); }, "جستجوی اشخاص", new int[] { 100, 250 });
             if (FD.ShowDialog() == DialogResult.Cancel) return;
-            Navigator["Driver_Key"] = FD.SelectedRow[EmbeddedResources.StringTable.ReadStringAt(119)].ToString();
-            c54e6680f566078e8c93ee609c6cc1ce1.SelectedValue = FD.SelectedRow[EmbeddedResources.StringTable.ReadStringAt(119)].ToString();
-            c5ee2324a41254a4e24a4583eddb58139.EndEdit();
+            Navigator["xShareOrder_"] = FD.SelectedRow[EmbeddedResources.StringTable.ReadStringAt(119)].ToString();
+            c15a0fa2beccf9cd1038c9562bc89d0f9.SelectedValue = FD.SelectedRow[EmbeddedResources.StringTable.ReadStringAt(119)].ToString();
+            spOrder_BindingSource.EndEdit();
         }
 
 
@@ -297,13 +297,13 @@ namespace Peyk
            // The dialog result is ignored. The combo is refreshed, and the person is looked up by
            // x_Person; if there is no match, the order is left unchanged.
            DialogResult dr= f.ShowDialog();
-            pdats["Share_Combo"].RefreshTable();
-            if (cfea33a0cdfcdbc14014cd07ff5c89942.spShare_Combo.Any(a=>a.X==f.x_Person ) ==true )
+            pdats["spShare_Combo"].RefreshTable();
+            if (dsOrder.spShare_Combo.Any(a=>a.X==f.x_Person ) ==true )
             {
-                x=cfea33a0cdfcdbc14014cd07ff5c89942.spShare_Combo.First(a=>a.X==f.x_Person).x_;                            
-                Navigator["xShareOrder"]=x;
+                x=dsOrder.spShare_Combo.First(a=>a.X==f.x_Person).x_;                            
+                Navigator["xShareOrder_"]=x;
                 c15a0fa2beccf9cd1038c9562bc89d0f9.SelectedValue = x;
-                c5ee2324a41254a4e24a4583eddb58139.EndEdit();
+                spOrder_BindingSource.EndEdit();
             }
         }
 
@@ -322,9 +322,9 @@ namespace Peyk
                 fields, EmbeddedResources.StringTable.ReadStringAt(119), EmbeddedResources.StringTable.ReadStringAt(41280),delegate { RfrmDriver(); }, "جستجوی اشخاص", new int[] { 60, 150, 350, 100, 100 });
             if (FD.ShowDialog() == DialogResult.Cancel) return;
 
-            Navigator["xShareOrder"] = FD.SelectedRow[EmbeddedResources.StringTable.ReadStringAt(119)].ToString();
+            Navigator["xShareOrder_"] = FD.SelectedRow[EmbeddedResources.StringTable.ReadStringAt(119)].ToString();
             c15a0fa2beccf9cd1038c9562bc89d0f9.SelectedValue = FD.SelectedRow[EmbeddedResources.StringTable.ReadStringAt(119)].ToString();
-            c5ee2324a41254a4e24a4583eddb58139.EndEdit();
+            spOrder_BindingSource.EndEdit();
         }
 
 
@@ -337,14 +337,14 @@ namespace Peyk
             f._Kind = PeykLib.PrsnKind[PeykLib.PersonType.Driver];
 
            DialogResult dr= f.ShowDialog();
-            pdats["Driver_Combo"].RefreshTable();
-            if (cfea33a0cdfcdbc14014cd07ff5c89942.spDriver_Combo.Any(a => a.X == f.x_Person))
+            pdats["spDriver_Combo"].RefreshTable();
+            if (dsOrder.spDriver_Combo.Any(a => a.X == f.x_Person))
             {
-                x = cfea33a0cdfcdbc14014cd07ff5c89942.spDriver_Combo.First(a => a.X == f.x_Person).Id;
-                Navigator["Driver_Key"] = x;
+                x = dsOrder.spDriver_Combo.First(a => a.X == f.x_Person).Id;
+                Navigator["xDriver_"] = x;
                 c42c588ba3b592f38ab38d6658d1300a3.SelectedValue = x;
 
-                c5ee2324a41254a4e24a4583eddb58139.EndEdit();
+                spOrder_BindingSource.EndEdit();
             }
         }
 
@@ -354,12 +354,12 @@ namespace Peyk
                 frmPath f = new frmPath();
                  f.xState = frmOrder.OpenState.dialog;
                 f.ShowDialog();
-                pdats["Path_Select"].RefreshTable();
+                pdats["spPath_Select"].RefreshTable();
                 // This picks the last row of the refreshed list, so it relies on the new route
                 // being listed last. An empty list selects nothing.
-                if (cfea33a0cdfcdbc14014cd07ff5c89942.spPath_Select.Any())
+                if (dsOrder.spPath_Select.Any())
                 {
-                    c6b2ba2aaf56e1af1b2152f2ea6a0d355.SelectedValue = cfea33a0cdfcdbc14014cd07ff5c89942.spPath_Select.Last().x_;
+                    c6b2ba2aaf56e1af1b2152f2ea6a0d355.SelectedValue = dsOrder.spPath_Select.Last().x_;
                 }
 
         }

@@ -75,7 +75,7 @@ public class frmServiceStatistics : frmBase
 		daComSpeed.SelectCommand.Parameters["@Summarize"].Value = 0;
 		
 		ControlArray = new List<Control> { txtDateFrom, txtDateTo, cmbCostSpeedBankCode, 
-			cmbCostSpeedBankName, cmbComSpeedCode, cmbComSpeedName, btnShowReport };
+			cmbCostSpeedBankName, cmbComSpeedCode, cmbComSpeedName, btnShow };
 		
 		GUI.SetHidenColumn(colId);
 		GUI.SetPriceColumn(colCost, true, Str.Get(51004), GUI.W075);

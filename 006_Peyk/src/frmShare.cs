@@ -20,10 +20,11 @@ namespace Peyk
             // The list command takes @PageSize as Int, and the string "0" is converted when the
             // command runs; how spShare_List treats zero is decided there.
             this.ta.SelectCommand.Parameters["@PageSize"].Value = "0";
+            this.ta.SelectCommand.Parameters["@PageIndex"].Value = 0;
             // Required-value checks run on save and on row validation; only share number and name
             // are listed, in the same order as their grid columns.
-            this.DVCs = new Lib.Datum.DVCs { new Lib.Datum.DVC(bdsShare, "شماره سهام", this.dsShare.spShare_Select.xShareCodeColumn, false, true, ""),
-                                             new Lib.Datum.DVC(bdsShare, "نام", this.dsShare.spShare_Select.xShareNameColumn) };
+            this.DVCs = new Lib.Datum.DVCs { new Lib.Datum.DVC(bdsShare, "شماره سهام", this.dsShare.spShare_FindByShareCode.xShareCodeColumn, false, true, ""),
+                                             new Lib.Datum.DVC(bdsShare, "نام", this.dsShare.spShare_FindByShareCode.xShareNameColumn) };
         }
 
         private void frmShare_Load(object sender, EventArgs e)

@@ -300,7 +300,7 @@ namespace Product
                 weight = weight + 1;
 
             decimal xExpense = 0;
-            decimal.TryParse((cmxProductCode.SelectedItem as DataRowView).Row["xExpense"].ToString(), out xExpense);
+            decimal.TryParse((cmxProductCode.SelectedItem as DataRowView)?.Row["xExpense"].ToString(), out xExpense);
             // Overhead is per unit of product, scaled to the amount and rounded down. For example,
             // 3.5 per unit times 10 gives 35.
             xExpense = Math.Floor(xExpense * weight);
@@ -320,8 +320,8 @@ namespace Product
 
             decimal xSum = 0;
 
-            // Totals are rebuilt here only when the details table has more than one row.
-            if (dsProductFactor1.spProductFactorDetails_Select.Rows.Count > 1)
+            // Totals are rebuilt here when the details table has rows.
+            if (dsProductFactor1.spProductFactorDetails_Select.Rows.Count > 0)
             {
                 decimal xPrice = 0;
                 decimal xAmount = 0;
@@ -375,7 +375,7 @@ namespace Product
             #region تجمیع فاکتور مخلوط
             // By-product lines update only the sum of the current line. The voucher totals are
             // left unchanged.
-            if (dsProductFactor1.spProductFactorDerives_Select.Rows.Count > 1)
+            if (dsProductFactor1.spProductFactorDerives_Select.Rows.Count > 0)
             {
                 decimal xPrice = 0;
                 decimal xAmount = 0;
@@ -405,6 +405,8 @@ namespace Product
         }
         private void obneniaNavigator1_BeforeInsert(object sender, CancelEventArgs e)
         {
+            // One voucher at a time is loaded (GetX): a new one starts from empty tables.
+            foreach (DataTable t in new DataTable[] { dsProductFactor1.spProductFactorDetails_Select, dsProductFactor1.spProductFactorDerives_Select, dsProductFactor1.spProductFactor_Select, dsProductFactor1.spProductDetails_Select, dsProductFactor1.spProductDerives_Select }) t.Clear();
             dsProductFactor1.spProductFactor_Select.xNoColumn.DefaultValue = GetNewNo();
         }
         private string GetNewNo()
@@ -465,12 +467,13 @@ namespace Product
             if (bsFactorDetails.Count > 0 || bsFactorDerives.Count > 0)
                 if (MsgLib.Question("آیا اقلام فاکتور متناسب با محصول انتخابی تغییر کند؟") == DialogResult.No)
                 {
-                    (sender as obneniaComboBoxPro).SelectedValue = curValue;
+                    (sender as SelectProduct).SelectedValue = Navigator["xProduct_"];
                     return;
                 }
 
 
 
+            Navigator["xProduct_"] = NewValue; // under Mono EndEdit does not take the value from the picker first
             bsFactor.EndEdit();
             InsertDetails(NewValue);
 
@@ -501,7 +504,7 @@ namespace Product
 
                 foreach (DataRow dr in dsProductFactor1.spProductDetails_Select.Rows)
                 {
-                    bsFactorDetails.AddNew();
+                    bsFactorDetails.Position = bsFactorDetails.IndexOf(bsFactorDetails.AddNew()); // under Mono the grid moves the position back to its current row
                     nvgtrProductDetails["xDepot_"] = dr["xDepot_"];
                     // SetDepot is called for each row with that row's warehouse, in the same order
                     // the rows are added.
@@ -532,7 +535,7 @@ namespace Product
                 expense = Math.Floor(expense * size);
                 tbExpense.Price = expense.ToString();
 
-                bsFactorDetails.EndEdit();
+                bsFactorDetails.EndEdit(); bsFactorDetails.ResetBindings(false); // under Mono the grid keeps a row for each AddNew
 
                 dsProductFactor1.spProductDerives_Select.Clear();
 
@@ -545,9 +548,9 @@ namespace Product
 
                 foreach (DataRow dr in dsProductFactor1.spProductDerives_Select.Rows)
                 {
-                    bsFactorDerives.AddNew();
+                    bsFactorDerives.Position = bsFactorDerives.IndexOf(bsFactorDerives.AddNew());
                     nvgtrProductDrives["xDepot_"] = dr["xDepot_"];
-                    SetDepot((int)dr["xDepot_"]);
+                    SetDepot((int)dr["xDepot_"], nvgtrProductDrives);
                     nvgtrProductDrives["xMatter_"] = dr["xMatter_"];
                     nvgtrProductDrives["xAmount"] = dr["xAmount"];
                     nvgtrProductDrives["xMatterCode"] = dr["xMatterCode"];
@@ -563,7 +566,7 @@ namespace Product
                 }
 
 
-                bsFactorDerives.EndEdit();
+                bsFactorDerives.EndEdit(); bsFactorDerives.ResetBindings(false);
            
 
             // SetAmount then rescales the copied recipe quantities by the produced amount.

@@ -10,6 +10,7 @@ using Components;
 using Accounting;
 using System.Linq;
 using System.Data.Common;
+using DataTier = Lib.DataTier;
 
 namespace Product
 {
@@ -87,6 +88,8 @@ namespace Product
         public frmProduct(ProductKind xKind, int xProduct_) // -1 به معنای محصول جدید
         {
             InitializeComponent();
+            // Under Mono the relation members set while the binding sources initialize are lost.
+            bsProductDetails.DataMember = "FK_spProduct_Select_spProductDetails_Select"; bsProductDerives.DataMember = "FK_spProduct_Select_spProductDerives_Select";
             xCurProduct_ = xProduct_.ToString();
             _Kind = xKind;
             // SetType is called directly only for production, because SetText below also reaches
@@ -413,10 +416,10 @@ namespace Product
                 if (dr["x_"].ToString() == xMatter_)
                 {
                     // pre holds the previous code. The loop stops once the code written equals it.
-                    string pre = CurGrid[xMatterCode.Index, RowIndex].Value.ToString();
+                    string pre = (CurGrid[xMatterCode.Index, RowIndex].Value ?? "").ToString();
                     CurGrid[xMatterName.Index, RowIndex].Value = dr["xMatterName"].ToString();
                     CurGrid[xMatterCode.Index, RowIndex].Value = dr["xMatterCode"].ToString();
-                    CurGrid[xUnit_Name.Index, RowIndex].Value = dr["xUnit_Name"].ToString();
+                    CurGrid[CurGrid == dgvProductDerives ? xUnitNameDataGridViewTextBoxColumn.Index : xUnit_Name.Index, RowIndex].Value = dr["xUnit_Name"].ToString();
                     if (CurGrid.EditingControl != null && CurGrid.CurrentCell.ColumnIndex==xMatterCode.Index) CurGrid.EditingControl.Text = dr["xMatterCode"].ToString();
                     if(pre == dr["xMatterCode"].ToString())  {break;};
                 }
@@ -664,7 +667,8 @@ namespace Product
         {
             int xProduct_=0;
             if (xCurProduct_ == "-2") int.TryParse(Registery.UserRecord[Registery.UR.FrmProduct_xCurProduct_], out xProduct_);
-            base.Navigator.GetX(xProduct_);
+            if (xProduct_ > 0) Navigator.Curx_ = xProduct_;
+            base.Navigator.GetX((int)AccessMode.Current);
         }
 
 
@@ -687,6 +691,7 @@ namespace Product
             
             Validate();
             CancelEventArgs e2 = new CancelEventArgs();
+            Datum.SetDVC(DVCs, bsProduct, e2);
             if (e2.Cancel) return;
             Navigator.Editable = false;
         }
@@ -726,11 +731,11 @@ namespace Product
         /// Returns the item price for the current detail row's item, the current period and the
         /// given price type. Returns 0 if there is no row or the price is null.
         /// </summary>
-        decimal GetPrice(int type)
+        decimal GetPrice(int type, obneniaNavigator nvgtr = null)
         {
             DataTable dt = new DataTable();
             Datum.Transmit.Fill(this.sqldaMatterPrice, dt, new Datum.Organ.SqlInParameter[] {
-                                new Datum.Organ.SqlInParameter("@xMatter_", NvgtrDetails["xMatter_"].ToString()),
+                                new Datum.Organ.SqlInParameter("@xMatter_", (nvgtr ?? NvgtrDetails)["xMatter_"].ToString()),
                                 new Datum.Organ.SqlInParameter("@xPeriod_", Lib.Util.xCurPeriod_.ToString()),
                                 new Datum.Organ.SqlInParameter("@xType_", type.ToString()) }, null, false);
             if (dt.Rows.Count > 0)
@@ -986,6 +991,56 @@ namespace Product
             DataTable dt = dsProduct1.spProduct_Select.Clone();
             foreach (var group in groupedTables) group.CopyToDataTable(dt, LoadOption.OverwriteChanges);
             if (dt.Rows.Count > 0) MsgLib.Alarm("شماره" + dt.Rows[0]["xMatter_"] + " تکراری است.");
+        }
+
+        /// <summary>
+        /// The depot, price-type and weight-type buttons of both grids: the list in a dialog, and
+        /// the row picked written into the grid's current line. A price type also prices the line
+        /// by that type and recomputes the finished value.
+        /// </summary>
+        void dgvtbcxDepot_Name_ButtonClick(object value, int RowIndex) { SetDepot(NvgtrDetails, bsProductDetails); }
+        void dgvtbcxDepot_Name2_ButtonClick(object value, int RowIndex) { SetDepot(obneniaNavigator2, bsProductDerives); }
+        void dgvtbcxPriceTypeName_ButtonClick(object value, int RowIndex) { SetPriceType(NvgtrDetails, bsProductDetails); }
+        void dgvtbcxPriceTypeName2_ButtonClick(object value, int RowIndex) { SetPriceType(obneniaNavigator2, bsProductDerives); }
+        void dgvtbcxAmountTypeName_ButtonClick(object value, int RowIndex) { SetAmountType(NvgtrDetails, bsProductDetails); }
+        void dgvtbcxAmountTypeName2_ButtonClick(object value, int RowIndex) { SetAmountType(obneniaNavigator2, bsProductDerives); }
+
+        DataRow PickRow(BindingSource bsLines, BindingSource bsList, string title, params string[] columns)
+        {
+            if (!Navigator.Editable || bsLines.Current == null) return null;
+            Dictionary<string, string> dic = new Dictionary<string, string>();
+            foreach (string c in columns) dic.Add(c, title);
+            using (frmDialog frm = new frmDialog(bsList, dic, "x_", title, null, null))
+                return frm.ShowDialog() == DialogResult.OK ? frm.SelectedRow : null;
+        }
+
+        void SetDepot(obneniaNavigator nvgtr, BindingSource bsLines)
+        {
+            DataRow r = PickRow(bsLines, bsDepot, "انبار", "xDepotNo", "xDepot_Name");
+            if (r == null) return;
+            nvgtr["xDepot_"] = r["x_"];
+            nvgtr["xDepot_Name"] = r["xDepot_Name"];
+            bsLines.EndEdit();
+        }
+
+        void SetPriceType(obneniaNavigator nvgtr, BindingSource bsLines)
+        {
+            DataRow r = PickRow(bsLines, bsPriceType, "روش محاسبه قیمت", "xTitle");
+            if (r == null || (nvgtr["xMatter_"] ?? DBNull.Value) == DBNull.Value) return;
+            nvgtr["xPriceType"] = r["xIntValue"];
+            nvgtr["xPriceTypeName"] = r["xTitle"];
+            nvgtr["xPrice"] = Math.Floor(GetPrice((int)r["xIntValue"], nvgtr));
+            bsLines.EndEdit();
+            SetSum();
+        }
+
+        void SetAmountType(obneniaNavigator nvgtr, BindingSource bsLines)
+        {
+            DataRow r = PickRow(bsLines, bsAmountType, "نوع محاسبه وزن", "xAmountTypeName");
+            if (r == null) return;
+            nvgtr["xAmountType"] = r["x_"];
+            nvgtr["xAmountTypeName"] = r["xAmountTypeName"];
+            bsLines.EndEdit();
         }
 
         /// <summary>

@@ -8,6 +8,7 @@ using Accounting;
 using Components;
 using Lib;
 using Product.Input.ds;
+using DataTier = Lib.DataTier;
 
 namespace Product
 {

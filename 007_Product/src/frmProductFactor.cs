@@ -145,12 +145,26 @@ namespace Product { using System; using System.Data; using System.Linq; using Sy
         dsProductFactor1.spProductFactor_Select.xDateColumn.DefaultValue = xDateDefaultValue;
         this.tbDate.tbYear.ReadOnly = true;
         this.SortColumns = new List<SortColumn> { new SortColumn("xNo", "شماره سند"), new SortColumn("xDate", "تاریخ سند"), new SortColumn("x_", "ترتیب ثبت") };
-        base.Navigator.Sort = Registery.UserRecord[Registery.UR.Sort] != "0" ? Registery.UserRecord[Registery.UR.Sort] : "x_";
-        // The navigator reads the current invoice id back from the select command's @xId_
-        // parameter, so that parameter must stay in step with the record being shown.
-        base.Navigator.GetX = delegate() {
-            var sqlparam = (SqlInParameter)spProductFactor_SelectTableAdapter.Adapter.SelectCommand.Parameters["@xId_"];
-            return Lib.Util.SqlIntNull(sqlparam.Value);
+        base.Navigator.Sort = Registery.UserRecord[Registery.UR.xProductFacSort] != "0" ? Registery.UserRecord[Registery.UR.xProductFacSort] : "x_";
+        // The navigator loads the invoice that move code i leads to among the current period's
+        // (first the one given to the constructor) through the select command's @xId_ parameter,
+        // so that parameter stays in step with the record being shown.
+        base.Navigator.GetX = delegate(int i) {
+            var sqlparam = spProductFactor_SelectTableAdapter.Adapter.SelectCommand.Parameters["@xId_"];
+            Navigator.MaintblName = "tProductFactor";
+            string x = (Navigator.Curx_ ?? Lib.Util.SqlIntNull(xCurFactor_ == "-2" ? null : xCurFactor_) ?? -1).ToString();
+            DataRow row = Lib.DataTier.GetTableData(Navigator.GetfxCommand("xPeriod_ = " + Util.xCurPeriod_, "", i, x, ""), CommandType.Text).Rows[0];
+            Navigator.DurringFillPosition = true; Navigator.Count = Convert.ToInt32(row["xCount"]); Navigator.Position = Convert.ToInt32(row["xPos"]);
+            Navigator.SetPositionLable(); Navigator.SetEnablityButtons();
+            if (i == (int)AccessMode.RefreshInsert) { Navigator.btnInsert_Click(null, null); return; }
+            if (row["x_"] == DBNull.Value) return;
+            sqlparam.Value = Navigator.Curx_ = Convert.ToInt32(row["x_"]);
+            foreach (DataTable t in new DataTable[] { dsProductFactor1.spProductFactorDetails_Select, dsProductFactor1.spProductFactorDerives_Select, dsProductFactor1.spProductFactor_Select, dsProductFactor1.spProductDetails_Select, dsProductFactor1.spProductDerives_Select }) t.Clear();
+            spProductFactor_SelectTableAdapter.Adapter.Fill(dsProductFactor1.spProductFactor_Select);
+            spProductFactorDetails_SelectTableAdapter.Fill(dsProductFactor1.spProductFactorDetails_Select, Navigator.Curx_);
+            spProductFactorDerives_SelectTableAdapter.Fill(dsProductFactor1.spProductFactorDerives_Select, Navigator.Curx_);
+            foreach (BindingSource b in new[] { bsFactor, bsFactorDetails, bsFactorDerives }) { b.Position = 0; b.ResetBindings(false); } // Mono leaves the position before the refilled rows
+            FillCostshared();
         };
         dsProductFactor1.spProductFactor_Select.RowDeleting += new DataRowChangeEventHandler(this.spProductFactor_Select_RowDeleting);
         dsProductFactor1.spProductFactor_Select.ColumnChanging += new DataColumnChangeEventHandler(this.spProductFactor_Select_ColumnChanging);
@@ -264,17 +278,18 @@ namespace Product { using System; using System.Data; using System.Linq; using Sy
     }
     private void spProduct_Combo_ColumnChanging(object sender, DataColumnChangeEventArgs e) {
     }
-    private void SetDepot(int xDepot_) {
+    private void SetDepot(int xDepot_, obneniaNavigator nvgtr = null) {
+        nvgtr = nvgtr ?? nvgtrProductDetails;
         // A negative id means no store is chosen, and the details row is left as it is.
         if (xDepot_ < 0) return;
         // First throws when the id is not in spDepot_Combo, so the combo must be filled before
         // this is called with a real id.
         var mtt = dsProductFactor1.spDepot_Combo.First(x => x.x_ == xDepot_);
-        nvgtrProductDetails["xDepot_"] = mtt["x_"].ToString();
-        nvgtrProductDetails["xDepotNo"] = Util.GetMerge(mtt["xDepotNo"].ToString(), mtt["xDepot_Name"].ToString());
+        nvgtr["xDepot_"] = mtt["x_"].ToString();
+        nvgtr["xDepotNo"] = Util.GetMerge(mtt["xDepotNo"].ToString(), mtt["xDepot_Name"].ToString());
         // Ending the edit on both the grid and the binding source pushes the new store into the
         // underlying row at once, rather than leaving it pending until the user leaves the cell.
-        this.nvgtrProductDetails.GridView.EndEdit(); this.bsFactorDetails.EndEdit();
+        nvgtr.GridView.EndEdit(); nvgtr.Bindingsrc.EndEdit();
     }
 }
 }

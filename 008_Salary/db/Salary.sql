@@ -109,14 +109,21 @@ returns table(x_ int, xFullName varchar(100), xPersonelNo varchar(20), xStatus i
     select p.x_, p.xFullName, p.xPersonelNo, p.xStatus from dbo.tPersonel p order by p.xPersonelNo, p.x_;
 $$;
 
--- dbo.spPerson_Combo: the persons of the duty forms, of status xStatus (-2: any); with
--- xWithAll = 1 also a row 0 for "all".
-create function dbo.spPerson_Combo(xWithAll int, xStatus int)
-returns table(xPerson_ int, xFullName varchar(100)) language sql as $$
-    select 0, 'همه'::varchar(100) where spPerson_Combo.xWithAll = 1
+-- dbo.spPerson_Combo: one procedure for both parts that call it (a procedure has one version): with
+-- xStatus (the duty forms) the personnel of that status (-2: any) as xPerson_, xFullName; without it
+-- (the loan forms, Loan.sql's columns) the members (tPerson) with their loan code. xWithAll = 1 adds a
+-- row 0 for "all".
+create function dbo.spPerson_Combo(xWithAll int default 0, xStatus int default null)
+returns table(x_ int, xPerson_ int, xFullName varchar(100), xPerson_Name varchar(100), xPerson_Family varchar(100), xStockCount int,
+    xNo int, xLoanCode_ int) language sql as $$
+    select 0, 0, 'همه'::varchar(100), 'همه'::varchar(100), ''::varchar(100), 0, 0, 0 where spPerson_Combo.xWithAll = 1
     union all
-    select * from (select p.x_, p.xFullName from dbo.tPersonel p
-                   where spPerson_Combo.xStatus = -2 or p.xStatus = spPerson_Combo.xStatus order by p.xFullName) s;
+    select * from (select p.x_, p.x_, p.xFullName, p.xFullName, ''::varchar(100), 0, 0, 0 from dbo.tPersonel p
+                   where spPerson_Combo.xStatus is not null and (spPerson_Combo.xStatus = -2 or p.xStatus = spPerson_Combo.xStatus)
+                   order by p.xFullName) s
+    union all
+    select p.x_, p.x_, (p.xPerson_Name || ' ' || p.xPerson_Family)::varchar(100), p.xPerson_Name, p.xPerson_Family, p.xStockCount, p.xNo, p.x_
+    from dbo.tPerson p where spPerson_Combo.xStatus is null;
 $$;
 
 -- dbo.spCenter_Combo: the cost centres; with xWithAll = 1 also a row 0 for "all".
@@ -178,17 +185,17 @@ begin
     a := s.xArticle_;
     if a is not null and exists (select 1 from dbo.tArticle t where t.x_ = a) then
         delete from dbo.tArticleDetails t where t.xArticle_ = a;
-        select t.xArticleNo into n from dbo.tArticle t where t.x_ = a;
+        select t.xNo into n from dbo.tArticle t where t.x_ = a;
     else
         n := dbo.fNextArticleNo(s.xPeriod_);
-        insert into dbo.tArticle(xPeriod_, xArticleNo, xDate, xDescription, xUser_Creator_)
+        insert into dbo.tArticle(xPeriod_, xNo, xDate, xComments, xUser_Creator_)
         values (s.xPeriod_, n,
                 s.xYear || '/' || lpad(s.xMonth::text, 2, '0') || '/' || case when s.xMonth <= 6 then '31' when s.xMonth <= 11 then '30' else '29' end,
                 'حقوق ' || s.xYear || '/' || s.xMonth || ' ' || coalesce(who, ''), s.xUser_Editor_)
         returning x_ into a;
         update dbo.tSalary t set xArticle_ = a where t.x_ = s.x_;
     end if;
-    insert into dbo.tArticleDetails(xArticle_, xRow, xDescription, xDebit, xCredit)
+    insert into dbo.tArticleDetails(xArticle_, xRow, xComments, xDebit, xCredit)
     select a, row_number() over (order by l.r), l.d, l.debit, l.credit
     from (values (1, 'حقوق و مزايا', s.xSumDutyIncPrice, 0::numeric),
                  (2, 'سهم بيمه كارفرما', s.xLeaderPrice, 0),

@@ -85,8 +85,12 @@ namespace Salary
         /// </summary>
         protected int Update(DataTable table)
         {
-            string name = table.TableName;
-            string[] columns = table.Columns.Cast<DataColumn>().Select(c => c.ColumnName).Where(c => c != "x_").ToArray();
+            return Update(table, table.TableName, table.Columns.Cast<DataColumn>().Select(c => c.ColumnName).Where(c => c != "x_").ToArray());
+        }
+
+        /// <summary>Saves the changes of table to the database table name, writing only columns.</summary>
+        protected int Update(DataTable table, string name, params string[] columns)
+        {
             string all = "x_, " + string.Join(", ", columns);
             using (SqlDataAdapter da = new SqlDataAdapter())
             {

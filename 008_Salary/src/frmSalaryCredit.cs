@@ -112,7 +112,35 @@ namespace Salary
             };
 
             // Detail rows are shown by row number, with ties ordered by key.
-            bsSalaryCreditDetails.Sort = "xRow, x_";
+            // Under Mono the rows' list has no columns to sort by until a document is loaded.
+            try { bsSalaryCreditDetails.Sort = "xRow, x_"; } catch (ArgumentException) { }
+            // Mono drops the rows' DataMember that the designer sets before their DataSource (the
+            // header's BindingSource), and raises no CurrentChanged when the header's position moves
+            // onto a row that just came, so the rows' list would stay on no document: reset it then,
+            // and bind the grid again when the list was no document's (its columns found no fields).
+            bsSalaryCreditDetails.DataMember = "FK_spSalaryCredit_Select_spSalaryCreditDetails_Select";
+            bool resetting = false;
+            bsSalaryCredit.PositionChanged += (s, e) =>
+            {
+                if (resetting || bsSalaryCredit.Count == 0) return;
+                resetting = true;
+                bool bound = bsSalaryCreditDetails.List is DataView;
+                bsSalaryCredit.ResetBindings(false);
+                if (!bound) { dataGridView1.DataSource = null; dataGridView1.DataSource = bsSalaryCreditDetails; }
+                resetting = false;
+            };
+            // Mono's grid adds a row again when a row just added is committed: that extra row goes;
+            // and Mono's AddNew leaves the position where it was: the row added becomes the current
+            // one, as on .NET, so that EndEdit commits it.
+            bsSalaryCreditDetails.ListChanged += (s, e) =>
+            {
+                if (e.ListChangedType != ListChangedType.ItemAdded) return;
+                if (dataGridView1.Rows.Count > bsSalaryCreditDetails.Count)
+                    typeof(DataGridViewRowCollection).GetMethod("RemoveAtInternal", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(dataGridView1.Rows, new object[] { dataGridView1.Rows.Count - 1 });
+                else if ((bsSalaryCreditDetails[e.NewIndex] as DataRowView)?.IsNew == true && bsSalaryCreditDetails.Position != e.NewIndex)
+                    bsSalaryCreditDetails.Position = e.NewIndex;
+            };
             if (Lib.Util.xIsClosedPeriod) this.Navigator.EnableEdit = this.Navigator.EnableEdit && !(Lib.Util.xIsClosedPeriod);
             #region sets
 
@@ -161,6 +189,11 @@ namespace Salary
             {
                 new GeneralMenu.mnItem("نمایش سند ریالی", (a,b)=> {if (Navigator["xArticle_"] != DBNull.Value) (new Accounting.frmArticle2(Navigator["xArticle_"].ToString())).ShowDialog();}, Keys.F1 | Keys.Alt),
             };
+        }
+        /// <summary>Opens the form on the document xSalaryCredit_.</summary>
+        public frmSalaryCredit(int xSalaryCredit_) : this()
+        {
+            _xSalaryCredit = xSalaryCredit_;
         }
         #region ColumnChanged Events
 
@@ -574,7 +607,7 @@ namespace Salary
             if (SelectedFreportPath.Contains("rptSalaryLeaveDaysReport"))
             {
                 Lib.frmBase.FillAnyWhere(() => { spSalaryLeaveDaysReportTableAdapter.Fill(this.dsSalaryCredit1.spSalaryLeaveDaysReport, Util.xCurPeriod_); });
-                FReport.RegisterData(dsSalaryCredit1.spSalaryLeaveDaysReport.Rows, "SalaryLeaveDays");
+                FReport.RegisterData((DataTable)dsSalaryCredit1.spSalaryLeaveDaysReport, "SalaryLeaveDays");
             }
             // Each parameter is set only if the loaded report declares it.
             if (FReport.Parameters.FindByName("xPeriod_") != null)
@@ -682,8 +715,8 @@ namespace Salary
 
         public void SetNames(int xCode_, int RowIndex)
         {
-            dsSalaryCredit.vCodeRemainRow dr1 = dsSalaryCredit1.vCodeRemain.First(x => x.xCode_ == xCode_);
-            dataGridView1[xCodeDataGridViewTextBoxColumn1.Index, RowIndex].Value = dr1.xCode_;
+            dsSalaryCredit.spCode_ComboSimpleRow dr1 = dsSalaryCredit1.spCode_ComboSimple.First(x => x.xCode_ == xCode_);
+            dataGridView1[xCodeDataGridViewTextBoxColumn1.Index, RowIndex].Value = dr1.xCode;
             dataGridView1[xCodeNameDataGridViewTextBoxColumn.Index, RowIndex].Value = dr1.xFullName;
             if (dataGridView1.EditingControl != null)
             {
@@ -722,6 +755,8 @@ namespace Salary
                 n = 0;
             }
             Navigator.GetX(n);
+            // The given document is opened once; paging then moves from the current one.
+            _xSalaryCredit = -1;
         }
 
         public override bool FillAction()
@@ -859,7 +894,7 @@ namespace Salary
                     FReport = new FastReport.Report();
                     FReport.Load(Util.FReportPath + frm.xReportPath);
                     FReport.PrintSettings.Printer = frm.SelectedPrinter;
-                    FReport.RegisterData(dsSalaryCredit1.spSalaryCredit_Select, "tSalaryCredit");
+                    FReport.RegisterData((DataTable)dsSalaryCredit1.spSalaryCredit_Select, "tSalaryCredit");
                     // Only the clicked employee's detail row is passed to the payslip report.
                     FReport.RegisterData(dsSalaryCredit1.spSalaryCreditDetails_Select.Where(x => x.x_ == (int)obneniaNavigator2["x_"]).CopyToDataTable(), "tSalaryCreditDetails");
                     FReport.PrintSettings.Copies = frm.CopyCount;

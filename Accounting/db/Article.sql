@@ -1,26 +1,27 @@
--- Accounting articles (vouchers) that the modules register: a header per article, numbered in
--- its period, and its debit/credit lines.
+-- The articles (vouchers) the modules register: a header numbered (xNo) in its period and its
+-- debit/credit lines. A payroll's article lines carry no code, so a line's code may be empty.
 create table dbo.tArticle (
     x_ serial primary key,
-    xPeriod_ int,
-    xArticleNo int not null,
+    xNo int,
     xDate char(10),
-    xDescription varchar(500),
-    xUser_Creator_ int
+    xPeriod_ int,
+    xComments varchar(500),
+    xUser_Creator_ int,
+    xRegistrationDate timestamp not null default now()
 );
 
 create table dbo.tArticleDetails (
     x_ serial primary key,
     xArticle_ int not null references dbo.tArticle(x_) on delete cascade,
-    xRow int not null,
+    xRow int,
     xCode_ int,
-    xDescription varchar(500),
-    xDebit numeric(18, 0) not null default 0,
-    xCredit numeric(18, 0) not null default 0
+    xDebit bigint not null default 0,
+    xCredit bigint not null default 0,
+    xComments varchar(500)
 );
 
 -- dbo.fNextArticleNo: the number of the next article of a period.
 create function dbo.fNextArticleNo(xPeriod_ int)
 returns int language sql as $$
-    select coalesce(max(a.xArticleNo), 0) + 1 from dbo.tArticle a where a.xPeriod_ is not distinct from fNextArticleNo.xPeriod_;
+    select coalesce(max(a.xNo), 0) + 1 from dbo.tArticle a where a.xPeriod_ is not distinct from fNextArticleNo.xPeriod_;
 $$;

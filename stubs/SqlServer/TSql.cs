@@ -78,6 +78,13 @@ namespace SqlServer
                     last = null;
                     continue;
                 }
+                // T-SQL needs no semicolons: an UPDATE that starts a line ends the UPDATE before it.
+                if (depth <= 0 && t.Kind == K.Ident && t.Text.Equals("UPDATE", StringComparison.OrdinalIgnoreCase)
+                    && cur.ToString().TrimEnd(' ', '\t').EndsWith("\n") && cur.ToString().TrimStart().StartsWith("update", StringComparison.OrdinalIgnoreCase))
+                {
+                    list.Add(cur.ToString());
+                    cur.Clear();
+                }
                 cur.Append(t.Text);
             }
             if (cur.ToString().Trim().Length > 0) list.Add(cur.ToString());

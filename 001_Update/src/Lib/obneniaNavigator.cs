@@ -100,8 +100,14 @@ namespace Lib
         public object SelectPrintKey { get; set; }
         public obneniaNavigator nvgtrDetails { get; set; }
         public NavigatorState State { get; set; }
-        /// <summary>Sort field of the server-side paging when the caller gives none.</summary>
-        public string Sort { get; set; } = "";
+        /// <summary>Sort field of the server-side paging when the caller gives none; a change raises OnSorting.</summary>
+        public string Sort
+        {
+            get { return sort; }
+            set { if (sort == value) return; sort = value; OnSorting?.Invoke(this, EventArgs.Empty); }
+        }
+        string sort = "";
+        public event EventHandler OnSorting;
         public int BtnPading { get; set; }
         public bool AskBeforeSave { get; set; } = true;
         public bool AutoSaveAndInsertNewRowOnLastRow { get; set; }
@@ -212,7 +218,10 @@ namespace Lib
                 if (e.Cancel)
                     return;
                 editable = value;
-                if (GridView != null && !NotWorkInGrid)
+                if (GridView is Components.obneniaDataGridView && !NotWorkInGrid)
+                    // its own read-only flag: the base one it keeps false
+                    ((Components.obneniaDataGridView)GridView).ReadOnly = !value || GridViewIsReadOnly;
+                else if (GridView != null && !NotWorkInGrid)
                     GridView.ReadOnly = !value || GridViewIsReadOnly;
                 SetEnablityButtons();
                 AfterEditableChange?.Invoke(this, EventArgs.Empty);
@@ -238,7 +247,8 @@ namespace Lib
                 foreach (Binding b in Bindingsrc.CurrencyManager.Bindings)
                     if (b.DataSourceUpdateMode != DataSourceUpdateMode.Never && (!(b.Control is ListControl) || b.Control.ContainsFocus)
                         && Convert.ToString(b.Control.GetType().GetProperty(b.PropertyName)?.GetValue(b.Control)) != Convert.ToString(row[b.BindingMemberInfo.BindingField]))
-                        b.WriteValue();
+                        try { b.WriteValue(); }
+                        catch (ArgumentException) { } // shown formatted (a grouped price): the row keeps the value the control was given
             Bindingsrc?.EndEdit();
         }
 
@@ -428,12 +438,18 @@ namespace Lib
             if (!editable)
                 return;
             EndEdit();
+            // A detail line is added under its master row, which must be in its table first.
+            (Bindingsrc.DataSource as BindingSource)?.EndEdit();
             btnInsertIsClickedNow = true;
             // The new row becomes the current one and is added to its table at once (Mono's AddNew
             // leaves the position where it was, and loses what the controls put into a row still
             // being added).
             Bindingsrc.Position = Bindingsrc.IndexOf(Bindingsrc.AddNew());
             Bindingsrc.EndEdit();
+            // Mono's grid keeps its own current row (none in an empty grid): the new row is made
+            // current in it too.
+            if (GridView != null && Bindingsrc.Position < GridView.Rows.Count && GridView.CurrentCell?.RowIndex != Bindingsrc.Position)
+                GridView.CurrentCell = GridView.Rows[Bindingsrc.Position].Cells.Cast<DataGridViewCell>().FirstOrDefault(c => c.Visible);
             SetPositionLable();
             SetEnablityButtons();
             AfterInsert?.Invoke(this, EventArgs.Empty);

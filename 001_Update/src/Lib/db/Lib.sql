@@ -49,7 +49,7 @@ returns setof dbo.tPeriod language sql as $$
 $$;
 
 -- dbo.SecUser_Combo: the users; with xWithAll = 1 also a row 0 for "all users".
-create function dbo.SecUser_Combo(xWithAll int)
+create function dbo.SecUser_Combo(xWithAll int default 0)
 returns table(x_ int, xUserName varchar(50)) language sql as $$
     select 0, 'همه'::varchar(50) where SecUser_Combo.xWithAll = 1
     union all

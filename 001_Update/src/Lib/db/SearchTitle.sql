@@ -10,7 +10,7 @@ create table dbo.tSearchTitle (
 
 -- dbo._SearchTitle_Select: the titles of a category in value order; with xWithAll = 1 also a
 -- row 0 for "all".
-create function dbo._SearchTitle_Select(xWithAll int, xCategory int)
+create function dbo._SearchTitle_Select(xWithAll int default 0, xCategory int default null)
 returns table(x_ int, xIntValue int, xCharValue varchar(50), xTitle varchar(100)) language sql as $$
     select 0, 0, ''::varchar(50), 'همه'::varchar(100) where _SearchTitle_Select.xWithAll = 1
     union all

@@ -1,0 +1,144 @@
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Lib;
+using Loan;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>A company database made from the template, logged into by the default user.</summary>
+    public class LoanCompanyDb
+    {
+        public readonly Credential Crd = new Credential { Server = "(local)", Database = "master" };
+
+        public LoanCompanyDb()
+        {
+            string bak = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin", "Data", "Empty", "accBak.bak"));
+            Exception error = null;
+            Assert.True(DataTier.CreateNewDb("_LoanTest", bak, Path.GetTempPath(), Crd.ConnectionString, "Loan", "1395", ref error), error?.ToString());
+            Crd.Database = "_LoanTest$1395";
+            object period = DataTier.GetTableData("exec dbo.spPeriod_Insert @xName = N'1395', @xStartDate = '1395/01/01', @xEndDate = '1395/12/29', @xIsClosed = 0", Crd.ConnectionString).Rows[0]["x_"];
+            DataTier.GetTableData("update _registry set xValue = '" + period + "' where xRegister_Name = 'xPeriod_'; insert into _registry (xUser_, xRegister_Name, xValue, xIsSystem) values "
+                + "(0, 'xCurPeriodStartDate', '1395/01/01', 0), (0, 'xCurPeriodEndDate', '1395/12/29', 0)", Crd.ConnectionString);
+        }
+    }
+
+    public class LoanTests : IClassFixture<LoanCompanyDb>
+    {
+        public LoanTests(LoanCompanyDb db)
+        {
+            Assert.True(Login.LogIn(db.Crd, "مدير", "123"));
+        }
+
+        static T Ctl<T>(Form f, string name)
+        {
+            return (T)f.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(f);
+        }
+
+        /// <summary>Answers the next modal windows (message boxes or dialogs) with their button of that result.</summary>
+        static void Answer(DialogResult result, int times = 1)
+        {
+            Timer t = new Timer { Interval = 50 };
+            t.Tick += (s, e) =>
+            {
+                Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal);
+                if (modal == null)
+                    return;
+                if (--times == 0)
+                    t.Dispose();
+                Button b = modal.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(c.Controls.Cast<Control>())).OfType<Button>().FirstOrDefault(x => x.DialogResult == result);
+                if (b != null)
+                    b.PerformClick();
+                else
+                    modal.DialogResult = result;
+            };
+            t.Start();
+        }
+
+        static int Code(string code)
+        {
+            return (int)DataTier.GetTableData("select x_ from tCode where xCode = '" + code + "'", CommandType.Text).Rows[0][0];
+        }
+
+        static int NewCode(string code, string name, int nature)
+        {
+            return (int)DataTier.GetTableData("exec dbo.spCode3_Insert @xCode2_ = " + Code(code.Substring(0, 3)) + ", @xCode3 = '" + code + "', @xCode3_Name = N'" + name + "', @xNature = " + nature, CommandType.Text).Rows[0][0];
+        }
+
+        static int NewLoan(int code, long price, int count)
+        {
+            return (int)DataTier.GetTableData("exec dbo.spLoan_Insert @xCode_ = " + code + ", @xDate = '1395/01/10', @xPrice = " + price + ", @xCount = " + count + ", @xFirstDate = '1395/02/10'", CommandType.Text).Rows[0][0];
+        }
+
+        [Fact]
+        public void Code3_InsertUnderLevel2_ProposesCodeAndSaves()
+        {
+            using (frmCode3 f = new frmCode3(Code("102")))
+            {
+                f.Show();
+                Answer(DialogResult.OK);
+                f.Navigator.btnInsert_Click(null, null);
+                string code = f.Navigator["xCode3"].ToString();
+                Assert.Equal("10200000", code);
+                f.Navigator["xCode3_Name"] = "حسن";
+                f.Navigator.btnSave_Click(null, null);
+                Assert.Equal("حسن", DataTier.GetTableData("select xCode_Name from tCode where xCode = '" + code + "'", CommandType.Text).Rows[0][0]);
+            }
+        }
+
+        [Fact]
+        public void LoanReturn_ReceivesInstalments_ComputesAmountAndFine_UpdatesStatus()
+        {
+            int borrower = NewCode("20100100", "رضا", 2), bank = NewCode("10100100", "بانك ملي", -1);
+            int loan = NewLoan(borrower, 3000000, 3);
+            Registery.SystemRecord[Registery.SR.LoanPercentageForCalcFine] = "2";
+            using (frmLoanReturn f = new frmLoanReturn())
+            {
+                f.Show();
+                f.Navigator.btnInsert_Click(null, null);
+                Ctl<Components.obneniaDateTextbox>(f, "tbDate").Date = "1395/03/20";
+                Ctl<SelectCode>(f, "cmxCode").SelectedValue = borrower;
+                Ctl<ComboBox>(f, "cmxLoan").SelectedValue = loan;
+                Ctl<SelectCode>(f, "cmxBankCode").SelectedValue = bank;
+                Ctl<NumericUpDown>(f, "tbCount").Value = 2;
+                Answer(DialogResult.Yes, 2);
+                f.ValidateChildren();
+                // Two instalments of 1,000,000, both due before 1395/03/20: 2% fine on each.
+                Assert.Equal("xLoanCode_= " + borrower, Ctl<BindingSource>(f, "bsLoanCombo").Filter);
+                Assert.Equal("2000000", Ctl<Components.CalvezaPrice>(f, "tbPaymentPrice").Price);
+                Assert.Equal("40000", Ctl<Components.CalvezaPrice>(f, "tbFinePrice").Price);
+                f.ValidateChildren();
+                f.Navigator.btnSave_Click(null, null);
+
+                DataRow r = DataTier.GetTableData("select xPaymentPrice, xSumFinePrice from tLoanReturn where xLoan_ = " + loan, CommandType.Text).Rows[0];
+                Assert.Equal(2000000L, r["xPaymentPrice"]);
+                Assert.Equal(40000L, r["xSumFinePrice"]);
+                Assert.Equal("2", Ctl<Components.CalvezaPrice>(f, "tbCountPaid").Price);
+                Assert.Equal("1", Ctl<Components.CalvezaPrice>(f, "tbCountRemained").Price);
+                SelectCode cmxBankCode = Ctl<SelectCode>(f, "cmxBankCode");
+                Assert.Equal(2040000L, cmxBankCode.GetRemainPrice());
+            }
+        }
+
+        [Fact]
+        public void LoanRemain_ListsLoansWithUnpaidInstalmentsOnly()
+        {
+            int borrower = NewCode("20100200", "مريم", 2), bank = NewCode("10100200", "صندوق", -1);
+            int open = NewLoan(borrower, 500000, 2), paid = NewLoan(borrower, 400000, 1);
+            DataTier.GetTableData("exec dbo.spLoanReturn_Insert @xDate = '1395/02/01', @xPeriod_ = " + Util.xCurPeriod_ + ", @xBankCode_ = " + bank
+                + ", @xLoanCode_ = " + borrower + ", @xPaymentPrice = 400000, @xCountPayment = 1, @xLoan_ = " + paid, CommandType.Text);
+            using (frmLoanRemain f = new frmLoanRemain())
+            {
+                f.Show();
+                int[] loans = Ctl<BindingSource>(f, "bsBookCode").Cast<DataRowView>().Select(x => (int)x["xLoan_"]).ToArray();
+                Assert.Contains(open, loans);
+                Assert.DoesNotContain(paid, loans);
+            }
+        }
+    }
+}

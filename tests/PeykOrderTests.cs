@@ -1,0 +1,92 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Lib;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The order screen as the main window's Peyk menu opens it, on the Peyk test company.</summary>
+    public class PeykOrderTests : IClassFixture<PeykDb>, IDisposable
+    {
+        /// <summary>Cancels the pickers the form opens by itself (a new order has no customer yet).</summary>
+        readonly Timer answer = new Timer { Interval = 200 };
+        readonly Peyk.frmOrder form;
+
+        public PeykOrderTests(PeykDb db)
+        {
+            Assert.True(Login.LogIn(db.Crd, "مدير", "123"));
+            answer.Tick += (s, a) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x is frmDialog || x.GetType().Name.Contains("MessageBox")).ToArray())
+                    f.Close();
+            };
+            answer.Start();
+            Sql("delete from tOrder; delete from tPath; insert into tPath(intpath_id, strpath_name, Tariff) values (1, 'R1', 1000)");
+            form = new Peyk.frmOrder();
+            form.Show();
+            Application.DoEvents();
+        }
+
+        public void Dispose()
+        {
+            form.Close();
+            answer.Dispose();
+        }
+
+        static DataTable Sql(string sql)
+        {
+            return DataTier.GetTableData(sql, CommandType.Text);
+        }
+
+        T F<T>(string name)
+        {
+            return (T)typeof(Peyk.frmOrder).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+        }
+
+        [Fact]
+        public void Order_NewOrderDefaults_PriceAndCommission_SavedAndNumbered()
+        {
+            obneniaNavigator nav = form.Navigator;
+            string period = Util.xCurPeriod_.ToString();
+            Util.xCurPeriodStartDate = "1300/01/01";
+            Util.xCurPeriodEndDate = "1499/12/29";
+            for (int n = 1; n <= 2; n++)
+            {
+                nav.btnInsert_Click(nav, EventArgs.Empty);
+                Assert.Equal(period + "00" + n + period, nav["xNo"]);
+                Assert.Equal(1, nav["xServiceStatus"]);
+                Assert.Equal(Util.xCurPeriod_, nav["xPeriod_"]);
+                Assert.Equal(Util.xCurDate, nav["xDate"]);
+                // The user's pick: the combo's choice, then its commit.
+                ComboBox customer = F<ComboBox>("pType");
+                customer.SelectedValue = Peyk.PeykLib.OtherPerson;
+                typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(customer, new object[] { EventArgs.Empty });
+                F<ComboBox>("pPerson_").SelectedValue = 1;
+                Assert.Equal("1000", F<Components.CalvezaPrice>("calvezaPrice1").Price);
+                F<ComboBox>("pOrderKind").SelectedValue = 2;
+                Assert.Equal("150", F<Components.CalvezaPrice>("msMCreditCard").Price);
+                Assert.Equal(obneniaNavigator.SaveResult.SavedSuccesfully, nav.Save());
+            }
+            DataTable t = Sql("select xNo, xServicePrice, xCommission, xShareOrder_, xShareTitle from tOrder order by x_");
+            Assert.Equal(2, t.Rows.Count);
+            Assert.Equal(period + "002" + period, t.Rows[1]["xNo"]);
+            Assert.Equal(1000L, Convert.ToInt64(t.Rows[1]["xServicePrice"]));
+            Assert.Equal(150m, Convert.ToDecimal(t.Rows[1]["xCommission"]));
+            Assert.Equal(Peyk.PeykLib.OtherPerson, t.Rows[1]["xShareOrder_"]);
+            Assert.Equal("متفرقه", t.Rows[1]["xShareTitle"]);
+        }
+
+        [Fact]
+        public void CallerId_RingShowsTheNumberInTheLineBox()
+        {
+            typeof(Form).GetMethod("OnActivated", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { EventArgs.Empty });
+            Application.DoEvents();
+            // The phone list is refreshed by a hidden table name before the caller is looked up.
+            Assert.Throws<System.Collections.Generic.KeyNotFoundException>(() => CallerId.CallerIdSource.Ring("O", "0211234"));
+            TextBox line = F<TextBox>("cc3ed841b64ed81fd77a6e094ae7a956c");
+            Assert.Equal("شماره تماس : 0211234", line.Text);
+        }
+    }
+}

@@ -1,0 +1,137 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Lib;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>A company database with a product whose formula consumes two goods and gives one by-product.</summary>
+    public class ProductFactorDb
+    {
+        public readonly Credential Crd = new Credential { Server = "(local)", Integrity = false, SQLUID = "sa", SQLPWD = "sa", Database = "master" };
+        public readonly int Formula;
+
+        public ProductFactorDb()
+        {
+            string bak = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin", "Data", "Empty", "accBak.bak"));
+            Exception error = null;
+            Assert.True(DataTier.CreateNewDb("_ProductFactor", bak, Path.GetTempPath(), Crd.ConnectionString, "Loan", "1395", ref error), error?.ToString());
+            Crd.Database = "_ProductFactor$1395";
+            Formula = Convert.ToInt32(DataTier.GetTableData(
+                "insert into _registry (xUser_, xRegister_Name, xValue, xIsSystem) values (0, 'xCurPeriodStartDate', '1395/01/01', 0), (0, 'xCurPeriodEndDate', '1395/12/29', 0);" +
+                "insert into tMatter (xMatterCode, xMatterName, xUnit_, xMatterKind_, xBuyPrice) values ('m1', 'flour', 1, 1, 120), ('m2', 'sugar', 1, 1, 75), ('p1', 'cake', 1, 3, 0), ('d1', 'crumbs', 1, 1, 20);" +
+                "insert into tProduct (xMatter_, xAmount, xExpense) select x_, 1, 35 from tMatter where xMatterCode = 'p1';" +
+                "insert into tProductDetails (xProduct_, xMatter_, xAmount, xDepot_) select p.x_, m.x_, case m.xMatterCode when 'm1' then 2 else 0.5 end, 0 from tProduct p, tMatter m where m.xMatterCode in ('m1', 'm2');" +
+                "insert into tProductDerives (xProduct_, xMatter_, xAmount, xDepot_) select p.x_, m.x_, 0.1, 0 from tProduct p, tMatter m where m.xMatterCode = 'd1';" +
+                "select x_ from tProduct", Crd.ConnectionString).Rows[0][0]);
+        }
+    }
+
+    public class ProductFactorTests : IClassFixture<ProductFactorDb>, IDisposable
+    {
+        readonly ProductFactorDb db;
+        Product.frmProductFactor form;
+
+        public ProductFactorTests(ProductFactorDb db)
+        {
+            this.db = db;
+            Assert.True(Login.LogIn(db.Crd, "مدير", "123"));
+        }
+
+        public void Dispose()
+        {
+            form?.Dispose();
+            Login.CrdBase = null;
+            Util.xCurUser_ = -1;
+        }
+
+        Product.frmProductFactor Open(string xFactor_ = null)
+        {
+            form?.Dispose();
+            form = xFactor_ == null ? new Product.frmProductFactor() : new Product.frmProductFactor(xFactor_);
+            form.Show();
+            return form;
+        }
+
+        T Find<T>(string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>Saves, closing the (modal) message box a refused save shows.</summary>
+        obneniaNavigator.SaveResult Save()
+        {
+            using (Timer t = new Timer { Interval = 300 })
+            {
+                t.Tick += (s, a) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => {  f.Close(); });
+                t.Start();
+                form.Navigator.btnSave_Click(null, null);
+            }
+            return form.Navigator.SaveStatus;
+        }
+
+        static DataTable Rows(string sql)
+        {
+            return DataTier.GetTableData(sql, CommandType.Text);
+        }
+
+        [Fact]
+        public void Voucher_CopiesAndScalesFormulaItems_PricesThem_SavesAndReadsBack_NextNumberFollows()
+        {
+            Open().Navigator.btnInsert_Click(null, null);
+            int no = Convert.ToInt32(form.Navigator["xNo"]);
+            Find<Product.SelectProduct>("cmxProductCode").SelectedValue = db.Formula;
+            form.Navigator["xProduct_"] = db.Formula;
+            Find<TextBox>("tbAmount").Text = "10";
+            form.Navigator["xAmount"] = 10m;
+            form.PrivateShortcuts[0].Act(form, EventArgs.Empty);
+
+            // 2 and 0.5 units of the goods per unit of product, at their prices (fGetMatterPrice).
+            DataRow[] lines = form.Navigator.ds.Tables["spProductFactorDetails_Select"].Select("", "xAmount desc");
+            Assert.Equal(new[] { 20m, 5m }, lines.Select(r => Convert.ToDecimal(r["xAmount"])));
+            Assert.Equal(new[] { 120L, 75L }, lines.Select(r => Convert.ToInt64(r["xPrice"])));
+            Assert.Equal(1m, Convert.ToDecimal(form.Navigator.ds.Tables["spProductFactorDerives_Select"].Rows[0]["xAmount"]));
+            // 2400 + 375 + overhead 35 x 10 = 3125; 312 a unit.
+            Assert.Equal("3125", Find<Components.CalvezaPrice>("tbPriceSum").Price);
+            Assert.Equal("312", Find<Components.CalvezaPrice>("tbPrice").Price);
+
+            Assert.Equal(obneniaNavigator.SaveResult.SavedSuccesfully, Save());
+            DataRow saved = Rows("select x_, xNo, xAmount, xPrice, xPriceSum, xExpense from tProductFactor where xNo = " + no).Rows[0];
+            Assert.Equal(new object[] { 10m, 312L, 3125L, 350L }, new object[] { Convert.ToDecimal(saved["xAmount"]), saved["xPrice"], saved["xPriceSum"], saved["xExpense"] });
+            string id = saved["x_"].ToString();
+            Assert.Equal(2, Rows("select * from tProductFactorDetails where xProductFactor_ = " + id).Rows.Count);
+            Assert.Equal(1, Rows("select * from tProductFactorDerives where xProductFactor_ = " + id).Rows.Count);
+
+            // Opened on its id, the voucher is read back with its lines; the next one gets the next number.
+            Open(id);
+            Assert.Equal(id, form.Navigator["x_"].ToString());
+            Assert.Equal(2, form.Navigator.ds.Tables["spProductFactorDetails_Select"].Rows.Count);
+            Assert.Equal("312", Find<Components.CalvezaPrice>("tbPrice").Price);
+            form.Navigator.btnInsert_Click(null, null);
+            Assert.Equal(no + 1, Convert.ToInt32(form.Navigator["xNo"]));
+            Assert.Equal(0, form.Navigator.ds.Tables["spProductFactorDetails_Select"].Rows.Count);
+            Find<Product.SelectProduct>("cmxProductCode").SelectedValue = db.Formula;
+            form.Navigator["xProduct_"] = db.Formula;
+            Find<TextBox>("tbAmount").Text = "1";
+            form.Navigator["xAmount"] = 1m;
+            form.PrivateShortcuts[0].Act(form, EventArgs.Empty);
+            Assert.Equal(obneniaNavigator.SaveResult.SavedSuccesfully, Save());
+            Assert.Equal(new[] { 2, 2 }, Rows("select count(*) from tProductFactorDetails group by xProductFactor_ order by xProductFactor_").Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])));
+        }
+
+        [Fact]
+        public void Voucher_WithoutProduct_IsRefused()
+        {
+            Open().Navigator.btnInsert_Click(null, null);
+            int no = Convert.ToInt32(form.Navigator["xNo"]);
+            Find<TextBox>("tbAmount").Text = "3";
+            form.Navigator["xAmount"] = 3m;
+            Find<Components.CalvezaPrice>("tbPrice").Price = "5";
+            Assert.Equal(obneniaNavigator.SaveResult.Canceled, Save());
+            Assert.Equal(0, Rows("select * from tProductFactor where xNo = " + no).Rows.Count);
+        }
+    }
+}

@@ -1,0 +1,153 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ClosedXML.Excel;
+using Lib;
+using Salary;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// A company database of year 1403 made from the template, with two personnel accounts (type 1,
+    /// the company's personnel type) of base salaries 30,000,000 and 60,000,000.
+    /// </summary>
+    public class SalaryCreditDb
+    {
+        public readonly Credential Crd = new Credential { Server = "(local)", Integrity = false, SQLUID = "sa", SQLPWD = "sa", Database = "master", Period = "1403" };
+
+        public SalaryCreditDb()
+        {
+            string bak = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin", "Data", "Empty", "accBak.bak"));
+            Exception error = null;
+            Assert.True(DataTier.CreateNewDb("_SalaryCredit", bak, Path.GetTempPath(), Crd.ConnectionString, "Loan", "1403", ref error), error?.ToString());
+            Crd.Database = "_SalaryCredit$1403";
+            DataTier.GetTableData("insert into tPersonel (xFullName, xPersonelNo) values ('علي', '101'), ('رضا', '102'); " +
+                "insert into tCode (xCode, xCode_Name, xLevel_, xParentCode_) select '2010' || p.xPersonelNo, p.xFullName, 3, c.x_ " +
+                "from tPersonel p, tCode c where c.xCode = '201'; " +
+                "insert into tPersonAccount (xPersonType_, xCode_, xPersonel_, xSalaryBasePrice) select 1, c.x_, p.x_, (p.xPersonelNo::int - 100) * 30000000 " +
+                "from tPersonel p join tCode c on c.xCode = '2010' || p.xPersonelNo; " +
+                "update _registry set xValue = '1' where xRegister_Name = 'Persons_'", Crd.ConnectionString);
+        }
+    }
+
+    public class SalaryCreditTests : IClassFixture<SalaryCreditDb>, IDisposable
+    {
+        readonly List<Form> forms = new List<Form>();
+
+        public SalaryCreditTests(SalaryCreditDb db)
+        {
+            Assert.True(Login.LogIn(db.Crd, "مدير", "123"));
+        }
+
+        public void Dispose()
+        {
+            forms.ForEach(f => f.Dispose());
+            Login.CrdBase = null;
+        }
+
+        frmSalaryCredit Open(frmSalaryCredit f = null)
+        {
+            f = f ?? new frmSalaryCredit();
+            forms.Add(f);
+            f.Show();
+            return f;
+        }
+
+        static T Field<T>(object o, string name, Type type = null)
+        {
+            return (T)(type ?? o.GetType()).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        static DataTable Rows(string sql)
+        {
+            return DataTier.GetTableData(sql, CommandType.Text);
+        }
+
+        /// <summary>Runs act, answering its dialogs: message boxes and the Excel import with OK, the file dialog with file.</summary>
+        static void Answering(Action act, string file = null)
+        {
+            Timer t = new Timer { Interval = 200 };
+            t.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (f.GetType().FullName.Contains("MessageBox") || f is frmImportExcel)
+                        f.AcceptButton.PerformClick();
+                    else if (f.GetType().FullName.Contains("DialogForm"))
+                    {
+                        // Mono's file dialog: its form belongs to the FileDialog (owner).
+                        object dialog = Field<object>(f, "owner");
+                        Field<ComboBox>(dialog, "fileNameComboBox", typeof(FileDialog)).Text = file;
+                        Field<Button>(dialog, "openSaveButton", typeof(FileDialog)).PerformClick();
+                    }
+                }
+            };
+            t.Start();
+            try
+            {
+                act();
+            }
+            finally
+            {
+                t.Dispose();
+            }
+        }
+
+        [Fact]
+        public void NewDocument_AllPersons_RowNetAndTotal_SavedWithArticle_Duplicated()
+        {
+            // A new document, all persons added, the first row's days and overtime typed.
+            frmSalaryCredit f = Open();
+            f.Navigator.btnInsert_Click(null, null);
+            Field<Button>(f, "btnInsert").PerformClick();
+            DataTable d = Field<dsSalaryCredit>(f, "dsSalaryCredit1").spSalaryCreditDetails_Select;
+            d.Rows[0]["xActivityDays"] = 30;
+            d.Rows[0]["xAddHoure"] = 10m;
+            Assert.Equal(new[] { "2010101 علي 30000000", "2010102 رضا 60000000" }, d.Rows.Cast<DataRow>().Select(r => r["xCode"] + " " + r["xCode_Name"] + " " + r["xSalaryBasePrice"]));
+            // 30 days x 1,000,000 + 10 h x 1,000,000 x 1.4 / 7.33 = 30,000,000 + 1,909,959.
+            Assert.Equal(31909959L, d.Rows[0]["xCreditPrice"]);
+            Assert.Equal(31909959L, f.Navigator["xSumPrice"]);
+            f.Navigator.Save();
+
+            DataRow saved = Rows("select s.xDocNo, s.xSumPrice, a.xNo, (select count(*) from tSalaryCreditDetails x where x.xSalaryCredit_ = s.x_) as n " +
+                "from tSalaryCredit s join tArticle a on a.x_ = s.xArticle_").Rows[0];
+            Assert.Equal("1 31909959 1 2", saved["xDocNo"] + " " + saved["xSumPrice"] + " " + saved["xNo"] + " " + saved["n"]);
+
+            // Reopened on the document, it is read back; repeated, the copy is the next document.
+            frmSalaryCredit again = Open(new frmSalaryCredit((int)f.Navigator["x_"]));
+            Assert.Equal(new object[] { 31909959L, 0L }, Field<dsSalaryCredit>(again, "dsSalaryCredit1").spSalaryCreditDetails_Select.Rows.Cast<DataRow>().Select(r => r["xCreditPrice"]));
+            Answering(() => Field<ToolStripButton>(again.Navigator, "btnRepeat").PerformClick());
+            Assert.Equal(2, again.Navigator["xDocNo"]);
+            Assert.Equal("4 63819918 2", Rows("select count(*) || ' ' || sum(xCreditPrice) || ' ' || count(distinct xSalaryCredit_) from tSalaryCreditDetails").Rows[0][0]);
+        }
+
+        [Fact]
+        public void ImportFromSheet_RowsMatchedToPersonsByCode()
+        {
+            frmSalaryCredit f = Open();
+            f.Navigator.btnInsert_Click(null, null);
+            // The company's column map: field, the sheet's header, type.
+            Registery.SystemRecord[Registery.SR.MusColumns] = "xCode,Code,System.String,µxSalaryBasePrice,Base,System.Int64,µxActivityDays,Days,System.Int32,";
+            string file = Path.Combine(Path.GetTempPath(), "salarycredit.xlsx");
+            using (XLWorkbook wb = new XLWorkbook())
+            {
+                IXLWorksheet ws = wb.AddWorksheet("1");
+                ws.Cell(1, 1).Value = "Code";
+                ws.Cell(1, 2).Value = "Base";
+                ws.Cell(1, 3).Value = "Days";
+                ws.Cell(2, 1).Value = "2010102";
+                ws.Cell(2, 2).Value = 60000000;
+                ws.Cell(2, 3).Value = 31;
+                wb.SaveAs(file);
+            }
+            Answering(() => Field<Button>(f, "btnExcelImport").PerformClick(), file);
+            DataRow r = Field<dsSalaryCredit>(f, "dsSalaryCredit1").spSalaryCreditDetails_Select.Rows.Cast<DataRow>().Single();
+            Assert.Equal("رضا 1 62000000", r["xCode_Name"] + " " + r["xRow"] + " " + r["xCreditPrice"]);
+        }
+    }
+}
