@@ -441,15 +441,17 @@ namespace Lib
             // A detail line is added under its master row, which must be in its table first.
             (Bindingsrc.DataSource as BindingSource)?.EndEdit();
             btnInsertIsClickedNow = true;
-            // The new row becomes the current one and is added to its table at once (Mono's AddNew
-            // leaves the position where it was, and loses what the controls put into a row still
-            // being added).
-            Bindingsrc.Position = Bindingsrc.IndexOf(Bindingsrc.AddNew());
-            Bindingsrc.EndEdit();
+            // In a single-table form the new row becomes the current one and is added to its table
+            // at once (Mono's AddNew leaves the position where it was, and loses what the controls put
+            // into a row still being added). A master with detail lines, or a detail line, keeps the
+            // plain AddNew: moving or ending it there resets the detail grids and crashes Mono.
+            object added = Bindingsrc.AddNew();
+            if (nvgtrDetails == null && !(Bindingsrc.DataSource is BindingSource)) { Bindingsrc.Position = Bindingsrc.IndexOf(added); Bindingsrc.EndEdit();
             // Mono's grid keeps its own current row (none in an empty grid): the new row is made
             // current in it too.
             if (GridView != null && Bindingsrc.Position < GridView.Rows.Count && GridView.CurrentCell?.RowIndex != Bindingsrc.Position)
                 GridView.CurrentCell = GridView.Rows[Bindingsrc.Position].Cells.Cast<DataGridViewCell>().FirstOrDefault(c => c.Visible);
+            }
             SetPositionLable();
             SetEnablityButtons();
             AfterInsert?.Invoke(this, EventArgs.Empty);
