@@ -28,11 +28,19 @@ namespace Tests
         }
     }
 
-    public class LoanTests : IClassFixture<LoanCompanyDb>
+    public class LoanTests : IClassFixture<LoanCompanyDb>, IDisposable
     {
+        /// <summary>The last answering timer: one with answers left over stops with its test.</summary>
+        Timer answering;
+
         public LoanTests(LoanCompanyDb db)
         {
             Assert.True(Login.LogIn(db.Crd, "مدير", "123"));
+        }
+
+        public void Dispose()
+        {
+            answering?.Dispose();
         }
 
         static T Ctl<T>(Form f, string name)
@@ -41,9 +49,9 @@ namespace Tests
         }
 
         /// <summary>Answers the next modal windows (message boxes or dialogs) with their button of that result.</summary>
-        static void Answer(DialogResult result, int times = 1)
+        void Answer(DialogResult result, int times = 1)
         {
-            Timer t = new Timer { Interval = 50 };
+            Timer t = answering = new Timer { Interval = 50 };
             t.Tick += (s, e) =>
             {
                 Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal);

@@ -446,11 +446,14 @@ namespace Lib
             // into a row still being added). A master with detail lines, or a detail line, keeps the
             // plain AddNew: moving or ending it there resets the detail grids and crashes Mono.
             object added = Bindingsrc.AddNew();
-            if (nvgtrDetails == null && !(Bindingsrc.DataSource is BindingSource)) { Bindingsrc.Position = Bindingsrc.IndexOf(added); Bindingsrc.EndEdit();
-            // Mono's grid keeps its own current row (none in an empty grid): the new row is made
-            // current in it too.
-            if (GridView != null && Bindingsrc.Position < GridView.Rows.Count && GridView.CurrentCell?.RowIndex != Bindingsrc.Position)
-                GridView.CurrentCell = GridView.Rows[Bindingsrc.Position].Cells.Cast<DataGridViewCell>().FirstOrDefault(c => c.Visible);
+            if (nvgtrDetails == null && !(Bindingsrc.DataSource is BindingSource))
+            {
+                Bindingsrc.Position = Bindingsrc.IndexOf(added);
+                Bindingsrc.EndEdit();
+                // Mono's grid keeps its own current row (none in an empty grid): the new row is made
+                // current in it too.
+                if (GridView != null && Bindingsrc.Position < GridView.Rows.Count && GridView.CurrentCell?.RowIndex != Bindingsrc.Position)
+                    GridView.CurrentCell = GridView.Rows[Bindingsrc.Position].Cells.Cast<DataGridViewCell>().FirstOrDefault(c => c.Visible);
             }
             SetPositionLable();
             SetEnablityButtons();
