@@ -28,11 +28,20 @@ namespace Tests
         }
     }
 
-    public class LoanTests : IClassFixture<LoanCompanyDb>
+    public class LoanTests : IClassFixture<LoanCompanyDb>, IDisposable
     {
+        /// <summary>The Answer timers: one still waiting when its test ends (its windows never came) would answer a later test's windows.</summary>
+        static readonly System.Collections.Generic.List<Timer> answers = new System.Collections.Generic.List<Timer>();
+
         public LoanTests(LoanCompanyDb db)
         {
             Assert.True(Login.LogIn(db.Crd, "مدير", "123"));
+        }
+
+        public void Dispose()
+        {
+            answers.ForEach(t => t.Dispose());
+            answers.Clear();
         }
 
         static T Ctl<T>(Form f, string name)
@@ -44,6 +53,7 @@ namespace Tests
         static void Answer(DialogResult result, int times = 1)
         {
             Timer t = new Timer { Interval = 50 };
+            answers.Add(t);
             t.Tick += (s, e) =>
             {
                 Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal);
