@@ -64,7 +64,7 @@ namespace Tests
     }
 
     /// <summary>frmProduct (formulas) and frmProductFind, shown under Xvfb and driven as a user would.</summary>
-    public class ProductTests : IClassFixture<ProductCompanyDb>
+    public class ProductTests : IClassFixture<ProductCompanyDb>, IDisposable
     {
         readonly ProductCompanyDb db;
 
@@ -74,6 +74,16 @@ namespace Tests
             Assert.True(db.Created, db.Error.ToString());
             Assert.True(Login.LogIn(db.Crd, "مدير", "123"));
             db.Run("delete from tProduct");
+        }
+
+        /// <summary>
+        /// Mono's Close validates every box, and the final value's text ("3,400") fails its binding's parse,
+        /// so a priced formula's form stays open after Close: disposed here, it is left to no later test.
+        /// </summary>
+        public void Dispose()
+        {
+            foreach (frmProduct f in Application.OpenForms.OfType<frmProduct>().ToArray())
+                f.Dispose();
         }
 
         static T Field<T>(object o, string name)

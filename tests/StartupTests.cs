@@ -39,7 +39,7 @@ namespace Tests
             t.Tick += (s, a) =>
             {
                 foreach (Form m in Application.OpenForms)
-                    if (!(m is frmStart) && m.Visible)
+                    if (!(m is frmStart) && m.Visible && m.Modal)
                     {
                         texts.Add((m.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(m) ?? m.Text).ToString());
                         m.Close();
