@@ -511,7 +511,7 @@ namespace Product
             // tbExpense
             // 
             this.tbExpense.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.tbExpense.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsProduct, "xExpense", true));
+            this.tbExpense.DataBindings.Add(new System.Windows.Forms.Binding("Price", this.bsProduct, "xExpense", true));
             this.tbExpense.Font = new System.Drawing.Font("B Yekan", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
             this.tbExpense.ForeColor = System.Drawing.Color.Black;
             this.tbExpense.Location = new System.Drawing.Point(475, 6);
@@ -1105,7 +1105,7 @@ namespace Product
             // 
             // tbFinalValue
             // 
-            this.tbFinalValue.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsProduct, "xFinalValue", true));
+            this.tbFinalValue.DataBindings.Add(new System.Windows.Forms.Binding("Price", this.bsProduct, "xFinalValue", true));
             this.tbFinalValue.Font = new System.Drawing.Font("B Yekan", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
             this.tbFinalValue.ForeColor = System.Drawing.Color.Black;
             this.tbFinalValue.Location = new System.Drawing.Point(9, 6);
