@@ -133,7 +133,7 @@ namespace Tests
             f.Navigator.btnInsert_Click(null, null);
             // The company's column map: field, the sheet's header, type.
             Registery.SystemRecord[Registery.SR.MusColumns] = "xCode,Code,System.String,µxSalaryBasePrice,Base,System.Int64,µxActivityDays,Days,System.Int32,";
-            string file = Path.Combine(Path.GetTempPath(), "salarycredit.xlsx");
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xlsx");
             using (XLWorkbook wb = new XLWorkbook())
             {
                 IXLWorksheet ws = wb.AddWorksheet("1");
