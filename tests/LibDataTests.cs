@@ -108,11 +108,12 @@ namespace Tests
         static bool Cancels(Datum.DVCs dvcs, BindingSource bs)
         {
             CancelEventArgs e = new CancelEventArgs();
-            Timer t = new Timer { Interval = 300 };
-            t.Tick += (s, a) => { foreach (Form f in Application.OpenForms) if (f.Modal) { f.Close(); break; } };
-            t.Start();
-            Datum.SetDVC(dvcs, bs, e);
-            t.Dispose();
+            using (Timer t = new Timer { Interval = 300 })
+            {
+                t.Tick += (s, a) => { foreach (Form f in Application.OpenForms) if (f.Modal) { f.Close(); break; } };
+                t.Start();
+                Datum.SetDVC(dvcs, bs, e);
+            }
             return e.Cancel;
         }
 
