@@ -79,6 +79,29 @@ namespace Tests
         }
 
         [Fact]
+        public void Order_DoubleClickOnTheDriverComboAddsADriverAndPicksIt()
+        {
+            form.Navigator.btnInsert_Click(form.Navigator, EventArgs.Empty);
+            Timer fill = new Timer { Interval = 100 };
+            fill.Tick += (s, a) =>
+            {
+                foreach (Accounting.frmPerson p in Application.OpenForms.OfType<Accounting.frmPerson>().ToArray())
+                {
+                    fill.Stop();
+                    p.Controls.OfType<TextBox>().First().Text = "راننده يك";
+                    p.Controls.OfType<Button>().First(b => b.DialogResult == DialogResult.OK).PerformClick();
+                }
+            };
+            fill.Start();
+            // A double click reaches a combo box as a second press.
+            typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(F<ComboBox>("pPerson_Driver"), new object[] { new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0) });
+            fill.Dispose();
+            DataTable t = Sql("select x_ from tPerson where xPerson_Name = N'راننده يك'");
+            Assert.Equal(Convert.ToInt32(t.Rows[0][0]), Convert.ToInt32(form.Navigator["xDriver_"]));
+        }
+
+        [Fact]
         public void CallerId_RingShowsTheNumberInTheLineBox()
         {
             typeof(Form).GetMethod("OnActivated", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { EventArgs.Empty });

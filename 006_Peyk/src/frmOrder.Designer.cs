@@ -284,11 +284,13 @@ namespace Peyk
             this.pType.SelectionChangeCommitted += new EventHandler(this.pTyepe__SelectedindexChanged);
             this.pTypeName.SelectionChangeCommitted += new EventHandler(this.pTyepe__SelectedindexChanged);
             this.pType.MouseDoubleClick += new MouseEventHandler(this.pType_MouseDoubleClick);
-            this.pTypeName.DoubleClick += new EventHandler(this.lookUpShare_Combo_DoubleClick);
+            // A combo box raises no DoubleClick: the second press of a double click opens the new customer,
+            // route or driver dialog.
+            this.pTypeName.MouseDown += (s, e) => { if (e.Clicks == 2) lookUpShare_Combo_DoubleClick(s, e); };
             this.pPerson_.SelectedIndexChanged += new EventHandler(this.pdat5pCombo1_SelectedIndexChanged);
             this.pPerson_.Validating += new System.ComponentModel.CancelEventHandler(this.pCom_Validating);
-            this.pPerson_.DoubleClick += new EventHandler(this.lookUpPath_Combo_DoubleClick);
-            this.pPerson_Driver.DoubleClick += new EventHandler(this.lookUpDriver_Combo_DoubleClick);
+            this.pPerson_.MouseDown += (s, e) => { if (e.Clicks == 2) lookUpPath_Combo_DoubleClick(s, e); };
+            this.pPerson_Driver.MouseDown += (s, e) => { if (e.Clicks == 2) lookUpDriver_Combo_DoubleClick(s, e); };
             this.pOrderKind.SelectedIndexChanged += new EventHandler(this.pOrderKind_SelectedIndexChanged);
             this.pOrderKind.SelectedIndexChanged += delegate { expense_Change(); };
             this.pOrderKind.Validating += new System.ComponentModel.CancelEventHandler(this.pOrderKind_Validating);
