@@ -16,6 +16,14 @@ namespace Components
         {
             KeyPress += FilterKeyPress;
             TextChanged += (s, e) => NotifyValueChanged();
+            // Mono disposes the editor when another column's editor replaces it, and a binding taken out of
+            // DataBindings (the cell clears them on each edit) still follows the grid's position: once the
+            // editor is disposed, its bindings push nothing more into it.
+            DataBindings.CollectionChanged += (s, e) =>
+            {
+                Binding b = e.Element as Binding;
+                if (b != null) Disposed += (s2, e2) => b.ControlUpdateMode = ControlUpdateMode.Never;
+            };
         }
 
         public object EditingControlFormattedValue
