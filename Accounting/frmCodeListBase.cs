@@ -90,6 +90,9 @@ namespace Accounting
             cmd.Parameters.Add("@xShowParentCode", SqlDbType.Int).Value = Which == WhichList.All ? 1 : 0;
             dtCode.Clear();
             Lib.Datum.Transmit.Fill(new SqlDataAdapter(cmd), dtCode);
+            // Mono maps the grid's columns only to the fields the list had when it was bound (none before the first fill).
+            dgvCode.DataSource = null;
+            dgvCode.DataSource = bsCode;
             SetFilter();
         }
 

@@ -86,6 +86,8 @@ namespace Loan
         {
             // Mono drops a relation DataMember set before its DataSource (as the designer sets it); the grid binds again.
             this.bsLoanReturnDetails.DataMember = "FK_spLoanReturn_Select_spLoanReturnDetails_Select"; this.dataGridView1.DataSource = null; this.dataGridView1.DataSource = this.bsLoanReturnDetails;
+            // Mono leaves the table's last row (the whole receipt) its 20 pixels; .NET stretches it over the space left.
+            this.tableLayoutPanel1.RowStyles[1] = new RowStyle(SizeType.Percent, 100F);
             // In a closed period editing stays off, whatever the navigator allowed.
             if (Util.xIsClosedPeriod)
                 this.Navigator.EnableEdit = this.Navigator.EnableEdit && !Util.xIsClosedPeriod;
@@ -107,6 +109,8 @@ namespace Loan
             //*************************************************    
             this.cmxCode.Filter = "xType in (2)";
             this.cmxCode.ListType = SelectCode.ListDialogType.PaymentCode;
+            // The borrower list is narrowed after the receipt was shown, which moved the picker to another row: the receipt's borrower again.
+            this.cmxCode.SelectedValue = (this.bsLoanReturn.Current as DataRowView)?["xLoanCode_"];
         }        
         //*****************************************************
         private void obneniaNavigator1_BeforeSave(object sender, CancelEventArgs e)

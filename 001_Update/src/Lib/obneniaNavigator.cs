@@ -240,12 +240,13 @@ namespace Lib
                 GridView.EndEdit();
             // While editing, the values the controls show go into the row first, as EndCurrentEdit
             // does on .NET (Mono's leaves values the code set in the controls out of the row). A list
-            // control only while it has the focus (else its validation has put it in): under Mono
-            // one may not show the row yet.
+            // control, or one of two bound to one field, only while it has the focus (else its validation has
+            // put it in): under Mono one may not show the row yet.
             DataRowView row = editable ? Bindingsrc?.Current as DataRowView : null;
+            var shared = Bindingsrc?.CurrencyManager.Bindings.Cast<Binding>().GroupBy(b => b.BindingMemberInfo.BindingField).Where(g => g.Count() > 1).Select(g => g.Key).ToList();
             if (row != null)
                 foreach (Binding b in Bindingsrc.CurrencyManager.Bindings)
-                    if (b.DataSourceUpdateMode != DataSourceUpdateMode.Never && (!(b.Control is ListControl) || b.Control.ContainsFocus)
+                    if (b.DataSourceUpdateMode != DataSourceUpdateMode.Never && (!(b.Control is ListControl) && !shared.Contains(b.BindingMemberInfo.BindingField) || b.Control.ContainsFocus)
                         && Convert.ToString(b.Control.GetType().GetProperty(b.PropertyName)?.GetValue(b.Control)) != Convert.ToString(row[b.BindingMemberInfo.BindingField]))
                         try { b.WriteValue(); }
                         catch (ArgumentException) { } // shown formatted (a grouped price): the row keeps the value the control was given
