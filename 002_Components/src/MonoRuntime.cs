@@ -15,10 +15,12 @@ namespace Components
 
         /// <summary>
         /// What the base call does for an editor of its own kind: a text box editor starts with the
-        /// cell's formatted value.
+        /// cell's formatted value. The editor knows its grid first, as on .NET (Mono tells it only
+        /// after this call, and the price editor's TextChanged reads its grid's column).
         /// </summary>
         internal static void InitializeEditingControl(DataGridView grid, object initialFormattedValue)
         {
+            if (grid.EditingControl is IDataGridViewEditingControl editor) editor.EditingControlDataGridView = grid;
             TextBox box = grid.EditingControl as TextBox;
             if (box != null)
                 box.Text = initialFormattedValue == null ? "" : initialFormattedValue.ToString();

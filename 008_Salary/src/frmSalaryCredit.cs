@@ -129,6 +129,7 @@ namespace Salary
                 if (!bound) { dataGridView1.DataSource = null; dataGridView1.DataSource = bsSalaryCreditDetails; }
                 resetting = false;
             };
+            dataGridView1.Leave += (s, e) => gridEntered = false;
             // Mono's grid adds a row again when a row just added is committed: that extra row goes;
             // and Mono's AddNew leaves the position where it was: the row added becomes the current
             // one, as on .NET, so that EndEdit commits it.
@@ -503,6 +504,10 @@ namespace Salary
 
         private void obneniaNavigator1_BeforeInsert(object sender, CancelEventArgs e)
         {
+            // One document at a time is loaded (GetX): a new one starts from empty tables (its total
+            // sums the whole rows' table; Mono's AddNew would leave the document shown current).
+            dsSalaryCredit1.spSalaryCreditDetails_Select.Clear();
+            dsSalaryCredit1.spSalaryCredit_Select.Clear();
             dsSalaryCredit1.spSalaryCredit_Select.xYearColumn.DefaultValue = Login.CrdBase.Period;
             tbDate.tbYear.ReadOnly = Registery.SystemRecord[Registery.SR.yearModifiable] != "1";
 			string x_ = Util.xCurDate;
@@ -577,8 +582,14 @@ namespace Salary
 
         }
 
+        // Mono raises the grid's Enter again each time the focus moves between the grid and its
+        // editor (clearing the current cell then broke the commit of the edit): until the grid is
+        // left, only the first Enter counts.
+        bool gridEntered;
         private void dataGridView1_Enter(object sender, EventArgs e)
         {
+            if (gridEntered) return;
+            gridEntered = true;
             if (bsSalaryCredit.Current == null) return;
             // Entering an empty grid in edit mode adds a first blank row.
             if (navigator.Editable && bsSalaryCreditDetails.Count == 0)

@@ -44,6 +44,8 @@ namespace Lib
             try
             {
                 Fill();
+                // Mono's grid shows no column added to its table after it was bound: bind it again.
+                foreach (DataGridView g in Controls.OfType<DataGridView>()) { g.DataSource = null; g.DataSource = _Maindt; }
             }
             catch (Exception ex)
             {
@@ -58,7 +60,7 @@ namespace Lib
             DataTable sheet = Excel.Read(file);
             var columns = map.Split(Util.MooChar).Select(x => x.Split(',')).Where(x => x.Length >= 2 && x[0].Trim() != "")
                 .Select(x => new { Field = x[0].Trim(), Header = x[1].Trim(), Type = x.Length > 2 && x[2].Trim() != "" ? Type.GetType(x[2].Trim()) ?? typeof(string) : typeof(string) })
-                .ToList();
+                .Where(x => sheet.Columns.Contains(x.Header)).ToList(); // a field the sheet has no column for is left out, not read as empty
             _Maindt.Columns.Clear();
             _Maindt.Rows.Clear();
             foreach (var c in columns)
@@ -66,7 +68,7 @@ namespace Lib
             foreach (DataRow r in sheet.Rows)
             {
                 DataRow n = _Maindt.NewRow();
-                foreach (var c in columns.Where(x => sheet.Columns.Contains(x.Header)))
+                foreach (var c in columns)
                 {
                     string s = Util.FarsiToSystem(r[c.Header].ToString()).Replace(",", "");
                     if (s != "")
