@@ -39,6 +39,8 @@ namespace Accounting
             cmxAccountNo.Width = 132;
             cmxAccountNo.Anchor = AnchorStyles.Right;
             cmxAccountNo.SelectedIndexChanged += (s, e) => ShowName();
+            // A pick goes into the bound row at once (Mono's EndCurrentEdit does not take it first).
+            cmxAccountNo.SelectionChangeCommitted += (s, e) => DataBindings["SelectedValue"]?.WriteValue();
             btnShowList.Click += btnShowList_Click;
             TableLayoutPanel panel = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 4, RowCount = 1, Margin = new Padding(0) };
             panel.ColumnStyles.Add(new ColumnStyle());
@@ -196,6 +198,7 @@ namespace Accounting
                 if (frm.ShowDialog() != DialogResult.OK || frm.SelectedRow == null)
                     return;
                 SelectedValue = frm.SelectedRow["x_"];
+                DataBindings["SelectedValue"]?.WriteValue();
             }
         }
     }
