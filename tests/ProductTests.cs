@@ -76,10 +76,7 @@ namespace Tests
             db.Run("delete from tProduct");
         }
 
-        /// <summary>
-        /// Mono's Close validates every box, and the final value's text ("3,400") fails its binding's parse,
-        /// so a priced formula's form stays open after Close: disposed here, it is left to no later test.
-        /// </summary>
+        /// <summary>A formula form a failed test left open is disposed, so no later test finds it on screen.</summary>
         public void Dispose()
         {
             foreach (frmProduct f in Application.OpenForms.OfType<frmProduct>().ToArray())
