@@ -126,6 +126,7 @@ namespace Product
             tbDate.tbYear.ReadOnly = true;
 
             tbFactorNo.Select();
+            if (!obneniaNavigator1.Editable) { bsFactor.RaiseListChangedEvents = false; dsProductFactor1.AcceptChanges(); bsFactor.RaiseListChangedEvents = true; } // saved or dropped: under Mono the box left writes its value back
         }
         private void obneniaNavigator1_BeforeSave(object sender, CancelEventArgs e)
         {

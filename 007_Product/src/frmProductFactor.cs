@@ -165,6 +165,7 @@ namespace Product { using System; using System.Data; using System.Linq; using Sy
             spProductFactorDerives_SelectTableAdapter.Fill(dsProductFactor1.spProductFactorDerives_Select, Navigator.Curx_);
             foreach (BindingSource b in new[] { bsFactor, bsFactorDetails, bsFactorDerives }) { b.Position = 0; b.ResetBindings(false); } // Mono leaves the position before the refilled rows
             FillCostshared();
+            bsFactor.RaiseListChangedEvents = false; dsProductFactor1.AcceptChanges(); bsFactor.RaiseListChangedEvents = true; // under Mono the price boxes (Price, OnPropertyChanged) write the shown values back
         };
         dsProductFactor1.spProductFactor_Select.RowDeleting += new DataRowChangeEventHandler(this.spProductFactor_Select_RowDeleting);
         dsProductFactor1.spProductFactor_Select.ColumnChanging += new DataColumnChangeEventHandler(this.spProductFactor_Select_ColumnChanging);
