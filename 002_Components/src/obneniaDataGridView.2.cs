@@ -855,6 +855,9 @@ namespace Components
                             this.EditingControl.Select();
                         else
                         {
+                            // Under Mono a cell can be left marked as editing with no editor (a dialog opened
+                            // while it was validated): the mark is dropped first.
+                            if (IsCurrentCellInEditMode) CancelEdit();
                             this.BeginEdit(true);
                             if (this.EditingControl != null)
                                 this.EditingControl.Select();

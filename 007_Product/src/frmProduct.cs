@@ -90,6 +90,11 @@ namespace Product
             InitializeComponent();
             // Under Mono the relation members set while the binding sources initialize are lost.
             bsProductDetails.DataMember = "FK_spProduct_Select_spProductDetails_Select"; bsProductDerives.DataMember = "FK_spProduct_Select_spProductDerives_Select";
+            // Mono's grids link their columns to the lines only when bound, and a line list has the lines'
+            // columns only once its master row is in the table: the grids the lines are typed in are bound
+            // again then.
+            ListChangedEventHandler bind = (s, e) => { foreach (obneniaNavigator n in new obneniaNavigator[] { NvgtrDetails, obneniaNavigator2 }) if (!n.NotWorkInGrid && !n.GridView.Columns[1].IsDataBound && n.Bindingsrc.GetItemProperties(null).Find("xMatterCode", false) != null) { object d = n.GridView.DataSource; n.GridView.DataSource = null; n.GridView.DataSource = d; } };
+            bsProductDetails.ListChanged += bind; bsProductDerives.ListChanged += bind;
             xCurProduct_ = xProduct_.ToString();
             _Kind = xKind;
             // SetType is called directly only for production, because SetText below also reaches
@@ -99,6 +104,10 @@ namespace Product
             cmxUnitName.DataSource = cmxMatterCode.Bindingsrc;
             cmxUnitName.DisplayMember = "xUnit_Name"; cmxUnitName.Name = "cmxUnitName";
             Navigator = obneniaNavigator1;
+            // Mono's line lists don't follow a new formula added beside the one shown (they keep its
+            // lines, and the product box its row): a new formula starts from empty tables, as a new
+            // form's first one does.
+            Navigator.BeforeInsert += (s, e) => { if (!Navigator.Editable) { dsProduct1.spProductDetails_Select.Clear(); dsProduct1.spProductDerives_Select.Clear(); dsProduct1.spProduct_Select.Clear(); } };
 
             pdats.AddRange(new Lib.Datum.Organ[] {
                 new Datum.Organ(dsProduct1, "_SearchTitle_Select", sqldaPriceType, false),
@@ -625,6 +634,25 @@ namespace Product
                 // While the details grid has focus, the master edit is left open.
                 if (!calvezaDatagrid1.Focused) bsProduct.EndEdit();
             }
+        }
+
+        /// <summary>
+        /// Saves as frmBase does. Under Mono a line list doesn't follow its formula's new id while the
+        /// save sets it, and its lines left the grids half-way (which crashed them): the grids' edits
+        /// end first, they hear nothing while the save runs, and the saved formula is read again once
+        /// editing has ended.
+        /// </summary>
+        public override bool UpdateAction(obneniaNavigator.CommandKind kind)
+        {
+            calvezaDatagrid1.EndEdit(); dgvProductDerives.EndEdit();
+            bsProductDetails.RaiseListChangedEvents = bsProductDerives.RaiseListChangedEvents = false;
+            try { if (!base.UpdateAction(kind)) return false; }
+            finally { bsProductDetails.RaiseListChangedEvents = bsProductDerives.RaiseListChangedEvents = true; }
+            Navigator.Curx_ = (int)Navigator["x_"];
+            EventHandler reload = null;
+            reload = (s, e) => { Navigator.AfterEditableChange -= reload; Navigator.GetX((int)AccessMode.Current); };
+            Navigator.AfterEditableChange += reload;
+            return true;
         }
 
         void obneniaNavigator1_AfterSave(object sender, EventArgs e)

@@ -242,7 +242,8 @@ namespace Lib
             // does on .NET (Mono's leaves values the code set in the controls out of the row). A list
             // control, or one of two bound to one field, only while it has the focus (else its validation has
             // put it in): under Mono one may not show the row yet.
-            DataRowView row = editable ? Bindingsrc?.Current as DataRowView : null;
+            // (Mono can leave a line list's position at -1 over a list reloaded under it: no current row then)
+            DataRowView row = editable && Bindingsrc?.Position >= 0 ? Bindingsrc.Current as DataRowView : null;
             var shared = Bindingsrc?.CurrencyManager.Bindings.Cast<Binding>().GroupBy(b => b.BindingMemberInfo.BindingField).Where(g => g.Count() > 1).Select(g => g.Key).ToList();
             if (row != null)
                 foreach (Binding b in Bindingsrc.CurrencyManager.Bindings)
