@@ -165,6 +165,8 @@ namespace Tests
         frmProduct Open(frmProduct.ProductKind kind)
         {
             frmProduct f = new frmProduct(kind, -1);
+            // Lines are typed through the navigators, not the grids (where focus opens the goods list).
+            Field<obneniaNavigator>(f, "NvgtrDetails").NotWorkInGrid = Field<obneniaNavigator>(f, "obneniaNavigator2").NotWorkInGrid = true;
             f.Show();
             Application.DoEvents();
             return f;
@@ -174,8 +176,6 @@ namespace Tests
         void Define(frmProduct f, int product)
         {
             obneniaNavigator nav = f.Navigator, details = Field<obneniaNavigator>(f, "NvgtrDetails"), derives = Field<obneniaNavigator>(f, "obneniaNavigator2");
-            // Lines are typed through the navigators, not the grids (where focus opens the goods list).
-            details.NotWorkInGrid = derives.NotWorkInGrid = true;
             using (new Answerer(null))
             {
                 nav.btnInsert_Click(null, null);

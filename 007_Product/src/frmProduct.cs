@@ -638,13 +638,13 @@ namespace Product
 
         /// <summary>
         /// Saves as frmBase does. Under Mono a line list doesn't follow its formula's new id while the
-        /// save sets it, and its lines left the grids half-way (which crashed them): the grids' edits
-        /// end first, they hear nothing while the save runs, and the saved formula is read again once
+        /// save sets it, and its lines left the grids half-way (which crashed them): the edits in the
+        /// grids end first, they hear nothing while the save runs, and the saved formula is read again once
         /// editing has ended.
         /// </summary>
         public override bool UpdateAction(obneniaNavigator.CommandKind kind)
         {
-            calvezaDatagrid1.EndEdit(); dgvProductDerives.EndEdit();
+            foreach (obneniaNavigator n in new obneniaNavigator[] { NvgtrDetails, obneniaNavigator2 }) if (!n.NotWorkInGrid) n.GridView.EndEdit();
             bsProductDetails.RaiseListChangedEvents = bsProductDerives.RaiseListChangedEvents = false;
             try { if (!base.UpdateAction(kind)) return false; }
             finally { bsProductDetails.RaiseListChangedEvents = bsProductDerives.RaiseListChangedEvents = true; }
