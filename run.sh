@@ -79,7 +79,8 @@ start_sqlserver() {
     # Integrated Security: Mono's SqlClient logs in through GSSAPI, which gss-ntlmssp answers from this file.
     echo "LOCAL:$(id -un):standin" >"$RUN/ntlm_user"
     export NTLM_USER_FILE=$RUN/ntlm_user
-    PGBIN=$PG dotnet "$ROOT/stubs/SqlServer/bin/SqlServer.dll" "$RUN/sqldata" >"$RUN/sqlserver.log" 2>&1 &
+    # SQL logins: sa, password sa (the README names it)
+    SQL_LOGIN=sa:sa PGBIN=$PG dotnet "$ROOT/stubs/SqlServer/bin/SqlServer.dll" "$RUN/sqldata" >"$RUN/sqlserver.log" 2>&1 &
     echo $! >"$RUN/sqlserver.pid"
     for _ in $(seq 300); do (: </dev/tcp/127.0.0.1/1433) 2>/dev/null && return 0; sleep 0.2; done
     echo "SQL Server stand-in did not start, see $RUN/sqlserver.log" >&2; exit 1

@@ -63,15 +63,17 @@ namespace ComponentsExample
             radGrid.DataSource = new BindingSource(people.Copy(), "");
 
             // Date range: two Persian date boxes and the quick setter above them.
-            obneniaDateTextbox date1 = new obneniaDateTextbox { Location = new Point(650, 50), Name = "date1" };
-            obneniaDateTextbox date2 = new obneniaDateTextbox { Location = new Point(650, 90), Name = "date2" };
+            // Sized as a designer sizes them: the boxes lay out their year, month and day on a size change.
+            obneniaDateTextbox date1 = new obneniaDateTextbox { Location = new Point(650, 50), Size = new Size(120, 24), Name = "date1" };
+            obneniaDateTextbox date2 = new obneniaDateTextbox { Location = new Point(650, 90), Size = new Size(120, 24), Name = "date2" };
             date1.TextChanged += (s, e) => Report("from " + date1.Date + " to " + date2.Date);
             date2.TextChanged += (s, e) => Report("from " + date1.Date + " to " + date2.Date);
             DateConciliator conciliator = new DateConciliator { Location = new Point(650, 10), Size = new Size(date1.Width + 75, 32), Datetb1 = date1, Datetb2 = date2, Name = "conciliator" };
 
             // Look-up combos over the same table.
-            MultiColumnComboBox multi = new MultiColumnComboBox { Location = new Point(650, 140), Width = 330, Name = "multi" };
-            multi.DataSource = people;
+            // The list is wider than the box (the second column takes the rest) and filters a BindingSource as you type.
+            MultiColumnComboBox multi = new MultiColumnComboBox { Location = new Point(650, 140), Width = 200, DropDownWidth = 330, Name = "multi" };
+            multi.DataSource = new BindingSource(people.Copy(), "");
             multi.DisplayMember = "xName";
             multi.DisplayMember2 = "xCity";
             multi.ValueMember = "xCode";

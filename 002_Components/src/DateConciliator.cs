@@ -115,14 +115,14 @@ namespace Components
 
         private void cmnCurPeriod_Click(object sender, EventArgs e)
         {
-            tb1.Date = CMP.xStartPeriod;
-            tb2.Date = CMP.xEndPeriod;
+            tb1.Text = CMP.xStartPeriod;
+            tb2.Text = CMP.xEndPeriod;
         }
 
         private void cmnAllDate_Click(object sender, EventArgs e)
         {
-            tb1.Date = "0001/01/01";
-            tb2.Date = "1499/12/29";
+            tb1.Text = "0001/01/01";
+            tb2.Text = "1499/12/29";
         }
         private string xCurYear
         {
@@ -145,21 +145,21 @@ namespace Components
 
         private void cmnCurDate_Click(object sender, EventArgs e)
         {
-            tb1.Date = CMP.xCurrentDate;
-            tb2.Date = CMP.xCurrentDate;
+            tb1.Text = CMP.xCurrentDate;
+            tb2.Text = CMP.xCurrentDate;
         }
 
         private void cmnCurMonth_Click(object sender, EventArgs e)
         {
-            tb1.Date = xCurYear + "/" + xCurMonth + "/01";
+            tb1.Text = xCurYear + "/" + xCurMonth + "/01";
             // The month end is always set to day 30, whatever the month's real length.
-            tb2.Date = xCurYear + "/" + xCurMonth + "/30";
+            tb2.Text = xCurYear + "/" + xCurMonth + "/30";
         }
 
         private void cmnCurYear_Click(object sender, EventArgs e)
         {
-            tb1.Date = xCurYear + "/" + "01/01";
-            tb2.Date = xCurYear + "/" + "12/29";
+            tb1.Text = xCurYear + "/" + "01/01";
+            tb2.Text = xCurYear + "/" + "12/29";
         }
 
 

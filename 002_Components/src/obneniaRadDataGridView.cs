@@ -43,6 +43,8 @@ namespace Components
             if (!base.DesignMode)
             {
                 cellKeyPress += new KeyPressEventHandler(DataGrid_OnCellKeyPress);
+                // The cell editor's key presses go through CellKeyPress (the column's typing filter).
+                EditingControlShowing += (s, e) => { e.Control.KeyPress -= EditorKeyPress; e.Control.KeyPress += EditorKeyPress; };
                 OrderColomns = new List<GridViewDataColumn>();
             }
         }
@@ -344,6 +346,8 @@ namespace Components
                         break;
                 }
         }
+
+        void EditorKeyPress(object sender, KeyPressEventArgs e) { if (CellKeyPress != null) CellKeyPress(sender, e); }
 
         public Control NextControl
         {

@@ -90,11 +90,18 @@ namespace SqlServer
                 io.ReadMessage();
             }
             if (database == "") database = attach != "" ? Path.GetFileNameWithoutExtension(Program.LocalPath(attach)) : "master";
+            // A SQL login (no SSPI) is the one run.sh gives (SQL_LOGIN=name:password); its password is sent with
+            // each byte's halves swapped and XORed with 0xA5.
+            string user = r.LoginField(40), password = new string(r.LoginField(44).Select(c => (char)((c ^ 0xA5A5) << 4 & 0xF0F0 | (c ^ 0xA5A5) >> 4 & 0x0F0F)).ToArray());
             Reply(tw =>
             {
                 try
                 {
+                    if (sspiLen == 0 && user + ":" + password != Environment.GetEnvironmentVariable("SQL_LOGIN")) throw new SqlError(18456, $"Login failed for user '{user}'.");
                     if (attach != "" && Program.FindDb(database) == null) Program.Load(database, attach, attach);
+                    // SQL Server refuses to attach a file as a database that is already attached from another file.
+                    else if (attach != "" && Path.GetFullPath(Program.DataFileOf(Program.FindDb(database))) != Path.GetFullPath(Program.LocalPath(attach)))
+                        throw new SqlError(1801, $"Database '{database}' already exists. Choose a different database name. Cannot attach the file '{attach}' as database '{database}'.");
                     Use(database, tw);
                 }
                 catch (Exception e)

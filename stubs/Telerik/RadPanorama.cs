@@ -175,6 +175,12 @@ namespace Telerik.WinControls.UI
 
         protected override Size DefaultSize { get { return new Size(600, 400); } }
 
+        /// <summary>The arrow keys move between tiles, so they stay with the panorama.</summary>
+        protected override bool IsInputKey(Keys keyData)
+        {
+            return keyData == Keys.Left || keyData == Keys.Right || keyData == Keys.Up || keyData == Keys.Down || base.IsInputKey(keyData);
+        }
+
         protected override void OnMouseDown(MouseEventArgs e)
         {
             if (!Focused) Focus();
