@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Lib;
@@ -138,6 +139,35 @@ namespace Tests
             foreach (Credential saved in Regedit.LoadCredentials())
                 if (saved.Database == db)
                     Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(saved.FullPath.Substring(Microsoft.Win32.Registry.CurrentUser.Name.Length + 1), false);
+        }
+
+        [Fact]
+        public void AttachPage_LeavesAttachedDatabaseWhoseOlderCopyItLists()
+        {
+            const string db = "_StartupDup$1397";
+            string folder = Path.Combine(Path.GetTempPath(), "StartupDup") + "/";
+            SqlConnection.ClearAllPools();
+            if (Exists(db))
+                DataTier.GetTableData("DROP DATABASE [" + db + "]", Master.ConnectionString);
+            if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            Exception error = null;
+            Assert.True(DataTier.CreateNewDb("_StartupDup", Util.AppPath + "/Data/Empty/accBak.bak",
+                folder, Master.ConnectionString, "Loan", "1397", ref error), error?.ToString());
+            Credential crd = Master.Clone();
+            crd.Database = db;
+            DataTier.GetTableData("insert into tPeriod(xName, xStartDate, xEndDate, xIsClosed) values ('1397', '1397/01/01', '1397/12/29', 0)", crd.ConnectionString);
+            frmDettach.Detach(db, Master.ConnectionString);
+            string file = Directory.GetFiles(folder, "*.mdf")[0];
+            Directory.CreateDirectory(folder + "dup");
+            File.Copy(file, folder + "dup/" + Path.GetFileName(file));
+            DataTier.GetTableData("exec sp_attach_db '" + db + "', '" + file + "'", Master.ConnectionString);
+            using (frmStart f = OnPeriodPage())
+            {
+                Field<TextBox>(f, "tbAutoPath").Text = folder;
+                Field<RadioButton>(f, "rbAutoAttachDb").Checked = true;
+                Assert.Equal(folder + "dup/" + Path.GetFileName(file), Assert.Single(Field<DataGridView>(f, "dataGridView2").Rows.Cast<DataGridViewRow>()).Cells[5].Value);
+            }
+            Assert.True(Exists(db));
         }
     }
 }
