@@ -102,6 +102,31 @@ namespace Tests
         }
 
         [Fact]
+        public void DriverCheckIn_F2RecordsOneCheckInDatedInPersian()
+        {
+            Sql("delete from tDriverIn");
+            Timer pick = new Timer { Interval = 100 };
+            pick.Tick += (s, a) =>
+            {
+                foreach (Peyk.frmRegDriverIo d in Application.OpenForms.OfType<Peyk.frmRegDriverIo>().ToArray())
+                {
+                    pick.Stop();
+                    // The driver typed by his code.
+                    d.Controls.OfType<ComboBox>().First().Text = "7";
+                    d.Controls.OfType<Button>().First(b => b.DialogResult == DialogResult.OK).PerformClick();
+                }
+            };
+            pick.Start();
+            F<Button>("btnAddDriver").PerformClick();
+            pick.Dispose();
+            DataTable t = Sql("select Driver, xDate from tDriverIn");
+            Assert.Equal(1, t.Rows.Count);
+            Assert.Equal(7, Convert.ToInt32(t.Rows[0]["Driver"]));
+            Assert.Equal(Util.xCurDate, t.Rows[0]["xDate"].ToString());
+            Assert.Single(F<BindingSource>("spDriverIo_BindingSource").Cast<DataRowView>());
+        }
+
+        [Fact]
         public void CallerId_RingShowsTheNumberInTheLineBox()
         {
             typeof(Form).GetMethod("OnActivated", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { EventArgs.Empty });

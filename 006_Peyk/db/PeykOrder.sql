@@ -167,8 +167,8 @@ returns table(x_ int, Driver int, xName varchar, xTime varchar) language plpgsql
 begin
     if coalesce(Barcode, '') <> '' then
         insert into dbo.tDriverIn(Driver, xDate, xTime)
-            values (Barcode::int, to_char(now(), 'YYYY/MM/DD'), to_char(now(), 'HH24:MI'));
+            values (Barcode::int, dbo.fJalali(current_date), to_char(now(), 'HH24:MI'));
     end if;
     return query select i.x_, i.Driver, p.xPerson_Name, i.xTime from dbo.tDriverIn i left join dbo.tPerson p on p.x_ = i.Driver
-        where i.xDate = to_char(now(), 'YYYY/MM/DD') order by i.x_;
+        where i.xDate = dbo.fJalali(current_date) order by i.x_;
 end $$;

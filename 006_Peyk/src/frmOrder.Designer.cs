@@ -18,7 +18,8 @@ namespace Peyk
         private BindingSource spOrder_BindingSource, spShare_Combo, spPerson_Combo, spPath_ComboBindingSource,
             spOrderKind_BindingSource, spDriverIo_BindingSource;
         private SqlDataAdapter spOrder_TableAdapter, xPrint_TableAdapter, spShare_TableAdapter, spTell_TableAdapter,
-            spDriver_TableAdapter, spPath_TableAdapter, spOrderKind_TableAdapter, spDriverIo_TableAdapter;
+            spDriver_TableAdapter, spPath_TableAdapter, spOrderKind_TableAdapter, spDriverIo_TableAdapter,
+            spDriverIn_TableAdapter;
         private obneniaComboBox pType, pTypeName, pPerson_, pPersonTel, pOrderKind, pPerson_Driver;
         private TextBox tbNo, tbTime, tbType, tbCourier, tbAddress, tbShareOrder, tbPath, tbCommodity, mtbBarCode_Cash, mtbBarCode_CreditCard;
         private obneniaDateTextboxPro ucPeriod;
@@ -68,7 +69,7 @@ namespace Peyk
                 new Datum.Organ(dsOrder, "spDriver_Combo", spDriver_TableAdapter, false),
                 new Datum.Organ(dsOrder, "spPath_Select", spPath_TableAdapter, false),
                 new Datum.Organ(dsOrder, "spOrderKind_Combo", spOrderKind_TableAdapter, false),
-                new Datum.Organ(dsOrder, "spDriverIo_Select", spDriverIo_TableAdapter, false)
+                new Datum.Organ(dsOrder, "spDriverIo_Select", spDriverIn_TableAdapter, false)
             };
             navOrder.pdats = pdats;
             DVCs = new Datum.DVCs
@@ -175,6 +176,9 @@ namespace Peyk
             this.spOrderKind_TableAdapter.TableMappings.Add("Table", "spOrderKind_Combo");
             this.spDriverIo_TableAdapter = Adapter("spDriverIo_Select", new SqlParameter("@Barcode", SqlDbType.NVarChar, 20));
             this.spDriverIo_TableAdapter.TableMappings.Add("Table", "spDriverIo_Select");
+            // The check-in list as the form refreshes it: without a driver (@Barcode) it records no check-in.
+            this.spDriverIn_TableAdapter = Adapter("spDriverIo_Select");
+            this.spDriverIn_TableAdapter.TableMappings.Add("Table", "spDriverIo_Select");
             this.SuspendLayout();
 
             Panel p = new Panel { Dock = DockStyle.Fill, RightToLeft = RightToLeft.Yes };

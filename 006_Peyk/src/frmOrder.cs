@@ -303,6 +303,7 @@ namespace Peyk
                 x=dsOrder.spShare_Combo.First(a=>a.X==f.x_Person).x_;                            
                 Navigator["xShareOrder_"]=x;
                 c15a0fa2beccf9cd1038c9562bc89d0f9.SelectedValue = x;
+                SetShareOrder(x);
                 spOrder_BindingSource.EndEdit();
             }
         }
