@@ -99,31 +99,37 @@ namespace Tests
         }
 
         [Fact]
-        public void NewDocument_AllPersons_RowNetAndTotal_SavedWithArticle_Duplicated()
+        public void NewDocument_AllPersons_RowNetAndTotal_SavedWithArticle_RowDeleted_Duplicated()
         {
-            // A new document, all persons added, the first row's days and overtime typed.
+            // A new document, all persons added, the rows' days and the first row's overtime typed.
             frmSalaryCredit f = Open();
             f.Navigator.btnInsert_Click(null, null);
             Field<Button>(f, "btnInsert").PerformClick();
             DataTable d = Field<dsSalaryCredit>(f, "dsSalaryCredit1").spSalaryCreditDetails_Select;
             d.Rows[0]["xActivityDays"] = 30;
             d.Rows[0]["xAddHoure"] = 10m;
+            d.Rows[1]["xActivityDays"] = 30;
             Assert.Equal(new[] { "2010101 علي 30000000", "2010102 رضا 60000000" }, d.Rows.Cast<DataRow>().Select(r => r["xCode"] + " " + r["xCode_Name"] + " " + r["xSalaryBasePrice"]));
             // 30 days x 1,000,000 + 10 h x 1,000,000 x 1.4 / 7.33 = 30,000,000 + 1,909,959.
             Assert.Equal(31909959L, d.Rows[0]["xCreditPrice"]);
-            Assert.Equal(31909959L, f.Navigator["xSumPrice"]);
+            Assert.Equal(91909959L, f.Navigator["xSumPrice"]);
             f.Navigator.Save();
 
             DataRow saved = Rows("select s.xDocNo, s.xSumPrice, a.xNo, (select count(*) from tSalaryCreditDetails x where x.xSalaryCredit_ = s.x_) as n " +
                 "from tSalaryCredit s join tArticle a on a.x_ = s.xArticle_").Rows[0];
-            Assert.Equal("1 31909959 1 2", saved["xDocNo"] + " " + saved["xSumPrice"] + " " + saved["xNo"] + " " + saved["n"]);
+            Assert.Equal("1 91909959 1 2", saved["xDocNo"] + " " + saved["xSumPrice"] + " " + saved["xNo"] + " " + saved["n"]);
 
-            // Reopened on the document, it is read back; repeated, the copy is the next document.
+            // Reopened on the document, it is read back; its second row deleted, the total follows; repeated, the copy is the next document.
             frmSalaryCredit again = Open(new frmSalaryCredit((int)f.Navigator["x_"]));
-            Assert.Equal(new object[] { 31909959L, 0L }, Field<dsSalaryCredit>(again, "dsSalaryCredit1").spSalaryCreditDetails_Select.Rows.Cast<DataRow>().Select(r => r["xCreditPrice"]));
+            Assert.Equal(new object[] { 31909959L, 60000000L }, Field<dsSalaryCredit>(again, "dsSalaryCredit1").spSalaryCreditDetails_Select.Rows.Cast<DataRow>().Select(r => r["xCreditPrice"]));
+            again.Navigator.Editable = true;
+            Field<BindingSource>(again, "bsSalaryCreditDetails").Position = 1;
+            Answering(() => Field<obneniaNavigator>(again, "obneniaNavigator2").btnDelete_Click(null, null));
+            again.Navigator.Save();
+            Assert.Equal("31909959 1", Rows("select xSumPrice || ' ' || (select count(*) from tSalaryCreditDetails x where x.xSalaryCredit_ = s.x_) from tSalaryCredit s").Rows[0][0]);
             Answering(() => Field<ToolStripButton>(again.Navigator, "btnRepeat").PerformClick());
             Assert.Equal(2, again.Navigator["xDocNo"]);
-            Assert.Equal("4 63819918 2", Rows("select count(*) || ' ' || sum(xCreditPrice) || ' ' || count(distinct xSalaryCredit_) from tSalaryCreditDetails").Rows[0][0]);
+            Assert.Equal("2 63819918 2", Rows("select count(*) || ' ' || sum(xCreditPrice) || ' ' || count(distinct xSalaryCredit_) from tSalaryCreditDetails").Rows[0][0]);
         }
 
         [Fact]

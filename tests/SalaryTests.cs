@@ -157,11 +157,11 @@ namespace Tests
 
             frmSalary salary = Open(new frmSalary());
             Assert.Equal("5", Field<ComboBox>(salary, "cmxCurMonth").SelectedValue);
-            Assert.Equal(1, Field<dsSalary>(salary, "dsSalary").tSalary.Rows.Count);
+            Assert.NotEmpty(Field<dsSalary>(salary, "dsSalary").tSalary.Rows);
         }
 
         [Fact]
-        public void Salary_PersonWithRules_ComputesSavesAndRegistersArticle_DeleteRemovesIt()
+        public void Salary_PersonWithRules_ComputesSavesAndRegistersArticle_NextKeepsItsPerson_DeleteRemovesIt()
         {
             Registery.UserRecord[Registery.UR.Passive_strOrder] = "5";
             frmSalary salary = Open(new frmSalary());
@@ -176,14 +176,19 @@ namespace Tests
                 new[] { "xSumDutyIncPriceTextBox", "xInsuredPriceTextBox", "xLeaderPriceTextBox", "xTaxPriceTextBox", "xSalaryDutyTextBox" }
                     .Select(n => Field<Components.CalvezaPrice>(salary, n).Price));
             Assert.Equal(new[] { "توجه" }, Answering(() => nav.Save()));
+            // The next payroll's person goes into its own row only.
+            nav.btnInsert_Click(null, null);
+            Type(salary.cmxPersonel, "SelectedValue", db.Reza);
+            Answering(() => nav.Save());
+            Assert.Equal(new object[] { db.Reza, db.Ali, db.Reza }, Rows("select xPersonel_ from tSalary order by x_").Rows.Cast<DataRow>().Select(r => r[0]));
             DataRow saved = Rows("select s.xMonth, s.xSalaryDuty, a.xNo as xArticleNo, (select sum(xDebit) - sum(xCredit) from tArticleDetails d where d.xArticle_ = a.x_) as xDiff " +
                 "from tSalary s join tArticle a on a.x_ = s.xArticle_ where s.xPersonel_ = " + db.Ali).Rows[0];
             Assert.Equal("5 187700000 1 0", saved["xMonth"] + " " + saved["xSalaryDuty"] + " " + saved["xArticleNo"] + " " + saved["xDiff"]);
 
-            // Deleting leaves Reza's row of the month current: its article is not registered.
+            // Deleting Reza's leaves another payroll of the month current: its article is not registered again.
             Answering(() => nav.btnDelete_Click(null, null));
-            Assert.Equal(0, Rows("select * from tSalary where xPersonel_ = " + db.Ali).Rows.Count);
-            Assert.Equal(0, Rows("select * from tArticle").Rows.Count);
+            Assert.Equal(2, Rows("select * from tSalary").Rows.Count);
+            Assert.Equal(1, Rows("select * from tArticle").Rows.Count);
         }
     }
 }

@@ -32,7 +32,7 @@ namespace Loan
                 Item("ساعت كاركرد", () => new Salary.frmDuty()),
                 Item("فهرست كاركرد اشخاص", () => new Salary.frmDutyList()),
                 Item("آمار كاركرد اشخاص", () => new Salary.frmDutyListStatistics()),
-                Item("انتخاب ماه جاري", () => new Salary.frmCurrentMonth()),
+                new ToolStripMenuItem("انتخاب ماه جاري", null, (s, e) => new Salary.frmCurrentMonth().ShowDialog(this)),
                 Item("درج كاركرد ماهانه", () => new Salary.frmSalary()),
                 Item("محاسبه حقوق پرسنل", () => new Salary.frmSalaryCredit())));
             Controls.Add(menu);

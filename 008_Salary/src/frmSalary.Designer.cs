@@ -435,7 +435,7 @@ namespace Salary
             // xHelpingPriceLabel
             // 
             xHelpingPriceLabel.Font = new System.Drawing.Font("B Yekan", 10F);
-            xHelpingPriceLabel.Location = new System.Drawing.Point(125, 46);
+            xHelpingPriceLabel.Location = new System.Drawing.Point(125, 21);
             xHelpingPriceLabel.Name = "xHelpingPriceLabel";
             xHelpingPriceLabel.Size = new System.Drawing.Size(147, 21);
             xHelpingPriceLabel.TabIndex = 40;
@@ -444,7 +444,7 @@ namespace Salary
             // xLoanPriceLabel
             // 
             xLoanPriceLabel.Font = new System.Drawing.Font("B Yekan", 10F);
-            xLoanPriceLabel.Location = new System.Drawing.Point(125, 21);
+            xLoanPriceLabel.Location = new System.Drawing.Point(125, 46);
             xLoanPriceLabel.Name = "xLoanPriceLabel";
             xLoanPriceLabel.Size = new System.Drawing.Size(147, 21);
             xLoanPriceLabel.TabIndex = 42;
@@ -1782,14 +1782,14 @@ namespace Salary
             Lib.GUI.SetDataGridView(tSalaryDataGridView, true, System.Drawing.Color.Aqua);
             xPersonel_.Width = Lib.GUI.W050;
             this.xPersonel_.DataPropertyName = "xPersonel_";
-            this.xPersonel_.DataSource = this.bsPersonel;
+            this.xPersonel_.DataSource = this.dsSalary.spPersonel_Combo;
             this.xPersonel_.DisplayMember = "xPersonelNo";
             this.xPersonel_.HeaderText = "شماره پرسنلي";
             this.xPersonel_.Name = "xPersonelNo";
             this.xPersonel_.ValueMember = "x_";
             this.xPersonelDataGridViewTextBoxColumn.Width = Lib.GUI.W100;
             this.xPersonelDataGridViewTextBoxColumn.DataPropertyName = "xPersonel_";
-            this.xPersonelDataGridViewTextBoxColumn.DataSource = this.bsPersonel;
+            this.xPersonelDataGridViewTextBoxColumn.DataSource = this.dsSalary.spPersonel_Combo;
             this.xPersonelDataGridViewTextBoxColumn.DisplayMember = "xFullName";
             this.xPersonelDataGridViewTextBoxColumn.HeaderText = "نام پرسنل";
             this.xPersonelDataGridViewTextBoxColumn.Name = "dataGridViewTextBoxColumn8";

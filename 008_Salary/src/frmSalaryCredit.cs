@@ -185,6 +185,7 @@ namespace Salary
             dsSalaryCredit1.spSalaryCredit_Select.ColumnChanging += new System.Data.DataColumnChangeEventHandler(spSalaryCredit_Select_ColumnChanging);
             dsSalaryCredit1.spSalaryCreditDetails_Select.ColumnChanging += new System.Data.DataColumnChangeEventHandler(spSalaryCreditDetails_Select_ColumnChanging);
             this.dsSalaryCredit1.spSalaryCreditDetails_Select.ColumnChanged += new System.Data.DataColumnChangeEventHandler(spSalaryCreditDetails_Select_ColumnChanged);
+            obneniaNavigator2.AfterDelete += (s, e) => SetSumDetails(); // a row deleted leaves the total too
             #endregion
             this.PrivateShortcuts = new List<GeneralMenu.mnItem>
             {
