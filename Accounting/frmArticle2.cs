@@ -36,7 +36,6 @@ namespace Accounting
             dgvLines.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "xComments", HeaderText = "شرح", AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill });
             dgvLines.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "xDebit", HeaderText = "بدهكار", Width = 110, DefaultCellStyle = { Format = "#,0" } });
             dgvLines.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "xCredit", HeaderText = "بستانكار", Width = 110, DefaultCellStyle = { Format = "#,0" } });
-            dgvLines.DataSource = dtLines;
             Controls.Add(dgvLines);
             Controls.Add(lblHeader);
         }
@@ -62,6 +61,7 @@ namespace Accounting
                 da.SelectCommand.CommandText = "select d.xRow, c.xCode, c.xCode_Name, d.xComments, d.xDebit, d.xCredit from dbo.tArticleDetails d " +
                     "left join dbo.tCode c on c.x_ = d.xCode_ where d.xArticle_ = @xArticle_ order by d.xRow, d.x_";
                 da.Fill(dtLines);
+                dgvLines.DataSource = dtLines; // bound once the table has its columns (Mono links the columns' fields only when bound)
             }
         }
     }

@@ -95,7 +95,9 @@ namespace Components
 
         public void PrepareEditingControlForEdit(bool selectAll)
         {
-            // No preparation needs to be done.
+            // The text box takes the grid's focus, as under .NET (Mono's grid keeps it, and typed keys went nowhere).
+            if (dataGridView != null && dataGridView.Focused)
+                textbox1.Focus();
         }
 
         public bool RepositionEditingControlOnValueChange
