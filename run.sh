@@ -32,7 +32,7 @@ build() {
     dotnet build "$ROOT/Enterprise.sln" -nologo -v q "$@"
 }
 
-# --- The update server stand-in (issue 18): Debian's FTP server serving .run/ftp/ as ftp://updates.example/
+# --- The update server stand-in: Debian's FTP server serving .run/ftp/ as ftp://updates.example/
 # (stubs/UpdateServer) with the login OnlineUpdate.cs sends (FtpDomain\FtpUserName, FtpPwd); updates.example
 # -> 127.0.0.1 in /etc/hosts (set as root).
 FTP_ROOT=$RUN/ftp

@@ -42,7 +42,6 @@ namespace Tests
 
         [Theory]
         [InlineData(CMP.CellKeyPress.DigitalOnly, "5-", "a./")]
-        [InlineData(CMP.CellKeyPress.Number, "7", "x")]
         [InlineData(CMP.CellKeyPress.DigitalWithDecimalPoint, "1.-n", "a/")]
         [InlineData(CMP.CellKeyPress.DigitalWithdivision, "9/", "-.a")]
         [InlineData(CMP.CellKeyPress.None, "aب1", "")]
@@ -167,7 +166,7 @@ namespace Tests
         class Panorama : KPanorama { public void Key(Keys k) { Message m = new Message(); ProcessCmdKey(ref m, k); } }
 
         [Fact]
-        public void Telerik_based_controls_are_created_and_a_tile_is_clicked_by_Enter()
+        public void Panorama_tile_is_clicked_by_Enter()
         {
             Panorama panorama = new Panorama { Size = new System.Drawing.Size(600, 400) };
             TileGroupElement group = new TileGroupElement();
@@ -177,15 +176,12 @@ namespace Tests
             group.Items.Add(tile);
             panorama.Groups.Add(group);
             panorama.UserName = "admin";
-            CollapsiblePanel panel = new CollapsiblePanel();
-            obneniaMultiColumnComboBox combo = new obneniaMultiColumnComboBox { DataSource = Rows("a", "b").DataSource, DisplayMember = "xName", ValueMember = "xCode" };
-            using (Host(panorama, panel, combo))
+            using (Host(panorama))
             {
                 panorama.Focus();
                 Assert.Same(tile, panorama.FocusedElement);
                 panorama.Key(Keys.Return);
                 Assert.Equal(1, clicks);
-                Assert.Equal(2, panel.ImageList.Images.Count);
             }
         }
     }

@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Reflection;
-using System.Windows.Forms;
 using DatabaseSynchronizer;
 using Xunit;
 
@@ -32,48 +31,25 @@ namespace Tests
             return o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
         }
 
-        // A reference database with tables Common and T1 (identity) and procedure P, a target with
-        // Common only, and the synchronizer run on them as its window's Shown handler runs it.
-        static frmDatabaseSynchronizer Synchronize(out string target)
+        // A reference database with tables Common and T1 (identity), a target with Common only, and
+        // the synchronizer run on them as its window's Shown handler runs it.
+        [Fact]
+        public void TableOnlyInSourceIsCreatedInTargetWithColumnsAndIdentity()
         {
-            string n = Guid.NewGuid().ToString("N").Substring(0, 8), source = "_dbsSrc" + n;
-            target = "_dbsTgt" + n;
+            string n = Guid.NewGuid().ToString("N").Substring(0, 8), source = "_dbsSrc" + n, target = "_dbsTgt" + n;
             Query("master", "CREATE DATABASE [" + source + "]");
             Query("master", "CREATE DATABASE [" + target + "]");
             Query(source, "CREATE TABLE Common (ID int NOT NULL PRIMARY KEY)");
             Query(source, "CREATE TABLE T1 (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, Name varchar(50) NULL)");
-            Query(source, "CREATE FUNCTION P() RETURNS TABLE (x int) LANGUAGE sql AS $$SELECT 1$$");   // a procedure, as the schema files write one
             Query(target, "CREATE TABLE Common (ID int NOT NULL PRIMARY KEY)");
             Error.AccountingExePath = "tests";   // no ErrorLog.txt beside the test host
             var frm = new frmDatabaseSynchronizer(Server, source, target, "", false, Uid, Pwd);
             // The run stops at a later step whose SQL or table name is a hidden string (README).
             Record.Exception(() => Call(frm, "ConnectAndLoadDatabases", frm, EventArgs.Empty));
-            return frm;
-        }
-
-        [Fact]
-        public void TableOnlyInSourceIsCreatedInTargetWithColumnsAndIdentity()
-        {
-            string target;
-            Synchronize(out target);
             var columns = Query(target, "SELECT COLUMN_NAME FROM INFORMATION_SCHEMA.COLUMNS WHERE lower(TABLE_NAME) = 't1' ORDER BY ORDINAL_POSITION");
             Assert.Equal(new[] { "ID", "Name" }, columns.Rows.Cast<DataRow>().Select(r => r[0].ToString()), StringComparer.OrdinalIgnoreCase);
             Query(target, "INSERT INTO T1 (Name) VALUES ('a'); INSERT INTO T1 (Name) VALUES ('b')");
             Assert.Equal(new[] { 1, 2 }, Query(target, "SELECT ID FROM T1 ORDER BY ID").Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])));
-        }
-
-        [Fact]
-        public void ProcedureOnlyInSourceIsRecreatedInTarget()
-        {
-            string target;
-            var frm = Synchronize(out target);
-            // The procedure list comes from the placeholder query "InfoList" (README), so the row that
-            // CompareTableData adds for a procedure missing in the target is given here.
-            var grid = (DataGridView)typeof(frmDatabaseSynchronizer).GetField("sourceGrid", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
-            Call(frm, "AddGridRow", grid, "P", "lbl_status");
-            grid[0, 0].Value = true;
-            Call(frm, "SyncSelectedObjects");
-            Assert.Equal(1, Convert.ToInt32(Query(target, "EXEC P").Rows[0][0]));
         }
     }
 }

@@ -27,6 +27,7 @@ namespace Tests
             Login.ArgApp = crd.FullPath;
             Info.UseDongle = false;
             Util.xCurUser_ = -1;
+            Components.CMP.xCurrentDate = "";
             try
             {
                 using (frmLogin f = new frmLogin())
@@ -52,6 +53,7 @@ namespace Tests
                     Assert.Equal(DialogResult.OK, f.DialogResult);
                     Assert.NotEqual(-1, Util.xCurUser_);
                     Assert.Equal("_LoginTest$1395", Login.CrdBase.Database);
+                    Assert.Equal(Util.xCurDate, Components.CMP.xCurrentDate);
                 }
             }
             finally

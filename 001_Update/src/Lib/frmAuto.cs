@@ -97,25 +97,21 @@ namespace Lib
             using (SqlConnection cn = new SqlConnection(Datum.Organ.ConnectionStr))
             {
                 cn.Open();
-                using (SqlTransaction tr = cn.BeginTransaction())
+                foreach (DataRow r in fp.Table.Rows.Cast<DataRow>().Where(x => x.RowState != DataRowState.Unchanged).ToArray())
                 {
-                    foreach (DataRow r in fp.Table.Rows.Cast<DataRow>().Where(x => x.RowState != DataRowState.Unchanged).ToArray())
-                    {
-                        SqlCommand cmd = new SqlCommand { Connection = cn, Transaction = tr };
-                        if (r.RowState == DataRowState.Added)
-                            cmd.CommandText = "insert into " + table + " (" + string.Join(", ", fields) + ") values (" + string.Join(", ", fields.Select(f => "@" + f)) + ")";
-                        else if (r.RowState == DataRowState.Modified)
-                            cmd.CommandText = "update " + table + " set " + string.Join(", ", fields.Select(f => f + " = @" + f)) + " where " + key + " = @_key";
-                        else
-                            cmd.CommandText = "delete from " + table + " where " + key + " = @_key";
-                        if (r.RowState != DataRowState.Deleted)
-                            foreach (string f in fields)
-                                cmd.Parameters.AddWithValue("@" + f, r[f]);
-                        if (r.RowState != DataRowState.Added)
-                            cmd.Parameters.AddWithValue("@_key", r[key, DataRowVersion.Original]);
-                        cmd.ExecuteNonQuery();
-                    }
-                    tr.Commit();
+                    SqlCommand cmd = new SqlCommand { Connection = cn };
+                    if (r.RowState == DataRowState.Added)
+                        cmd.CommandText = "insert into " + table + " (" + string.Join(", ", fields) + ") values (" + string.Join(", ", fields.Select(f => "@" + f)) + ")";
+                    else if (r.RowState == DataRowState.Modified)
+                        cmd.CommandText = "update " + table + " set " + string.Join(", ", fields.Select(f => f + " = @" + f)) + " where " + key + " = @_key";
+                    else
+                        cmd.CommandText = "delete from " + table + " where " + key + " = @_key";
+                    if (r.RowState != DataRowState.Deleted)
+                        foreach (string f in fields)
+                            cmd.Parameters.AddWithValue("@" + f, r[f]);
+                    if (r.RowState != DataRowState.Added)
+                        cmd.Parameters.AddWithValue("@_key", r[key, DataRowVersion.Original]);
+                    cmd.ExecuteNonQuery();
                 }
             }
             fp.Table.AcceptChanges();
