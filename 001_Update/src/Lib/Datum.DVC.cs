@@ -18,7 +18,7 @@ namespace Lib
             public bool AllowNull;
             /// <summary>The field may not repeat in its table.</summary>
             public bool IsUnique;
-            /// <summary>The value that counts as empty besides null and DBNull ("" or 0).</summary>
+            /// <summary>The value that counts as empty besides null, DBNull and a blank text ("" or 0).</summary>
             public object EmptyValue;
             public string Filter;
 
@@ -35,7 +35,7 @@ namespace Lib
 
             internal bool IsEmpty(object value)
             {
-                if (value == null || value == DBNull.Value)
+                if (value == null || value == DBNull.Value || value is string && ((string)value).Trim() == "")
                     return true;
                 if (EmptyValue == null)
                     return false;

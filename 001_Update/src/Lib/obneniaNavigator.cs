@@ -27,7 +27,7 @@ namespace Lib
         readonly ToolStripLabel lblPosition, lblMessage;
 
         BindingSource bindingsrc;
-        bool editable;
+        bool editable, adding, saving;
         CanUser canUser = new CanUser();
         NavigatorDisplayStyle displayStyle = NavigatorDisplayStyle.Both;
         ShowIOKind showIO = ShowIOKind.None;
@@ -205,7 +205,9 @@ namespace Lib
             }
         }
 
-        /// <summary>Editing mode: the grid and the form's controls follow it.</summary>
+        /// <summary>Editing mode: the grid and the form's controls follow it. Leaving it with changes
+        /// pending saves them as Save does (a refused save keeps editing); a navigator without its save
+        /// button (the lines of a master) leaves that to its master.</summary>
         public bool Editable
         {
             get { return editable; }
@@ -213,6 +215,11 @@ namespace Lib
             {
                 if (value == editable)
                     return;
+                if (!value && !saving && ShowSave && (btnInsertIsClickedNow || HasChanges()))
+                {
+                    Save();
+                    return;
+                }
                 CancelEventArgs e = new CancelEventArgs();
                 BeforeEditableChange?.Invoke(this, e);
                 if (e.Cancel)
@@ -243,7 +250,9 @@ namespace Lib
             // control, or one of two bound to one field, only while it has the focus (else its validation has
             // put it in): under Mono one may not show the row yet.
             // (Mono can leave a line list's position at -1 over a list reloaded under it: no current row then)
-            DataRowView row = editable && Bindingsrc?.Position >= 0 ? Bindingsrc.Current as DataRowView : null;
+            // Nothing while a row is being added: Mono shows it in the controls one by one, and a form's
+            // handler that ends the edit in between would put the previous record's values into it.
+            DataRowView row = editable && !adding && Bindingsrc?.Position >= 0 ? Bindingsrc.Current as DataRowView : null;
             var shared = Bindingsrc?.CurrencyManager.Bindings.Cast<Binding>().GroupBy(b => b.BindingMemberInfo.BindingField).Where(g => g.Count() > 1).Select(g => g.Key).ToList();
             if (row != null)
                 foreach (Binding b in Bindingsrc.CurrencyManager.Bindings)
@@ -373,7 +382,9 @@ namespace Lib
         public void SetPositionLable()
         {
             int count = Count, pos = GetX != null ? pagePos : (Bindingsrc?.Position ?? -1) + 1;
-            lblPosition.Text = RecordFarsi + " " + pos + (CountItemFormat ?? " / ") + count;
+            // CountItemFormat is a format of the count ("of {0}"); some designers give it only the word between (" از ")
+            string format = CountItemFormat ?? " / ";
+            lblPosition.Text = RecordFarsi + " " + pos + string.Format(format.Contains("{0}") ? " " + format : format + "{0}", count);
         }
 
         /// <summary>The buttons as the position, the editing mode and CanUser allow.</summary>
@@ -447,6 +458,7 @@ namespace Lib
             // at once (Mono's AddNew leaves the position where it was, and loses what the controls put
             // into a row still being added). A master with detail lines, or a detail line, keeps the
             // plain AddNew: moving or ending it there resets the detail grids and crashes Mono.
+            adding = true;
             object added = Bindingsrc.AddNew();
             if (nvgtrDetails == null && !(Bindingsrc.DataSource is BindingSource))
             {
@@ -457,6 +469,7 @@ namespace Lib
                 if (GridView != null && Bindingsrc.Position < GridView.Rows.Count && GridView.CurrentCell?.RowIndex != Bindingsrc.Position)
                     GridView.CurrentCell = GridView.Rows[Bindingsrc.Position].Cells.Cast<DataGridViewCell>().FirstOrDefault(c => c.Visible);
             }
+            adding = false;
             SetPositionLable();
             SetEnablityButtons();
             AfterInsert?.Invoke(this, EventArgs.Empty);
@@ -495,6 +508,19 @@ namespace Lib
         /// </summary>
         public SaveResult Save()
         {
+            saving = true;
+            try
+            {
+                return SaveOnce();
+            }
+            finally
+            {
+                saving = false;
+            }
+        }
+
+        SaveResult SaveOnce()
+        {
             EndEdit();
             CancelEventArgs ce = new CancelEventArgs();
             BeforeSave?.Invoke(this, ce);
@@ -512,6 +538,12 @@ namespace Lib
             btnInsertIsClickedNow = false;
             AfterSave?.Invoke(this, EventArgs.Empty);
             Editable = false;
+            // Paging on the server: the saved record is read back, with its position and the new count.
+            if (GetX != null && this["x_"] != DBNull.Value)
+            {
+                Curx_ = Convert.ToInt32(this["x_"]);
+                GetX((int)AccessMode.Current);
+            }
             SetPositionLable();
             SetEnablityButtons();
             frmBase form = FindForm() as frmBase;
