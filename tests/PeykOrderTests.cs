@@ -10,7 +10,7 @@ namespace Tests
     /// <summary>The order screen as the main window's Peyk menu opens it, on the Peyk test company.</summary>
     public class PeykOrderTests : IClassFixture<PeykDb>, IDisposable
     {
-        /// <summary>Cancels the pickers the form opens by itself (a new order has no customer yet).</summary>
+        /// <summary>Cancels the pickers the form opens by itself (a new order has no customer yet) and closes a print preview.</summary>
         readonly Timer answer = new Timer { Interval = 200 };
         readonly Peyk.frmOrder form;
 
@@ -19,7 +19,7 @@ namespace Tests
             Assert.True(Login.LogIn(db.Crd, "مدير", "123"));
             answer.Tick += (s, a) =>
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x is frmDialog || x.GetType().Name.Contains("MessageBox")).ToArray())
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x is frmDialog || x is frmShowFReport || x.GetType().Name.Contains("MessageBox")).ToArray())
                     f.Close();
             };
             answer.Start();
@@ -45,6 +45,15 @@ namespace Tests
             return (T)typeof(Peyk.frmOrder).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
         }
 
+        /// <summary>جديد, and the customer picked: the combo's choice, then its commit.</summary>
+        void NewOrder()
+        {
+            form.Navigator.btnInsert_Click(form.Navigator, EventArgs.Empty);
+            ComboBox customer = F<ComboBox>("pType");
+            customer.SelectedValue = Peyk.PeykLib.OtherPerson;
+            typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(customer, new object[] { EventArgs.Empty });
+        }
+
         [Fact]
         public void Order_NewOrderDefaults_PriceAndCommission_SavedAndNumbered()
         {
@@ -54,15 +63,11 @@ namespace Tests
             Util.xCurPeriodEndDate = "1499/12/29";
             for (int n = 1; n <= 2; n++)
             {
-                nav.btnInsert_Click(nav, EventArgs.Empty);
+                NewOrder();
                 Assert.Equal(period + "00" + n + period, nav["xNo"]);
                 Assert.Equal(1, nav["xServiceStatus"]);
                 Assert.Equal(Util.xCurPeriod_, nav["xPeriod_"]);
                 Assert.Equal(Util.xCurDate, nav["xDate"]);
-                // The user's pick: the combo's choice, then its commit.
-                ComboBox customer = F<ComboBox>("pType");
-                customer.SelectedValue = Peyk.PeykLib.OtherPerson;
-                typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(customer, new object[] { EventArgs.Empty });
                 F<ComboBox>("pPerson_").SelectedValue = 1;
                 Assert.Equal("1000", F<Components.CalvezaPrice>("calvezaPrice1").Price);
                 F<ComboBox>("pOrderKind").SelectedValue = 2;
@@ -76,6 +81,30 @@ namespace Tests
             Assert.Equal(150m, Convert.ToDecimal(t.Rows[1]["xCommission"]));
             Assert.Equal(Peyk.PeykLib.OtherPerson, t.Rows[1]["xShareOrder_"]);
             Assert.Equal("متفرقه", t.Rows[1]["xShareTitle"]);
+        }
+
+        [Fact]
+        public void Order_RegisterButtonSavesTheOrder()
+        {
+            NewOrder();
+            F<Button>("btnSave").PerformClick();
+            Assert.False(form.Navigator.Editable);
+            Assert.Equal(1, Sql("select * from tOrder").Rows.Count);
+        }
+
+        [Fact]
+        public void Order_NewOrderAfterASavedOneHoldsNoneOfItsValues()
+        {
+            NewOrder();
+            F<ComboBox>("pPerson_").SelectedValue = 1;
+            F<TextBox>("tbCourier").Text = "پيك يك";
+            form.Navigator.Save();
+            NewOrder();
+            Assert.Equal("", F<TextBox>("tbCourier").Text);
+            form.Navigator.Save();
+            DataRow r = Sql("select xCourier, xServicePrice from tOrder order by x_").Rows[1];
+            Assert.Equal(DBNull.Value, r["xCourier"]);
+            Assert.Contains(r["xServicePrice"].ToString(), new[] { "", "0" });
         }
 
         [Fact]

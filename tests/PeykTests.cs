@@ -109,6 +109,21 @@ namespace Tests
         }
 
         [Fact]
+        public void Share_EmptyNameIsRefused()
+        {
+            using (Peyk.frmShare f = Open(new Peyk.frmShare()))
+            {
+                // the grid writes '' into a cell it has edited
+                Insert(f.Navigator, "xShareCode", "S400", "xShareName", "");
+                int shown = alarms;
+                f.Navigator.btnSave_Click(f, EventArgs.Empty);
+                Assert.Equal(obneniaNavigator.SaveResult.Canceled, f.Navigator.SaveStatus);
+                Assert.Equal(shown + 1, alarms);
+            }
+            Assert.Equal(0, Sql("select * from tShare where xShareCode = 'S400'").Rows.Count);
+        }
+
+        [Fact]
         public void Path_NewRouteTakesNextNumberAndDuplicateNameIsRefused()
         {
             Sql("delete from tPath; insert into tPath (intpath_id, strpath_name) values (4, N'مسير الف')");

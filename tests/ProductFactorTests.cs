@@ -119,6 +119,8 @@ namespace Tests
             form.Navigator["xAmount"] = 1m;
             form.PrivateShortcuts[0].Act(form, EventArgs.Empty);
             Assert.Equal(obneniaNavigator.SaveResult.SavedSuccesfully, Save());
+            // the saved voucher's position and the new count
+            Assert.Equal("فاکتور 2 of 2", form.Navigator.Items.OfType<ToolStripLabel>().First().Text);
             Assert.Equal(new[] { 2, 2 }, Rows("select count(*) from tProductFactorDetails group by xProductFactor_ order by xProductFactor_").Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])));
         }
 
