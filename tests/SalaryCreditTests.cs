@@ -125,8 +125,10 @@ namespace Tests
             again.Navigator.Editable = true;
             Field<BindingSource>(again, "bsSalaryCreditDetails").Position = 1;
             Answering(() => Field<obneniaNavigator>(again, "obneniaNavigator2").btnDelete_Click(null, null));
+            string sum = "select xSumPrice || ' ' || (select count(*) from tSalaryCreditDetails x where x.xSalaryCredit_ = s.x_) from tSalaryCredit s";
+            Assert.Equal("91909959 2", Rows(sum).Rows[0][0]);
             again.Navigator.Save();
-            Assert.Equal("31909959 1", Rows("select xSumPrice || ' ' || (select count(*) from tSalaryCreditDetails x where x.xSalaryCredit_ = s.x_) from tSalaryCredit s").Rows[0][0]);
+            Assert.Equal("31909959 1", Rows(sum).Rows[0][0]);
             Answering(() => Field<ToolStripButton>(again.Navigator, "btnRepeat").PerformClick());
             Assert.Equal(2, again.Navigator["xDocNo"]);
             Assert.Equal("2 63819918 2", Rows("select count(*) || ' ' || sum(xCreditPrice) || ' ' || count(distinct xSalaryCredit_) from tSalaryCreditDetails").Rows[0][0]);

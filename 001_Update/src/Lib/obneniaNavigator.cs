@@ -463,7 +463,10 @@ namespace Lib
             if (nvgtrDetails == null && !(Bindingsrc.DataSource is BindingSource))
             {
                 Bindingsrc.Position = Bindingsrc.IndexOf(added);
+                // Mono's DataView reports the ended row as added a second time: the grid would show a blank row more
+                Bindingsrc.RaiseListChangedEvents = false;
                 Bindingsrc.EndEdit();
+                Bindingsrc.RaiseListChangedEvents = true;
                 // Mono's grid keeps its own current row (none in an empty grid): the new row is made
                 // current in it too.
                 if (GridView != null && Bindingsrc.Position < GridView.Rows.Count && GridView.CurrentCell?.RowIndex != Bindingsrc.Position)
@@ -624,7 +627,8 @@ namespace Lib
                 return;
             Bindingsrc.RemoveCurrent();
             AfterDelete?.Invoke(this, EventArgs.Empty);
-            if (OnSave == null && Persist(new CancelEventArgs()))
+            // The rows of a document (State Detail) are saved with it, by its save
+            if (OnSave == null && State != NavigatorState.Detail && Persist(new CancelEventArgs()))
             {
                 SaveStatus = SaveResult.SavedSuccesfully;
                 Editable = false;
