@@ -123,6 +123,30 @@ namespace Tests
         }
 
         [Fact]
+        public void AltF_InTheProductBox_CopiesTheItemsOnce_ScaledByTheAmount()
+        {
+            Open().Navigator.btnInsert_Click(null, null);
+            Find<TextBox>("tbAmount").Text = "10";
+            Product.SelectProduct product = Find<Product.SelectProduct>("cmxProductCode");
+            product.Focus();
+            product.SelectedValue = db.Formula;
+            int questions = 0;
+            using (Timer t = new Timer { Interval = 100 })
+            {
+                t.Tick += (s, a) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => { questions++; f.DialogResult = DialogResult.Yes; });
+                t.Start();
+                for (int i = 0; i < 2; i++)
+                {
+                    Message m = Message.Create(form.Handle, 0x104, (IntPtr)Keys.F, IntPtr.Zero);
+                    typeof(Form).GetMethod("ProcessCmdKey", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, new object[] { m, Keys.Alt | Keys.F });
+                    Application.DoEvents();
+                }
+            }
+            Assert.Equal(0, questions);
+            Assert.Equal(new[] { 20m, 5m }, form.Navigator.ds.Tables["spProductFactorDetails_Select"].Select("", "xAmount desc").Select(r => Convert.ToDecimal(r["xAmount"])));
+        }
+
+        [Fact]
         public void Voucher_WithoutProduct_IsRefused()
         {
             Open().Navigator.btnInsert_Click(null, null);

@@ -162,11 +162,11 @@ namespace Tests
             }
         }
 
-        frmProduct Open(frmProduct.ProductKind kind)
+        frmProduct Open(frmProduct.ProductKind kind, bool linesInGrid = false)
         {
             frmProduct f = new frmProduct(kind, -1);
-            // Lines are typed through the navigators, not the grids (where focus opens the goods list).
-            Field<obneniaNavigator>(f, "NvgtrDetails").NotWorkInGrid = Field<obneniaNavigator>(f, "obneniaNavigator2").NotWorkInGrid = true;
+            // Define types the lines through the navigators (NotWorkInGrid), ItemsGrid_ in the grid.
+            Field<obneniaNavigator>(f, "NvgtrDetails").NotWorkInGrid = Field<obneniaNavigator>(f, "obneniaNavigator2").NotWorkInGrid = !linesInGrid;
             f.Show();
             Application.DoEvents();
             return f;
@@ -228,6 +228,61 @@ namespace Tests
                 f.Navigator.btnSave_Click(null, null);
             Assert.Equal(obneniaNavigator.SaveResult.Canceled, f.Navigator.SaveStatus);
             Assert.Equal(1, db.Query("select x_ from tProduct where xMatter_ = " + db.P).Rows.Count);
+            f.Close();
+        }
+
+        /// <summary>A mouse click on a grid cell, as the grid gets it from the window system.</summary>
+        static void Click(DataGridView g, int col, int row)
+        {
+            g.Focus();
+            System.Drawing.Rectangle r = g.GetCellDisplayRectangle(col, row, false);
+            MouseEventArgs m = new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
+            foreach (string name in new[] { "OnMouseDown", "OnMouseUp" })
+                typeof(DataGridView).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(g, new object[] { m });
+            Application.DoEvents();
+        }
+
+        /// <summary>Keys typed into the focused control: a key-down message (pre-processed as the message loop does), then its character.</summary>
+        static void Type(Form f, string text)
+        {
+            MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
+            foreach (char ch in text)
+            {
+                Control c = f.ActiveControl;
+                while (c is ContainerControl && ((ContainerControl)c).ActiveControl != null) c = ((ContainerControl)c).ActiveControl;
+                Message m = Message.Create(c.Handle, 0x100, (IntPtr)(ch == '\r' ? Keys.Enter : (Keys)char.ToUpper(ch)), IntPtr.Zero);
+                if (!c.PreProcessMessage(ref m))
+                    foreach (Message k in new[] { m, Message.Create(c.Handle, 0x102, (IntPtr)ch, IntPtr.Zero) }) wndProc.Invoke(c, new object[] { k });
+                Application.DoEvents();
+            }
+        }
+
+        /// <summary>
+        /// Lines typed in the items grid: entering it adds a line, whose code cell opens the goods list (A1
+        /// picked); the lines' new button adds another, whose list is closed and whose code is typed (B1,
+        /// Enter); then its amount cell and line 1 are clicked.
+        /// </summary>
+        [Fact]
+        public void ItemsGrid_LinesPickedFromTheListAndTypedByCode()
+        {
+            frmProduct f = Open(frmProduct.ProductKind.Product, true);
+            DataGridView g = Field<DataGridView>(f, "calvezaDatagrid1");
+            using (new Answerer(null, "A1"))
+            {
+                f.Navigator.btnInsert_Click(null, null);
+                Field<Accounting.SelectMatter>(f, "cmxMatterCode").SelectedValue = db.P;
+                Field<Accounting.SelectMatter>(f, "cmxMatterCode").DataBindings[0].WriteValue();
+                Click(g, 1, 0);
+                Until(() => (g[1, 0].Value ?? "").ToString() == "A1");
+                Field<obneniaNavigator>(f, "NvgtrDetails").btnInsert_Click(null, null);
+                Click(g, 1, 1);
+                Until(() => g.EditingControl != null && Application.OpenForms.Count == 1);
+                Type(f, "B1\r");
+                Click(g, 5, 1);
+                Click(g, 1, 0);
+            }
+            f.Navigator.btnSave_Click(null, null);
+            Assert.Equal(new object[] { db.A, db.B }, db.Query("select xMatter_ from tProductDetails order by x_").Rows.Cast<DataRow>().Select(r => r[0]));
             f.Close();
         }
 

@@ -1150,6 +1150,21 @@ namespace Components
             else
                 Rows[e.RowIndex].DefaultCellStyle.SelectionBackColor = new Color();
         }
+        protected override void OnDataBindingComplete(DataGridViewBindingCompleteEventArgs e)
+        {
+            base.OnDataBindingComplete(e);
+            // Mono's DataView announces a line added by AddNew again when it is committed, and Mono's
+            // grid adds a row for each announcement: the rows are kept to the list's count.
+            CurrencyManager cm = BindingContext == null || DataSource == null ? null : BindingContext[DataSource, DataMember] as CurrencyManager;
+            if (cm != null) { cm.ListChanged -= DropRepeatedRow; cm.ListChanged += DropRepeatedRow; }
+        }
+
+        void DropRepeatedRow(object sender, ListChangedEventArgs e)
+        {
+            int rows = Rows.Count - (AllowUserToAddRows ? 1 : 0);
+            if (e.ListChangedType == ListChangedType.ItemAdded && rows > ((CurrencyManager)sender).Count) Rows.RemoveAt(rows - 1);
+        }
+
         public event EventHandler AfterEnter;
         protected override void OnEnter(EventArgs e)
         {
@@ -1175,6 +1190,27 @@ namespace Components
             // is not stored, so OnCellLeave restores the real colour.
             if (CurrentCell.Style.BackColor != System.Drawing.Color.Yellow) CurrentCellBackColor = CurrentCell.Style.BackColor;
             CurrentCell.Style.BackColor = System.Drawing.Color.Yellow;
+        }
+
+        protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
+        {
+            // Mono's grid ends the edit of a cell whose line has already left the list (moving the
+            // current cell off a removed row); that fails and leaves the current cell on the removed
+            // row. .NET's doesn't: such an edit is dropped.
+            CurrencyManager cm = BindingContext == null || DataSource == null ? null : BindingContext[DataSource, DataMember] as CurrencyManager;
+            if (IsCurrentCellInEditMode && cm != null && CurrentCell.RowIndex >= cm.Count) CancelEdit();
+            return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
+        }
+
+        bool validatingCell;
+        protected override void OnCellValidating(DataGridViewCellValidatingEventArgs e)
+        {
+            // Mono's grid ends the edit again when a handler removes the row being validated (it moves
+            // the current cell first), and .NET's doesn't: the validation isn't run a second time.
+            if (validatingCell) return;
+            validatingCell = true;
+            try { base.OnCellValidating(e); }
+            finally { validatingCell = false; }
         }
 
         protected override void OnCellLeave(DataGridViewCellEventArgs e)

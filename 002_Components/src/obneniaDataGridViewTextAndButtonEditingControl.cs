@@ -98,6 +98,15 @@ namespace Components
             // No preparation needs to be done.
         }
 
+        protected override void WndProc(ref Message m)
+        {
+            // Mono's grid keeps the focus while a cell is edited and sends the keys typed there to this
+            // control, not to its text box: the text box takes the focus and the character typed.
+            if (m.Msg == 0x100 && !textbox1.Focused) textbox1.Focus();
+            if (m.Msg == 0x102 && m.WParam.ToInt32() >= 32) textbox1.SelectedText = ((char)m.WParam.ToInt32()).ToString();
+            else base.WndProc(ref m);
+        }
+
         public bool RepositionEditingControlOnValueChange
         {
             get

@@ -536,7 +536,7 @@ namespace Product
                 expense = Math.Floor(expense * size);
                 tbExpense.Price = expense.ToString();
 
-                bsFactorDetails.EndEdit(); bsFactorDetails.ResetBindings(false); // under Mono the grid keeps a row for each AddNew
+                bsFactorDetails.EndEdit();
 
                 dsProductFactor1.spProductDerives_Select.Clear();
 
@@ -567,7 +567,7 @@ namespace Product
                 }
 
 
-                bsFactorDerives.EndEdit(); bsFactorDerives.ResetBindings(false);
+                bsFactorDerives.EndEdit();
            
 
             // SetAmount then rescales the copied recipe quantities by the produced amount.

@@ -79,6 +79,9 @@ namespace Product
             object o = this.cmxProductCode.SelectedValue;
             if (o == null || o == System.DBNull.Value)
                 return;
+            // Under Mono EndEdit does not take the pick from the product box first, and the box's
+            // validation would copy the items again while this copy moves the grid.
+            Navigator["xProduct_"] = o;
             InsertDetails(o);
         }
 
