@@ -282,6 +282,7 @@ namespace Tests
                 Click(g, 1, 0);
             }
             f.Navigator.btnSave_Click(null, null);
+            Assert.False(f.IsDisposed);
             Assert.Equal(new object[] { db.A, db.B }, db.Query("select xMatter_ from tProductDetails order by x_").Rows.Cast<DataRow>().Select(r => r[0]));
             f.Close();
         }

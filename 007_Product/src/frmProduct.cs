@@ -647,7 +647,7 @@ namespace Product
             foreach (obneniaNavigator n in new obneniaNavigator[] { NvgtrDetails, obneniaNavigator2 }) if (!n.NotWorkInGrid) n.GridView.EndEdit();
             bsProductDetails.RaiseListChangedEvents = bsProductDerives.RaiseListChangedEvents = false;
             try { if (!base.UpdateAction(kind)) return false; }
-            finally { bsProductDetails.RaiseListChangedEvents = bsProductDerives.RaiseListChangedEvents = true; }
+            finally { bsProductDetails.RaiseListChangedEvents = bsProductDerives.RaiseListChangedEvents = true; bsProductDetails.ResetBindings(false); bsProductDerives.ResetBindings(false); }
             Navigator.Curx_ = (int)Navigator["x_"];
             EventHandler reload = null;
             reload = (s, e) => { Navigator.AfterEditableChange -= reload; Navigator.GetX((int)AccessMode.Current); };
@@ -1057,6 +1057,8 @@ namespace Product
             if (r == null || (nvgtr["xMatter_"] ?? DBNull.Value) == DBNull.Value) return;
             nvgtr["xPriceType"] = r["xIntValue"];
             nvgtr["xPriceTypeName"] = r["xTitle"];
+            // The cell's editor shows the name too: Mono's grid writes the editor's text back when the edit ends.
+            if (nvgtr.GridView.EditingControl is TextAndButtonControl) ((TextAndButtonControl)nvgtr.GridView.EditingControl).Text = r["xTitle"].ToString();
             nvgtr["xPrice"] = Math.Floor(GetPrice((int)r["xIntValue"], nvgtr));
             bsLines.EndEdit();
             SetSum();
