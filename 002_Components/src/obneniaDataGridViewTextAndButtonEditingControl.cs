@@ -95,9 +95,7 @@ namespace Components
 
         public void PrepareEditingControlForEdit(bool selectAll)
         {
-            // The text box takes the grid's focus, as under .NET (Mono's grid keeps it, and typed keys went nowhere).
-            if (dataGridView != null && dataGridView.Focused)
-                textbox1.Focus();
+            // No preparation needs to be done.
         }
 
         protected override void WndProc(ref Message m)

@@ -463,10 +463,7 @@ namespace Lib
             if (nvgtrDetails == null && !(Bindingsrc.DataSource is BindingSource))
             {
                 Bindingsrc.Position = Bindingsrc.IndexOf(added);
-                // Mono's DataView reports the ended row as added a second time: the grid would show a blank row more
-                Bindingsrc.RaiseListChangedEvents = false;
                 Bindingsrc.EndEdit();
-                Bindingsrc.RaiseListChangedEvents = true;
                 // Mono's grid keeps its own current row (none in an empty grid): the new row is made
                 // current in it too.
                 if (GridView != null && Bindingsrc.Position < GridView.Rows.Count && GridView.CurrentCell?.RowIndex != Bindingsrc.Position)
