@@ -91,7 +91,7 @@ namespace Tests
         /// <summary>
         /// While it lives, answers on the UI thread each window that opens as a user would: the goods
         /// list picks the next of codes, a Lib.frmDialog list its third row, the find dialog searches
-        /// find, and any other window (a message) is closed.
+        /// find, and any other window (a message) is closed (counted in Closed).
         /// </summary>
         sealed class Answerer : IDisposable
         {
@@ -101,6 +101,7 @@ namespace Tests
             readonly System.Collections.Generic.HashSet<Form> answered = new System.Collections.Generic.HashSet<Form>();
             readonly System.Threading.Thread watch;
             volatile bool stop;
+            public int Closed;
 
             public Answerer(string find, params string[] codes)
             {
@@ -142,7 +143,10 @@ namespace Tests
                     Field<Button>(f, "btnOk").PerformClick();
                 }
                 else
+                {
+                    Closed++;
                     f.Close();
+                }
             }
 
             static Button OkOf(Form f)
@@ -228,6 +232,22 @@ namespace Tests
                 f.Navigator.btnSave_Click(null, null);
             Assert.Equal(obneniaNavigator.SaveResult.Canceled, f.Navigator.SaveStatus);
             Assert.Equal(1, db.Query("select x_ from tProduct where xMatter_ = " + db.P).Rows.Count);
+            f.Close();
+        }
+
+        /// <summary>After a save the form starts the next formula: refresh drops that untouched one without a question and shows the saved one.</summary>
+        [Fact]
+        public void ProductionFormula_RefreshAfterSave_AsksNothingAndShowsTheSavedFormula()
+        {
+            frmProduct f = Open(frmProduct.ProductKind.Product);
+            Define(f, db.P);
+            f.Navigator.btnSave_Click(null, null);
+            Answerer a;
+            using (a = new Answerer(null))
+                f.Navigator.btnRefresh_Click(null, null);
+            Assert.Equal(0, a.Closed);
+            Assert.False(f.Navigator.Editable);
+            Assert.Equal(db.P, f.Navigator["xMatter_"]);
             f.Close();
         }
 

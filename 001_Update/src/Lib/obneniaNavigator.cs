@@ -206,8 +206,9 @@ namespace Lib
         }
 
         /// <summary>Editing mode: the grid and the form's controls follow it. Leaving it with changes
-        /// pending saves them as Save does (a refused save keeps editing); a navigator without its save
-        /// button (the lines of a master) leaves that to its master.</summary>
+        /// pending saves them as Save does (a refused save keeps editing; a new record the user has not
+        /// touched is dropped, as GuarantySave does); a navigator without its save button (the lines of a
+        /// master) leaves that to its master.</summary>
         public bool Editable
         {
             get { return editable; }
@@ -217,7 +218,7 @@ namespace Lib
                     return;
                 if (!value && !saving && ShowSave && (btnInsertIsClickedNow || HasChanges()))
                 {
-                    Save();
+                    GuarantySave(false);
                     return;
                 }
                 CancelEventArgs e = new CancelEventArgs();
@@ -285,6 +286,25 @@ namespace Lib
                 return ds.HasChanges();
             DataTable t = Table();
             return t != null && t.GetChanges() != null;
+        }
+
+        /// <summary>True when the only change is the row btnInsert_Click added, as it left it: a new record
+        /// the user has not touched (none to save).</summary>
+        bool Untouched()
+        {
+            return btnInsertIsClickedNow && inserted?.RowState == DataRowState.Added && Shown(inserted).SequenceEqual(insertedValues)
+                && (ds != null ? ds.Tables.Cast<DataTable>() : new[] { Table() }).Sum(t => t.GetChanges()?.Rows.Count ?? 0) == 1;
+        }
+        DataRow inserted;
+        object[] insertedValues;
+
+        /// <summary>What the user may change of a row: what the controls show, and its fields no control shows
+        /// (EndEdit puts the former into the row).</summary>
+        object[] Shown(DataRow row)
+        {
+            var bound = Bindingsrc.CurrencyManager.Bindings.Cast<Binding>().ToList();
+            return bound.Select(b => b.Control.GetType().GetProperty(b.PropertyName)?.GetValue(b.Control)).Concat(
+                row.Table.Columns.Cast<DataColumn>().Where(c => !bound.Any(b => b.BindingMemberInfo.BindingField == c.ColumnName)).Select(c => row[c])).ToArray();
         }
 
         public void RefreshTable(string TableName)
@@ -475,6 +495,8 @@ namespace Lib
             AfterInsert?.Invoke(this, EventArgs.Empty);
             if (GridView != null && GridView.Visible && !NotWorkInGrid)
                 GridView.Focus();
+            inserted = (added as DataRowView)?.Row;
+            insertedValues = inserted != null ? Shown(inserted) : null;
         }
 
         /// <summary>Starts editing; a second click ends it, saving the changes first.</summary>
@@ -595,16 +617,18 @@ namespace Lib
 
         /// <summary>
         /// Before an action that would lose pending changes: saves them (asking first when ask).
-        /// NonChange when there was nothing to save or the user chose not to save.
+        /// NonChange when there was nothing to save or the user chose not to save; a new record the
+        /// user has not touched is dropped without asking.
         /// </summary>
         public SaveResult GuarantySave(bool ask = true)
         {
             EndEdit();
             if (!editable && !HasChanges())
                 return SaveResult.NonChange;
-            if (ask && AskBeforeSave && HasChanges())
+            bool untouched = Untouched();
+            if (untouched || ask && AskBeforeSave && HasChanges())
             {
-                if (MsgLib.Question("تغييرات ذخيره شود؟") != DialogResult.Yes)
+                if (untouched || MsgLib.Question("تغييرات ذخيره شود؟") != DialogResult.Yes)
                 {
                     if (ds != null) ds.RejectChanges(); else Table()?.RejectChanges();
                     btnInsertIsClickedNow = false;
