@@ -123,6 +123,10 @@ namespace Tests
                 f.ValidateChildren();
                 f.Navigator.btnSave_Click(null, null);
 
+                // The saved receipt shows the instalments it paid, with nothing left to save.
+                DataGridView grid = Ctl<DataGridView>(f, "dataGridView1");
+                Assert.Equal(new object[] { 1, 2 }, grid.Rows.Cast<DataGridViewRow>().Select(x => x.Cells[Ctl<DataGridViewColumn>(f, "xRowDataGridViewTextBoxColumn").Index].Value));
+                Assert.False(f.Navigator.ds.HasChanges());
                 DataRow r = DataTier.GetTableData("select xPaymentPrice, xSumFinePrice from tLoanReturn where xLoan_ = " + loan, CommandType.Text).Rows[0];
                 Assert.Equal(2000000L, r["xPaymentPrice"]);
                 Assert.Equal(40000L, r["xSumFinePrice"]);
@@ -130,6 +134,32 @@ namespace Tests
                 Assert.Equal("1", Ctl<Components.CalvezaPrice>(f, "tbCountRemained").Price);
                 SelectCode cmxBankCode = Ctl<SelectCode>(f, "cmxBankCode");
                 Assert.Equal(2040000L, cmxBankCode.GetRemainPrice());
+            }
+        }
+
+        [Fact]
+        public void Loan_NewLoan_ShowsTheNumberGivenAndClosesAfterSave()
+        {
+            int borrower = NewCode("20100300", "علي", 2);
+            bool closed = false;
+            using (frmLoan f = new frmLoan { _State = 1 }) // as اقساط مانده's Insert opens it
+            {
+                Ctl<SelectCode>(f, "cmxCode").ShowDialogOnEnter = false;
+                Timer t = answering = new Timer { Interval = 50 };
+                t.Tick += (s, e) =>
+                {
+                    t.Stop();
+                    Ctl<SelectCode>(f, "cmxCode").SelectedValue = borrower;
+                    Ctl<Components.CalvezaPrice>(f, "tbPrice").Price = "900000";
+                    Ctl<NumericUpDown>(f, "tbCount").Value = 3;
+                    f.Navigator.btnSave_Click(null, null);
+                    if (!(closed = !f.Visible))
+                        f.DialogResult = DialogResult.Cancel;
+                };
+                t.Start();
+                f.ShowDialog();
+                Assert.Equal(DataTier.GetTableData("select xNo from tLoan where xCode_ = " + borrower, CommandType.Text).Rows[0][0].ToString(), Ctl<TextBox>(f, "tbNo").Text);
+                Assert.True(closed);
             }
         }
 

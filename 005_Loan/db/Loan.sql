@@ -208,7 +208,7 @@ $$;
 
 create function dbo.spLoan_Insert(xCode_ int, xDate char(10), xPrice bigint, xCount int, xFirstDate char(10), xNo int default null,
     xPaymentAccount varchar(50) default null, xComments varchar(500) default null, xPeriod_ int default null, xUser_ int default null)
-returns table(x_ int, xFirstPayment bigint, xPayment bigint) language plpgsql as $$
+returns setof dbo.tLoan language plpgsql as $$
 #variable_conflict use_column
 declare id int;
 begin
@@ -221,7 +221,7 @@ begin
         spLoan_Insert.xPeriod_, spLoan_Insert.xUser_, spLoan_Insert.xUser_)
     returning tLoan.x_ into id;
     perform dbo.Loan_MakeDetails(id);
-    return query select l.x_, l.xFirstPayment, l.xPayment from dbo.tLoan l where l.x_ = id;
+    return query select * from dbo.tLoan l where l.x_ = id;
 end $$;
 
 -- A loan's amounts and instalments change only while none of its instalments is paid.

@@ -162,8 +162,8 @@ namespace Loan
                 object Value = value == null ? DBNull.Value : value;
                 cmxAccountName.SelectedValue = cmxAccountNo.SelectedValue = Value;
                 // A null or DBNull value also clears the selection, so neither combo is left
-                // showing a stale row.
-                if ((value ?? DBNull.Value) == DBNull.Value) cmxAccountName.SelectedIndex = cmxAccountNo.SelectedIndex = -1;
+                // showing a stale row (Mono leaves the text of a combo it unselects for a value not listed).
+                if ((value ?? DBNull.Value) == DBNull.Value) { cmxAccountName.SelectedIndex = cmxAccountNo.SelectedIndex = -1; cmxAccountName.Text = cmxAccountNo.Text = ""; }
             }
         }
 
@@ -315,6 +315,9 @@ namespace Loan
         public bool ShowDialogOnEnter { get { return hasDialogOnEnter; } set { hasDialogOnEnter = value; } }
         private void SelectCode_Enter(object sender, EventArgs e)
         {
+            // A press on the list button opens the list by its click (under Mono the button takes the
+            // mouse after a list opened here, and the next click anywhere opened it again).
+            if (MouseButtons == MouseButtons.Left && btnShowList.ClientRectangle.Contains(btnShowList.PointToClient(MousePosition))) return;
             //بهبود سرعت ورود كد در فاكتورها و روزنامه
             if (!cmxAccountNo.Focused) cmxAccountName.Focus();
             // Entering the control with a code already chosen does not reopen the dialog.
@@ -340,6 +343,8 @@ namespace Loan
                     f.Tag = "DEBITLIST";
                 else if (SelectedValueType == 1)
                     f.Tag = "CODELIST";
+                else if (SelectedValueType == 2)
+                    f.Tag = "PAYMENTLIST";
             }
             else
                 f.ListTypeForFrmBase = ((int)ListType) - 1;

@@ -46,6 +46,8 @@ namespace Loan
 			InitializeComponent();
 
 			Navigator = obneniaNavigator1;
+			// Under Mono the new code's row is not made the current one: the grid goes to it, as an insert on opening does.
+			Navigator.AfterInsert += (s, e) => { this.dataGridView1.CurrentCell = this.dataGridView1.Rows[this.bsCode3.Count - 1].Cells[dgvtbcxCode3.Index]; CloseLists(); };
 			pdats.AddRange(new Lib.Datum.Organ[] {
 				new Lib.Datum.Organ(dsCode31, "_SearchTitle_Select", sqldaSearchTitle),
 				new Lib.Datum.Organ(dsCode31, "spCode1_Combo", sqldaCode1),
@@ -201,6 +203,20 @@ namespace Loan
 			// form.
 			if (_State == 1 || _State == 0)
 				_State = 3;
+			// Mono's grid kept the new row it was adding beside the saved one (a blank row): it shows the codes again,
+			// and its editor leaves.
+			this.bsCode3.ResetBindings(false);
+			this.dataGridView1.EndEdit();
+			CloseLists();
+		}
+
+		/// <summary>
+		/// Under Mono the focus goes to the first combo whenever the grid's editor leaves (an insert, a save), and
+		/// that combo drops its list: it is closed again.
+		/// </summary>
+		void CloseLists()
+		{
+			this.cmxCode1Name.DroppedDown = this.cmxCode1.DroppedDown = this.cmxCode2Name.DroppedDown = this.cmxCode2.DroppedDown = false;
 		}
 
 		private void dataGridView1_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)

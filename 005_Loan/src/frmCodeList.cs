@@ -2,7 +2,7 @@ namespace Loan
 {
     /// <summary>
     /// The code-list dialog of the Loan pickers: the codes of one list kind (xType: -1 debit,
-    /// 0 credit, 2 borrowers; 1 every code), given by Tag (DEBITLIST, CREDITLIST, CODELIST) or
+    /// 0 credit, 2 borrowers; 1 every code), given by Tag (DEBITLIST, CREDITLIST, PAYMENTLIST, CODELIST) or
     /// by ListTypeForFrmBase, further narrowed by FilterOnLoading.
     /// </summary>
     public class frmCodeList : Accounting.frmCodeListBase
@@ -24,6 +24,7 @@ namespace Loan
                 {
                     case "DEBITLIST": type = -1; break;
                     case "CREDITLIST": type = 0; break;
+                    case "PAYMENTLIST": type = 2; break;
                     case "CODELIST": type = 1; break;
                 }
                 string filter = base.ListFilter;

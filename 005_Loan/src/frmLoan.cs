@@ -27,7 +27,7 @@ namespace Loan
         readonly TextBox tbNo = new TextBox();
         readonly Components.obneniaDateTextbox tbDate = new Components.obneniaDateTextbox();
         readonly Components.CalvezaPrice tbPrice = new Components.CalvezaPrice();
-        readonly NumericUpDown tbCount = new NumericUpDown { Minimum = 1, Maximum = 600 };
+        readonly NumericUpDown tbCount = new NumericUpDown { Minimum = 1, Maximum = 600, RightToLeft = RightToLeft.No }; // Mono draws no number right to left
         readonly Components.obneniaDateTextbox tbFirstDate = new Components.obneniaDateTextbox();
         readonly Components.CalvezaPrice tbFirstPayment = new Components.CalvezaPrice { ReadOnly = true, TabStop = false };
         readonly Components.CalvezaPrice tbPayment = new Components.CalvezaPrice { ReadOnly = true, TabStop = false };
@@ -52,7 +52,8 @@ namespace Loan
             obneniaNavigator1.Bindingsrc = bsLoan;
             obneniaNavigator1.ds = dsLoan1;
             obneniaNavigator1.CanUser = new Lib.Permission.CanUser();
-            obneniaNavigator1.AfterSave += (s, e) => { if (_State == 0 || _State == 1) Close(); };
+            // Mono's boxes don't show what the save gave back (the number, the instalments): an empty number fails the closing's validation.
+            obneniaNavigator1.AfterSave += (s, e) => { bsLoan.ResetBindings(false); if (_State == 0 || _State == 1) Close(); };
             obneniaNavigator1.AfterEditableChange += (s, e) =>
                 tbNo.ReadOnly = tbDate.ReadOnly = tbPrice.ReadOnly = tbFirstDate.ReadOnly = tbPaymentAccount.ReadOnly = tbComments.ReadOnly =
                 cmxCode.ReadOnly = !(tbCount.Enabled = obneniaNavigator1.Editable);

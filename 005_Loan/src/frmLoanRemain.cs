@@ -200,9 +200,10 @@ namespace Loan
                 frmLoan frmLoan = new frmLoan();
                 frmLoan._State = 1;
                 frmLoan.ShowDialog();
-                // The list is reloaded after the entry dialog closes so a new loan shows up. The
-                // reload runs whether or not anything was saved.
+                // The list is reloaded after the entry dialog closes so a new loan shows up, and
+                // the totals follow it. The reload runs whether or not anything was saved.
                 Navigator.RefreshTable("spGetLoanRemainList");
+                SetSum();
             }
             else if (key == EditKey && Control.ModifierKeys == modifier2)
             {
@@ -214,6 +215,7 @@ namespace Loan
                 frmLoan._State = 0;
                 frmLoan.ShowDialog();
                 Navigator.RefreshTable("spGetLoanRemainList");
+                SetSum();
             }
             else
                 switch (msg.WParam.ToInt32())

@@ -136,7 +136,10 @@ namespace Loan
             // The year part of the date stays fixed even while editing, so the date cannot leave
             // the current year.
             this.tbDate.tbYear.ReadOnly = true;
+            // Under Mono the box left writes its shown value back into the row: with nothing pending (saved) that is no change.
+            bool saved = !this.navigator.Editable && !this.dsLoanReturn1.HasChanges();
             this.tbDate.Select();
+            if (saved) this.dsLoanReturn1.AcceptChanges();
         }
         
         //*****************************************************
@@ -211,6 +214,9 @@ namespace Loan
             // After a save the instalment schedule is reloaded so paid flags and paid amounts
             // reflect the stored procedure's changes, then the status box is refreshed.
             this.Navigator.RefreshTable("spLoanReturnDetails_Select");
+            // Under Mono the paid instalments' list keeps the new receipt's key from before the save and the boxes their
+            // values, and the grid links only the columns its list had when bound: they follow the saved receipt again.
+            this.bsLoanReturn.ResetBindings(false); this.dataGridView1.DataSource = null; this.dataGridView1.DataSource = this.bsLoanReturnDetails;
             this.GetLoanStatus();
         }
 
