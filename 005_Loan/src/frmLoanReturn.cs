@@ -109,8 +109,10 @@ namespace Loan
             //*************************************************    
             this.cmxCode.Filter = "xType in (2)";
             this.cmxCode.ListType = SelectCode.ListDialogType.PaymentCode;
-            // The borrower list is narrowed after the receipt was shown, which moved the picker to another row: the receipt's borrower again.
+            // The borrower list is narrowed after the receipt was shown, which moved the picker to another row: the receipt's borrower
+            // again, and its loan (the borrower's loans moved that combo to the first of them).
             this.cmxCode.SelectedValue = (this.bsLoanReturn.Current as DataRowView)?["xLoanCode_"];
+            if (this.bsLoanReturn.Current != null) this.cmxLoan.SelectedValue = ((DataRowView)this.bsLoanReturn.Current)["xLoan_"];
         }        
         //*****************************************************
         private void obneniaNavigator1_BeforeSave(object sender, CancelEventArgs e)
