@@ -45,6 +45,15 @@ namespace Tests
             return (T)typeof(Peyk.frmOrder).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
         }
 
+        /// <summary>Does what a user would in the window of type T once it opens (until the timer is disposed).</summary>
+        static Timer When<T>(Action<T> act) where T : Form
+        {
+            Timer t = new Timer { Interval = 100 };
+            t.Tick += (s, a) => { foreach (T f in Application.OpenForms.OfType<T>().ToArray()) { t.Stop(); act(f); } };
+            t.Start();
+            return t;
+        }
+
         /// <summary>جديد, and the customer picked: the combo's choice, then its commit.</summary>
         void NewOrder()
         {
@@ -111,21 +120,14 @@ namespace Tests
         public void Order_DoubleClickOnTheDriverComboAddsADriverAndPicksIt()
         {
             form.Navigator.btnInsert_Click(form.Navigator, EventArgs.Empty);
-            Timer fill = new Timer { Interval = 100 };
-            fill.Tick += (s, a) =>
+            using (When<Accounting.frmPerson>(p =>
             {
-                foreach (Accounting.frmPerson p in Application.OpenForms.OfType<Accounting.frmPerson>().ToArray())
-                {
-                    fill.Stop();
-                    p.Controls.OfType<TextBox>().First().Text = "راننده يك";
-                    p.Controls.OfType<Button>().First(b => b.DialogResult == DialogResult.OK).PerformClick();
-                }
-            };
-            fill.Start();
-            // A double click reaches a combo box as a second press.
-            typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(F<ComboBox>("pPerson_Driver"), new object[] { new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0) });
-            fill.Dispose();
+                p.Controls.OfType<TextBox>().First().Text = "راننده يك";
+                p.Controls.OfType<Button>().First(b => b.DialogResult == DialogResult.OK).PerformClick();
+            }))
+                // A double click reaches a combo box as a second press.
+                typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(F<ComboBox>("pPerson_Driver"), new object[] { new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0) });
             DataTable t = Sql("select x_ from tPerson where xPerson_Name = N'راننده يك'");
             Assert.Equal(Convert.ToInt32(t.Rows[0][0]), Convert.ToInt32(form.Navigator["xDriver_"]));
         }
@@ -134,20 +136,13 @@ namespace Tests
         public void DriverCheckIn_F2RecordsOneCheckInDatedInPersian()
         {
             Sql("delete from tDriverIn");
-            Timer pick = new Timer { Interval = 100 };
-            pick.Tick += (s, a) =>
+            using (When<Peyk.frmRegDriverIo>(d =>
             {
-                foreach (Peyk.frmRegDriverIo d in Application.OpenForms.OfType<Peyk.frmRegDriverIo>().ToArray())
-                {
-                    pick.Stop();
-                    // The driver typed by his code.
-                    d.Controls.OfType<ComboBox>().First().Text = "7";
-                    d.Controls.OfType<Button>().First(b => b.DialogResult == DialogResult.OK).PerformClick();
-                }
-            };
-            pick.Start();
-            F<Button>("btnAddDriver").PerformClick();
-            pick.Dispose();
+                // The driver typed by his code.
+                d.Controls.OfType<ComboBox>().First().Text = "7";
+                d.Controls.OfType<Button>().First(b => b.DialogResult == DialogResult.OK).PerformClick();
+            }))
+                F<Button>("btnAddDriver").PerformClick();
             DataTable t = Sql("select Driver, xDate from tDriverIn");
             Assert.Equal(1, t.Rows.Count);
             Assert.Equal(7, Convert.ToInt32(t.Rows[0]["Driver"]));

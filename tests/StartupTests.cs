@@ -108,18 +108,24 @@ namespace Tests
             Assert.Equal("1399/12/29", value("xCurPeriodEndDate"));
         }
 
+        /// <summary>Makes the company name$year with its period, its data file in folder, and detaches it.</summary>
+        static void DetachedCompany(string name, string year, string folder)
+        {
+            Exception error = null;
+            Assert.True(DataTier.CreateNewDb(name, Util.AppPath + "/Data/Empty/accBak.bak",
+                folder, Master.ConnectionString, "Loan", year, ref error), error?.ToString());
+            Credential crd = Master.Clone();
+            crd.Database = name + "$" + year;
+            DataTier.GetTableData("insert into tPeriod(xName, xStartDate, xEndDate, xIsClosed) values ('" + year + "', '" + year + "/01/01', '" + year + "/12/29', 0)", crd.ConnectionString);
+            frmDettach.Detach(crd.Database, Master.ConnectionString);
+        }
+
         [Fact]
         public void AttachPage_ListsDetachedDataFileAndAttachesIt()
         {
             const string db = "_StartupAttach$1398";
             string folder = Path.Combine(Path.GetTempPath(), "StartupAttach") + "/";
-            Exception error = null;
-            Assert.True(DataTier.CreateNewDb("_StartupAttach", Util.AppPath + "/Data/Empty/accBak.bak",
-                folder, Master.ConnectionString, "Loan", "1398", ref error), error?.ToString());
-            Credential crd = Master.Clone();
-            crd.Database = db;
-            DataTier.GetTableData("insert into tPeriod(xName, xStartDate, xEndDate, xIsClosed) values ('1398', '1398/01/01', '1398/12/29', 0)", crd.ConnectionString);
-            frmDettach.Detach(db, Master.ConnectionString);
+            DetachedCompany("_StartupAttach", "1398", folder);
             Assert.False(Exists(db));
             using (frmStart f = OnPeriodPage())
             {
@@ -150,13 +156,7 @@ namespace Tests
             if (Exists(db))
                 DataTier.GetTableData("DROP DATABASE [" + db + "]", Master.ConnectionString);
             if (Directory.Exists(folder)) Directory.Delete(folder, true);
-            Exception error = null;
-            Assert.True(DataTier.CreateNewDb("_StartupDup", Util.AppPath + "/Data/Empty/accBak.bak",
-                folder, Master.ConnectionString, "Loan", "1397", ref error), error?.ToString());
-            Credential crd = Master.Clone();
-            crd.Database = db;
-            DataTier.GetTableData("insert into tPeriod(xName, xStartDate, xEndDate, xIsClosed) values ('1397', '1397/01/01', '1397/12/29', 0)", crd.ConnectionString);
-            frmDettach.Detach(db, Master.ConnectionString);
+            DetachedCompany("_StartupDup", "1397", folder);
             string file = Directory.GetFiles(folder, "*.mdf")[0];
             Directory.CreateDirectory(folder + "dup");
             File.Copy(file, folder + "dup/" + Path.GetFileName(file));
