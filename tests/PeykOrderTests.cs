@@ -99,6 +99,12 @@ namespace Tests
             F<Button>("btnSave").PerformClick();
             Assert.False(form.Navigator.Editable);
             Assert.Equal(1, Sql("select * from tOrder").Rows.Count);
+            // a saved order edited: the box's validation puts its text in the row, ثبت saves it
+            form.Navigator.btnEdit_Click(form.Navigator, EventArgs.Empty);
+            F<TextBox>("tbCourier").Text = "پيك دو";
+            F<TextBox>("tbCourier").DataBindings[0].WriteValue();
+            F<Button>("btnSave").PerformClick();
+            Assert.Equal("پيك دو", Sql("select xCourier from tOrder").Rows[0][0]);
         }
 
         [Fact]

@@ -216,6 +216,9 @@ namespace Lib
             {
                 if (value == editable)
                     return;
+                // a value the controls put in the row is a pending change only once the row's edit ends
+                if (!value && !saving && ShowSave)
+                    Bindingsrc?.EndEdit();
                 if (!value && !saving && ShowSave && (btnInsertIsClickedNow || HasChanges()))
                 {
                     GuarantySave(false);
