@@ -125,6 +125,17 @@ namespace Tests
         }
 
         [Fact]
+        public void InsertingTheItemsAgain_ReplacesTheLines()
+        {
+            Open().Navigator.btnInsert_Click(null, null);
+            Find<Product.SelectProduct>("cmxProductCode").SelectedValue = db.Formula;
+            form.Navigator["xProduct_"] = db.Formula;
+            for (int i = 0; i < 2; i++)
+                form.PrivateShortcuts[0].Act(form, EventArgs.Empty);
+            Assert.Equal(2, form.Navigator.ds.Tables["spProductFactorDetails_Select"].Rows.Count);
+        }
+
+        [Fact]
         public void AltF_InTheProductBox_CopiesTheItemsOnce_ScaledByTheAmount()
         {
             Open().Navigator.btnInsert_Click(null, null);

@@ -1215,6 +1215,10 @@ namespace Components
 
         protected override void OnCellLeave(DataGridViewCellEventArgs e)
         {
+            // Mono's grid leaves its lines' current cell at column -1 when the lines under it are removed,
+            // and then reports leaving that cell (.NET has no cell to leave then)
+            if (e.ColumnIndex < 0)
+                return;
             base.OnCellLeave(e);
             CurrentCell.Style.BackColor = CurrentCellBackColor;
         }
