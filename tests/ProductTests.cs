@@ -301,9 +301,17 @@ namespace Tests
                 Click(g, 5, 1);
                 Click(g, 1, 0);
             }
+            // a line deleted waits for the formula's save
+            Field<BindingSource>(f, "bsProductDetails").Position = 0;
+            using (Timer t = new Timer { Interval = 200, Enabled = true })
+            {
+                t.Tick += (s, e) => { foreach (Form m in Application.OpenForms.Cast<Form>().ToList()) if (m.GetType().FullName.Contains("MessageBox")) m.AcceptButton.PerformClick(); };
+                Field<obneniaNavigator>(f, "NvgtrDetails").btnDelete_Click(null, null);
+            }
+            Assert.Equal(0, db.Query("select * from tProduct").Rows.Count);
             f.Navigator.btnSave_Click(null, null);
             Assert.False(f.IsDisposed);
-            Assert.Equal(new object[] { db.A, db.B }, db.Query("select xMatter_ from tProductDetails order by x_").Rows.Cast<DataRow>().Select(r => r[0]));
+            Assert.Equal(new object[] { db.B }, db.Query("select xMatter_ from tProductDetails order by x_").Rows.Cast<DataRow>().Select(r => r[0]));
             f.Close();
         }
 

@@ -648,8 +648,8 @@ namespace Lib
                 return;
             Bindingsrc.RemoveCurrent();
             AfterDelete?.Invoke(this, EventArgs.Empty);
-            // The rows of a document (State Detail) are saved with it, by its save
-            if (OnSave == null && State != NavigatorState.Detail && Persist(new CancelEventArgs()))
+            // A navigator without its save button (a master's lines) leaves the save to the master
+            if (OnSave == null && ShowSave && Persist(new CancelEventArgs()))
             {
                 SaveStatus = SaveResult.SavedSuccesfully;
                 Editable = false;
