@@ -119,10 +119,9 @@ namespace Tests
                 "from tSalaryCredit s join tArticle a on a.x_ = s.xArticle_").Rows[0];
             Assert.Equal("1 91909959 1 2", saved["xDocNo"] + " " + saved["xSumPrice"] + " " + saved["xNo"] + " " + saved["n"]);
 
-            // Reopened on the document, it is read back; its second row deleted, the total follows; repeated, the copy is the next document.
+            // Reopened on the document, it is read back; its second row deleted (that edits it), the total follows; repeated, the copy is the next document.
             frmSalaryCredit again = Open(new frmSalaryCredit((int)f.Navigator["x_"]));
             Assert.Equal(new object[] { 31909959L, 60000000L }, Field<dsSalaryCredit>(again, "dsSalaryCredit1").spSalaryCreditDetails_Select.Rows.Cast<DataRow>().Select(r => r["xCreditPrice"]));
-            again.Navigator.Editable = true;
             Field<BindingSource>(again, "bsSalaryCreditDetails").Position = 1;
             Answering(() => Field<obneniaNavigator>(again, "obneniaNavigator2").btnDelete_Click(null, null));
             string sum = "select xSumPrice || ' ' || (select count(*) from tSalaryCreditDetails x where x.xSalaryCredit_ = s.x_) from tSalaryCredit s";

@@ -185,7 +185,7 @@ namespace Salary
             dsSalaryCredit1.spSalaryCredit_Select.ColumnChanging += new System.Data.DataColumnChangeEventHandler(spSalaryCredit_Select_ColumnChanging);
             dsSalaryCredit1.spSalaryCreditDetails_Select.ColumnChanging += new System.Data.DataColumnChangeEventHandler(spSalaryCreditDetails_Select_ColumnChanging);
             this.dsSalaryCredit1.spSalaryCreditDetails_Select.ColumnChanged += new System.Data.DataColumnChangeEventHandler(spSalaryCreditDetails_Select_ColumnChanged);
-            obneniaNavigator2.AfterDelete += (s, e) => SetSumDetails(); // a row deleted leaves the total too
+            obneniaNavigator2.AfterDelete += (s, e) => { Navigator.Editable = true; SetSumDetails(); }; // a row deleted edits its document: the total follows, its save saves it
             #endregion
             this.PrivateShortcuts = new List<GeneralMenu.mnItem>
             {
