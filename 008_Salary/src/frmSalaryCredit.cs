@@ -423,7 +423,7 @@ namespace Salary
         }
         /// <summary>
         /// If the code is missing from the cached list, the list is reloaded first. The grid cells
-        /// and the active editor are also updated, so the displayed text matches the new account.
+        /// and the active editor (when it is on that row) are also updated, so the displayed text matches the new account.
         /// </summary>
         public void SetCodeNames(int Code_, int RowIndex)
         {
@@ -433,7 +433,7 @@ namespace Salary
             r["xCode_"] = (int)dr["xCode_"];
             dataGridView1[xCodeNameDataGridViewTextBoxColumn.Index, RowIndex].Value = dr["xFullName"].ToString();
             dataGridView1[xCodeDataGridViewTextBoxColumn1.Index, RowIndex].Value = dr["xCode"].ToString();
-            if (dataGridView1.EditingControl != null)
+            if (dataGridView1.EditingControl != null && dataGridView1.CurrentCell.RowIndex == RowIndex)
             {
                 if (dataGridView1.CurrentCell.ColumnIndex == xCodeDataGridViewTextBoxColumn1.Index)
                     (dataGridView1.EditingControl as Components.TextAndButtonControl).Text = dr["xCode"].ToString();
@@ -985,8 +985,9 @@ namespace Salary
             foreach (DataRow r in dt.Rows)
             {
                 this.bsSalaryCreditDetails.AddNew();
-                // The row just added is the last one in the list. After AddNew, Position points at
-                // it, which SetCodeNames uses.
+                // The row just added is the last one in the list, and SetCodeNames is given its index
+                // (Mono's AddNew leaves Position on the row that was current).
+                int added = this.bsSalaryCreditDetails.Count - 1;
                 DataRow dr = (this.bsSalaryCreditDetails.List.Cast<DataRowView>().Last().Row);
                 foreach (string c in dt.Columns.Cast<DataColumn>().Select(x => x.ColumnName))
                 {
@@ -996,9 +997,9 @@ namespace Salary
                     // account. A value with no match leaves the account as imported.
                     if (c == "xPersonelNo" || c == "xCode")
                         if (dsSalaryCredit1.vShowPersons.Any(x => x[c].ToString() == r[c].ToString()))
-                            SetCodeNames(dsSalaryCredit1.vShowPersons.First(x => x[c].ToString() == r[c].ToString()).xCode_, bsSalaryCreditDetails.Position);
+                            SetCodeNames(dsSalaryCredit1.vShowPersons.First(x => x[c].ToString() == r[c].ToString()).xCode_, added);
                     if (c == "xCode_")
-                        SetCodeNames((int)(dr[c]), bsSalaryCreditDetails.Position);
+                        SetCodeNames((int)(dr[c]), added);
                 }
             }
 
