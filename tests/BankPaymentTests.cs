@@ -125,7 +125,9 @@ namespace Tests
             Loan.frmImportBankPayament f = Open();
             f.Navigator.btnInsert_Click(null, null);
             All(f).OfType<Components.obneniaDateTextbox>().First().Date = "1395/05/10";
-            All(f).OfType<Accounting.SelectCodeNew>().First().SelectedValue = DataTier.GetTableData("select x_ from tCode where xCode = '101001'", CommandType.Text).Rows[0][0];
+            Accounting.SelectCodeNew bank = All(f).OfType<Accounting.SelectCodeNew>().First();
+            bank.SelectedValue = DataTier.GetTableData("select x_ from tCode where xCode = '101001'", CommandType.Text).Rows[0][0];
+            bank.DataBindings[0].WriteValue(); // as the picker's validation does when the user leaves it
             file = Statement(new object[] { "واريز نقدي", "علي رضايي", "0101.2.33.4", 2500000000 },
                 new object[] { "انتقال", "ناشناس", "9999", "700,000" },
                 new object[] { "كارمزد", "", "", "", 5000 });

@@ -251,8 +251,9 @@ namespace Lib
                 GridView.EndEdit();
             // While editing, the values the controls show go into the row first, as EndCurrentEdit
             // does on .NET (Mono's leaves values the code set in the controls out of the row). A list
-            // control, or one of two bound to one field, only while it has the focus (else its validation has
-            // put it in): under Mono one may not show the row yet.
+            // control (or a picker holding one), or one of two bound to one field, only while it has the focus
+            // (else its validation has put it in): under Mono one may not show the row yet, or shows it with no
+            // item selected.
             // (Mono can leave a line list's position at -1 over a list reloaded under it: no current row then)
             // Nothing while a row is being added: Mono shows it in the controls one by one, and a form's
             // handler that ends the edit in between would put the previous record's values into it.
@@ -260,11 +261,17 @@ namespace Lib
             var shared = Bindingsrc?.CurrencyManager.Bindings.Cast<Binding>().GroupBy(b => b.BindingMemberInfo.BindingField).Where(g => g.Count() > 1).Select(g => g.Key).ToList();
             if (row != null)
                 foreach (Binding b in Bindingsrc.CurrencyManager.Bindings)
-                    if (b.DataSourceUpdateMode != DataSourceUpdateMode.Never && (!(b.Control is ListControl) && !shared.Contains(b.BindingMemberInfo.BindingField) || b.Control.ContainsFocus)
+                    if (b.DataSourceUpdateMode != DataSourceUpdateMode.Never && (!IsList(b.Control) && !shared.Contains(b.BindingMemberInfo.BindingField) || b.Control.ContainsFocus)
                         && Convert.ToString(b.Control.GetType().GetProperty(b.PropertyName)?.GetValue(b.Control)) != Convert.ToString(row[b.BindingMemberInfo.BindingField]))
                         try { b.WriteValue(); }
                         catch (ArgumentException) { } // shown formatted (a grouped price): the row keeps the value the control was given
             Bindingsrc?.EndEdit();
+        }
+
+        /// <summary>A list control, or a picker holding one.</summary>
+        static bool IsList(Control c)
+        {
+            return c is ListControl || c.Controls.Cast<Control>().Any(IsList);
         }
 
         /// <summary>Empties the table behind Bindingsrc, and the detail navigator's first.</summary>
