@@ -28,6 +28,8 @@ namespace Lib
 
         BindingSource bindingsrc;
         bool editable, adding, saving;
+        DataRow inserted;          // the row btnInsert_Click added, and what it showed then (Untouched)
+        object[] insertedValues;
         CanUser canUser = new CanUser();
         NavigatorDisplayStyle displayStyle = NavigatorDisplayStyle.Both;
         ShowIOKind showIO = ShowIOKind.None;
@@ -216,13 +218,15 @@ namespace Lib
             {
                 if (value == editable)
                     return;
-                // a value the controls put in the row is a pending change only once the row's edit ends
                 if (!value && !saving && ShowSave)
-                    Bindingsrc?.EndEdit();
-                if (!value && !saving && ShowSave && (btnInsertIsClickedNow || HasChanges()))
                 {
-                    GuarantySave(false);
-                    return;
+                    // a value the controls put in the row is a pending change only once the row's edit ends
+                    Bindingsrc?.EndEdit();
+                    if (btnInsertIsClickedNow || HasChanges())
+                    {
+                        GuarantySave(false);
+                        return;
+                    }
                 }
                 CancelEventArgs e = new CancelEventArgs();
                 BeforeEditableChange?.Invoke(this, e);
@@ -305,8 +309,6 @@ namespace Lib
             return btnInsertIsClickedNow && inserted?.RowState == DataRowState.Added && Shown(inserted).SequenceEqual(insertedValues)
                 && (ds != null ? ds.Tables.Cast<DataTable>() : new[] { Table() }).Sum(t => t.GetChanges()?.Rows.Count ?? 0) == 1;
         }
-        DataRow inserted;
-        object[] insertedValues;
 
         /// <summary>What the user may change of a row: what the controls show, and its fields no control shows
         /// (EndEdit puts the former into the row).</summary>
