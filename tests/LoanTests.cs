@@ -138,6 +138,29 @@ namespace Tests
         }
 
         [Fact]
+        public void LoanReturn_NewReceiptShowsNoLoan_ABorrowersLoanShownIsTheLoanSaved()
+        {
+            int borrower = NewCode("20100400", "سارا", 2), bank = NewCode("10100400", "صندوق دو", -1);
+            int loan = NewLoan(borrower, 600000, 2);
+            NewLoan(borrower, 800000, 2);
+            using (frmLoanReturn f = new frmLoanReturn())
+            {
+                f.Show();
+                f.Navigator.btnInsert_Click(null, null);
+                ComboBox cmxLoan = Ctl<ComboBox>(f, "cmxLoan");
+                Assert.Equal("", cmxLoan.Text);
+                // The borrower's two loans: the combo shows the first, and that one is saved.
+                Ctl<SelectCode>(f, "cmxCode").SelectedValue = borrower;
+                Ctl<SelectCode>(f, "cmxBankCode").SelectedValue = bank;
+                Answer(DialogResult.Yes);
+                f.ValidateChildren();
+                f.Navigator.btnSave_Click(null, null);
+                Assert.Equal(loan, cmxLoan.SelectedValue);
+                Assert.Equal(loan, DataTier.GetTableData("select xLoan_ from tLoanReturn where xLoanCode_ = " + borrower, CommandType.Text).Rows[0][0]);
+            }
+        }
+
+        [Fact]
         public void Loan_NewLoan_ShowsTheNumberGivenAndClosesAfterSave()
         {
             int borrower = NewCode("20100300", "علي", 2);

@@ -25,5 +25,18 @@ namespace Components
             if (box != null)
                 box.Text = initialFormattedValue == null ? "" : initialFormattedValue.ToString();
         }
+
+        /// <summary>
+        /// What .NET does when a combo's list is reset (filled again, or narrowed by a filter): the box
+        /// is emptied and the list's current item selected. Mono's reset leaves no item selected but the
+        /// last one's text shown (it selects the current item only in a list of one), so a combo showed
+        /// an item that neither it nor the record held, and a NULL bound to it later changed nothing.
+        /// </summary>
+        internal static void ListReset(ComboBox combo, CurrencyManager list)
+        {
+            if (!IsMono || list == null) return;
+            combo.Text = null;
+            combo.SelectedIndex = list.Position;
+        }
     }
 }

@@ -873,6 +873,12 @@ namespace Components
 			base.SetItemCore(index, value);
 		}
 
+		protected override void SetItemsCore(System.Collections.IList value)
+		{
+			base.SetItemsCore(value);
+			MonoRuntime.ListReset(this, DataManager);
+		}
+
 
 		private string txt = "";
 		public override string Text

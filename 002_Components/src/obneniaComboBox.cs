@@ -566,6 +566,11 @@ namespace Components
                 
             }
         }
+        protected override void SetItemsCore(System.Collections.IList value)
+        {
+            base.SetItemsCore(value);
+            MonoRuntime.ListReset(this, DataManager);
+        }
         protected override void  OnLayout(LayoutEventArgs levent)
         {
             base.OnLayout(levent);

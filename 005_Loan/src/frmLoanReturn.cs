@@ -146,11 +146,7 @@ namespace Loan
         
         //*****************************************************
         private void obneniaNavigator1_AfterInsert(object sender, EventArgs e)
-        {
-            // Mono leaves the loan combos the texts of the loan they showed with no receipt (the first one): a new receipt has none.
-            this.cmxLoan.SelectedIndex = -1;
-            this.cmxLoan.Text = this.obneniaComboBox4.Text = this.obneniaComboBox5.Text = this.obneniaComboBox6.Text = "";
-        }
+        { }
         private void obneniaNavigator2_AfterInsert(object sender, EventArgs e)
         { }
         //*****************************************************
