@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -17,6 +18,7 @@ namespace Tests
         {
             string bak = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin", "Data", "Empty", "accBak.bak"));
             Exception error = null;
+            SqlConnection.ClearAllPools();   // PeykOrderTests and PeykTests each make it: the other's connections would keep it in use
             Assert.True(DataTier.CreateNewDb("_PeykTest", bak, Path.GetTempPath(), Crd.ConnectionString, "Loan", "1395", ref error), error?.ToString());
             Crd.Database = "_PeykTest$1395";
         }

@@ -16,7 +16,7 @@ namespace Tests
     /// The setup wizard (Startup.frmStart) driven by its own buttons on the SQL Server stand-in, with
     /// the connection page's defaults (this computer, Windows login).
     /// </summary>
-    public class StartupTests
+    public class StartupTests : IDisposable
     {
         static readonly Credential Master = new Credential { Server = "(local)", Integrity = false, SQLUID = "sa", SQLPWD = "sa", Database = "master" };
 
@@ -25,6 +25,12 @@ namespace Tests
         {
             Directory.CreateDirectory(Util.AppPath + "/Data/Empty");
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin", "Data", "Empty", "accBak.bak"), Util.AppPath + "/Data/Empty/accBak.bak", true);
+        }
+
+        /// <summary>The connection page read every company database: its pooled connections would keep them in use.</summary>
+        public void Dispose()
+        {
+            SqlConnection.ClearAllPools();
         }
 
         static T Field<T>(frmStart f, string name)
@@ -106,6 +112,32 @@ namespace Tests
             Assert.Equal(period.Rows[0]["x_"].ToString(), value("xPeriod_"));
             Assert.Equal("1399/01/01", value("xCurPeriodStartDate"));
             Assert.Equal("1399/12/29", value("xCurPeriodEndDate"));
+        }
+
+        [Fact]
+        public void CreatePage_OverExistingName_RefusedWhileInUse_ElseReplaced()
+        {
+            const string db = "_StartupAgain$1398";
+            Credential crd = Master.Clone();
+            crd.Database = db;
+            Exception error = null;
+            if (!Exists(db))
+                Assert.True(DataTier.CreateNewDb("_StartupAgain", Util.AppPath + "/Data/Empty/accBak.bak", null, Master.ConnectionString, "Loan", "1398", ref error), error?.ToString());
+            DataTier.GetTableData("insert into tPeriod(xName, xStartDate, xEndDate, xIsClosed) values ('1398', '1398/01/01', '1398/12/29', 0)", crd.ConnectionString);
+            // the connection page read each company's name: the wizard's pooled connections still use the database
+            using (frmStart f = OnPeriodPage())
+            {
+                Field<TextBox>(f, "tbDbName").Text = "StartupAgain";
+                Field<NumericUpDown>(f, "tbYaer").Value = 1398;
+                Field<TextBox>(f, "tbCompany").Text = "Second Co";
+                Assert.StartsWith("Exclusive access could not be obtained because the database is in use.", Assert.Single(Press(f, "btnForward")));
+                Assert.Equal("tpPeriod", Page(f));
+                SqlConnection.ClearAllPools();   // as the pool closes idle connections
+                Assert.Single(Press(f, "btnForward"));
+                Assert.Equal("tpFinish", Page(f));
+            }
+            Assert.Equal(1, DataTier.GetTableData("select x_ from tPeriod", crd.ConnectionString).Rows.Count);
+            Assert.Equal("Second Co", crd.CompanyNameFormDB);
         }
 
         /// <summary>Makes the company name$year with its period, its data file in folder, and detaches it.</summary>

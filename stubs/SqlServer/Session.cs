@@ -21,9 +21,11 @@ namespace SqlServer
         string db, loginDb;
         Dictionary<string, string> stmtCase = new Dictionary<string, string>();
         static readonly HashSet<string> learnedDbs = new HashSet<string>();
+        /// <summary>The open connections (a pooled one keeps its database until it is reused).</summary>
+        static readonly HashSet<Session> sessions = new HashSet<Session>();
         const byte DONE = 0xFD, DONEPROC = 0xFE, DONEINPROC = 0xFF;
 
-        public Session(TcpClient c) { client = c; io = new TdsStream(c.GetStream()); }
+        public Session(TcpClient c) { client = c; io = new TdsStream(c.GetStream()); lock (sessions) sessions.Add(this); }
 
         public void Run()
         {
@@ -47,7 +49,7 @@ namespace SqlServer
             }
             catch (Exception e) when (e is EndOfStreamException || e is IOException || e is ObjectDisposedException) { }
             catch (Exception e) { Console.Error.WriteLine(e); }
-            finally { pg?.Dispose(); client.Close(); }
+            finally { lock (sessions) sessions.Remove(this); pg?.Dispose(); client.Close(); }
         }
 
         string resetFrom;
@@ -208,6 +210,8 @@ namespace SqlServer
                 if (Regex.IsMatch(stmt, @"\bREPLACE\b", RegexOptions.IgnoreCase) && Program.FindDb(target) != null)
                 {
                     if (string.Equals(Program.FindDb(target), db)) Use("master", tw);
+                    var pgName = Program.FindDb(target);
+                    lock (sessions) if (sessions.Any(s => s != this && s.db == pgName)) throw new SqlError(3101, "Exclusive access could not be obtained because the database is in use.");
                     Program.DropDb(target);
                 }
                 Program.Load(target, file, data);
