@@ -123,6 +123,24 @@ namespace Tests
         }
 
         [Fact]
+        public void Order_NewOrderWithTheCustomerComboFocused_ThePickersCustomerTextsAreSaved()
+        {
+            // جديد opens the customer picker by itself; its customer is picked
+            answer.Stop();
+            F<ComboBox>("pType").Focus();
+            using (When<frmDialog>(d => { ((Button)d.Controls.OfType<FlowLayoutPanel>().First().Controls[0]).PerformClick(); answer.Start(); }))
+            {
+                form.Navigator.btnInsert_Click(form.Navigator, EventArgs.Empty);
+                Application.DoEvents();
+            }
+            Assert.Equal("متفرقه", F<TextBox>("tbType").Text);
+            form.Navigator.Save();
+            DataRow r = Sql("select xType, xShareTitle from tOrder").Rows[0];
+            Assert.Equal("متفرقه", r["xType"]);
+            Assert.Equal("متفرقه", r["xShareTitle"]);
+        }
+
+        [Fact]
         public void Order_DoubleClickOnTheDriverComboAddsADriverAndPicksIt()
         {
             form.Navigator.btnInsert_Click(form.Navigator, EventArgs.Empty);

@@ -258,8 +258,10 @@ namespace Peyk
             if (Navigator.Editable == false)
                 return;
 
+            // The picker runs once the new row is shown (Mono shows it in the controls one by one: the
+            // customer's texts copied before would be cleared).
             if ((pType.SelectedValue ?? DBNull.Value) == DBNull.Value)
-                btnSelectPath_Click(sender, e);
+                BeginInvoke(new EventHandler(btnSelectPath_Click), sender, e);
 
             
             navOrder.EndEdit();
