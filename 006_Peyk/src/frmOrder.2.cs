@@ -258,8 +258,10 @@ namespace Peyk
             if (Navigator.Editable == false)
                 return;
 
+            // The picker runs once the new row is shown (Mono shows it in the controls one by one: the
+            // customer's texts copied before would be cleared).
             if ((pType.SelectedValue ?? DBNull.Value) == DBNull.Value)
-                btnSelectPath_Click(sender, e);
+                BeginInvoke(new EventHandler(btnSelectPath_Click), sender, e);
 
             
             navOrder.EndEdit();
@@ -271,6 +273,9 @@ namespace Peyk
 
             busy = false;
 
+            // Mono leaves the name combo without a selection when its list is refilled, and picking the customer
+            // their list stands on doesn't move it: it follows the code combo.
+            pTypeName.SelectedValue = pType.SelectedValue;
             tbType.Text = pTypeName.Text;
             tbShareOrder.Text = (pTypeName.SelectedItem as DataRowView)["ShareOrder"].ToString();
             // The row with ID -1 keeps whatever address and commodity text is already there.
