@@ -55,11 +55,11 @@ namespace Tests
         }
 
         /// <summary>جديد, and the customer picked: the combo's choice, then its commit.</summary>
-        void NewOrder()
+        void NewOrder(int? id = null)
         {
             form.Navigator.btnInsert_Click(form.Navigator, EventArgs.Empty);
             ComboBox customer = F<ComboBox>("pType");
-            customer.SelectedValue = Peyk.PeykLib.OtherPerson;
+            customer.SelectedValue = id ?? Peyk.PeykLib.OtherPerson;
             typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(customer, new object[] { EventArgs.Empty });
         }
 
@@ -120,6 +120,23 @@ namespace Tests
             DataRow r = Sql("select xCourier, xServicePrice from tOrder order by x_").Rows[1];
             Assert.Equal(DBNull.Value, r["xCourier"]);
             Assert.Contains(r["xServicePrice"].ToString(), new[] { "", "0" });
+        }
+
+        [Fact]
+        public void Order_NoToSavingANewOrderDropsItAndLeavesTheSavedOneAsItWas()
+        {
+            int nine = Convert.ToInt32(Sql("insert into tCode (xCode, xCode_Name, xLevel_, xIsPerson) values ('P9', N'مشتري نه', 3, 1);" +
+                "insert into tPerson (x_, xPerson_Name, xKind, xAddress) select x_, xCode_Name, 1, N'نشاني نه' from tCode where xCode = 'P9' returning x_").Rows[0][0]);
+            form.pdats["spShare_Combo"].RefreshTable();
+            NewOrder(nine);
+            F<ComboBox>("pPerson_").SelectedValue = 1;
+            F<ComboBox>("pOrderKind").SelectedValue = 2;
+            form.Navigator.Save();
+            string saved = string.Join("|", Sql("select * from tOrder").Rows[0].ItemArray);
+            NewOrder();
+            // بازخواني, and not Yes to "تغييرات ذخيره شود؟" (the timer closes the question)
+            form.Navigator.btnRefresh_Click(form.Navigator, EventArgs.Empty);
+            Assert.Equal(saved, string.Join("|", Sql("select * from tOrder").Rows.Cast<DataRow>().Single().ItemArray));
         }
 
         [Fact]

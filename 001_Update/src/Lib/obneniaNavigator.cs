@@ -27,7 +27,7 @@ namespace Lib
         readonly ToolStripLabel lblPosition, lblMessage;
 
         BindingSource bindingsrc;
-        bool editable, adding, saving;
+        bool editable, shifting, saving;   // shifting: a row is being added or rejected (EndEdit)
         DataRow inserted;          // the row btnInsert_Click added, and what it showed then (Untouched)
         object[] insertedValues;
         CanUser canUser = new CanUser();
@@ -259,9 +259,9 @@ namespace Lib
             // (else its validation has put it in): under Mono one may not show the row yet, or shows it with no
             // item selected.
             // (Mono can leave a line list's position at -1 over a list reloaded under it: no current row then)
-            // Nothing while a row is being added: Mono shows it in the controls one by one, and a form's
-            // handler that ends the edit in between would put the previous record's values into it.
-            DataRowView row = editable && !adding && Bindingsrc?.Position >= 0 ? Bindingsrc.Current as DataRowView : null;
+            // Nothing while a row is being added or rejected: Mono shows the row then current in the controls one
+            // by one, and a form's handler that ends the edit in between would put the previous record's values into it.
+            DataRowView row = editable && !shifting && Bindingsrc?.Position >= 0 ? Bindingsrc.Current as DataRowView : null;
             var shared = Bindingsrc?.CurrencyManager.Bindings.Cast<Binding>().GroupBy(b => b.BindingMemberInfo.BindingField).Where(g => g.Count() > 1).Select(g => g.Key).ToList();
             if (row != null)
                 foreach (Binding b in Bindingsrc.CurrencyManager.Bindings)
@@ -490,7 +490,7 @@ namespace Lib
             // at once (Mono's AddNew leaves the position where it was, and loses what the controls put
             // into a row still being added). A master with detail lines, or a detail line, keeps the
             // plain AddNew: moving or ending it there resets the detail grids and crashes Mono.
-            adding = true;
+            shifting = true;
             object added = Bindingsrc.AddNew();
             if (nvgtrDetails == null && !(Bindingsrc.DataSource is BindingSource))
             {
@@ -501,7 +501,7 @@ namespace Lib
                 if (GridView != null && Bindingsrc.Position < GridView.Rows.Count && GridView.CurrentCell?.RowIndex != Bindingsrc.Position)
                     GridView.CurrentCell = GridView.Rows[Bindingsrc.Position].Cells.Cast<DataGridViewCell>().FirstOrDefault(c => c.Visible);
             }
-            adding = false;
+            shifting = false;
             SetPositionLable();
             SetEnablityButtons();
             AfterInsert?.Invoke(this, EventArgs.Empty);
@@ -642,7 +642,9 @@ namespace Lib
             {
                 if (untouched || MsgLib.Question("تغييرات ذخيره شود؟") != DialogResult.Yes)
                 {
+                    shifting = true;
                     if (ds != null) ds.RejectChanges(); else Table()?.RejectChanges();
+                    shifting = false;
                     btnInsertIsClickedNow = false;
                     Editable = false;
                     return SaveResult.NonChange;
