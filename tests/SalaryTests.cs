@@ -161,6 +161,28 @@ namespace Tests
         }
 
         [Fact]
+        public void Salary_BrowsedBeforeEditing_ChangesNoPayroll()
+        {
+            Rows("insert into tSalary (xPersonel_, xYear, xMonth, xSumDutyIncPrice) values (" + db.Ali + ", 1403, 6, 1), (" + db.Reza + ", 1403, 6, 1)");
+            Registery.UserRecord[Registery.UR.Passive_strOrder] = "6";
+            try
+            {
+                frmSalary salary = Open(new frmSalary());
+                Application.DoEvents();
+                Components.obneniaDataGridView grid = Field<Components.obneniaDataGridView>(salary, "tSalaryDataGridView");
+                // Down, where the grid's focus is: an open person editor takes it as the next person
+                Control target = (Control)grid.EditingControl ?? grid;
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new object[] { new KeyEventArgs(Keys.Down) });
+                Assert.Empty(Answering(() => salary.Navigator.btnFirst_Click(null, null)));
+                Assert.Equal(new object[] { db.Ali, db.Reza }, Rows("select xPersonel_ from tSalary where xMonth = 6 order by x_").Rows.Cast<DataRow>().Select(r => r[0]));
+            }
+            finally
+            {
+                Rows("delete from tSalary where xMonth = 6");
+            }
+        }
+
+        [Fact]
         public void Salary_PersonWithRules_ComputesSavesAndRegistersArticle_NextKeepsItsPerson_DeleteRemovesIt()
         {
             Registery.UserRecord[Registery.UR.Passive_strOrder] = "5";

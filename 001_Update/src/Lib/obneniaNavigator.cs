@@ -233,14 +233,31 @@ namespace Lib
                 if (e.Cancel)
                     return;
                 editable = value;
-                if (GridView is Components.obneniaDataGridView && !NotWorkInGrid)
-                    // its own read-only flag: the base one it keeps false
-                    ((Components.obneniaDataGridView)GridView).ReadOnly = !value || GridViewIsReadOnly;
-                else if (GridView != null && !NotWorkInGrid)
-                    GridView.ReadOnly = !value || GridViewIsReadOnly;
-                SetEnablityButtons();
-                AfterEditableChange?.Invoke(this, EventArgs.Empty);
+                ShowEditable();
             }
+        }
+
+        /// <summary>The grid, the buttons and the form's controls (AfterEditableChange) follow the editing mode.</summary>
+        void ShowEditable()
+        {
+            if (GridView is Components.obneniaDataGridView && !NotWorkInGrid)
+                // its own read-only flag: the base one it keeps false
+                ((Components.obneniaDataGridView)GridView).ReadOnly = !editable || GridViewIsReadOnly;
+            else if (GridView != null && !NotWorkInGrid)
+                GridView.ReadOnly = !editable || GridViewIsReadOnly;
+            // a cell editor left open in the locked grid would still take an edit
+            if (!editable && GridView != null && !NotWorkInGrid && GridView.IsCurrentCellInEditMode)
+                GridView.CancelEdit();
+            SetEnablityButtons();
+            AfterEditableChange?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>The designers set Editable before the grid, its edit mode and the form's handlers: the form
+        /// opens in that mode once they are all set.</summary>
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            ShowEditable();
         }
 
         public SaveResult SaveStatus { get; private set; } = SaveResult.NonChange;
