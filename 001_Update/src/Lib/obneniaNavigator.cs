@@ -311,12 +311,12 @@ namespace Lib
             return view?.Table;
         }
 
+        /// <summary>A row added or deleted, or a value changed: under Mono a box left (its validation) or a grid's
+        /// editor ended writes back the value it shows, which marks a saved row modified with its own values.</summary>
         bool HasChanges()
         {
-            if (ds != null)
-                return ds.HasChanges();
-            DataTable t = Table();
-            return t != null && t.GetChanges() != null;
+            return (ds != null ? ds.Tables.Cast<DataTable>() : new[] { Table() }).Any(t => t != null && t.Rows.Cast<DataRow>().Any(r => r.RowState == DataRowState.Added
+                || r.RowState == DataRowState.Deleted || r.RowState == DataRowState.Modified && t.Columns.Cast<DataColumn>().Any(c => !Equals(r[c, DataRowVersion.Original], r[c]))));
         }
 
         /// <summary>True when the only change is the row btnInsert_Click added, as it left it: a new record
