@@ -979,6 +979,8 @@ namespace Components
         }
         protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
         {
+            // Locked, it takes no edit: Mono's grid begins one on a keystroke whatever its EditMode.
+            e.Cancel |= ReadOnly;
             base.OnCellBeginEdit(e);
         }
         protected override void OnEditingControlShowing(DataGridViewEditingControlShowingEventArgs e)
