@@ -27,7 +27,7 @@ namespace Lib
         readonly ToolStripLabel lblPosition, lblMessage;
 
         BindingSource bindingsrc;
-        bool editable, adding, saving;
+        bool editable, shifting, saving;   // shifting: a row is being added or rejected (EndEdit)
         DataRow inserted;          // the row btnInsert_Click added, and what it showed then (Untouched)
         object[] insertedValues;
         CanUser canUser = new CanUser();
@@ -233,14 +233,31 @@ namespace Lib
                 if (e.Cancel)
                     return;
                 editable = value;
-                if (GridView is Components.obneniaDataGridView && !NotWorkInGrid)
-                    // its own read-only flag: the base one it keeps false
-                    ((Components.obneniaDataGridView)GridView).ReadOnly = !value || GridViewIsReadOnly;
-                else if (GridView != null && !NotWorkInGrid)
-                    GridView.ReadOnly = !value || GridViewIsReadOnly;
-                SetEnablityButtons();
-                AfterEditableChange?.Invoke(this, EventArgs.Empty);
+                ShowEditable();
             }
+        }
+
+        /// <summary>The grid, the buttons and the form's controls (AfterEditableChange) follow the editing mode.</summary>
+        void ShowEditable()
+        {
+            if (GridView is Components.obneniaDataGridView && !NotWorkInGrid)
+                // its own read-only flag: the base one it keeps false
+                ((Components.obneniaDataGridView)GridView).ReadOnly = !editable || GridViewIsReadOnly;
+            else if (GridView != null && !NotWorkInGrid)
+                GridView.ReadOnly = !editable || GridViewIsReadOnly;
+            // a cell editor left open in the locked grid would still take an edit
+            if (!editable && GridView != null && !NotWorkInGrid && GridView.IsCurrentCellInEditMode)
+                GridView.CancelEdit();
+            SetEnablityButtons();
+            AfterEditableChange?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>The designers set Editable before the grid, its edit mode and the form's handlers: the form
+        /// opens in that mode once they are all set.</summary>
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            ShowEditable();
         }
 
         public SaveResult SaveStatus { get; private set; } = SaveResult.NonChange;
@@ -259,9 +276,9 @@ namespace Lib
             // (else its validation has put it in): under Mono one may not show the row yet, or shows it with no
             // item selected.
             // (Mono can leave a line list's position at -1 over a list reloaded under it: no current row then)
-            // Nothing while a row is being added: Mono shows it in the controls one by one, and a form's
-            // handler that ends the edit in between would put the previous record's values into it.
-            DataRowView row = editable && !adding && Bindingsrc?.Position >= 0 ? Bindingsrc.Current as DataRowView : null;
+            // Nothing while a row is being added or rejected: Mono shows the row then current in the controls one
+            // by one, and a form's handler that ends the edit in between would put the previous record's values into it.
+            DataRowView row = editable && !shifting && Bindingsrc?.Position >= 0 ? Bindingsrc.Current as DataRowView : null;
             var shared = Bindingsrc?.CurrencyManager.Bindings.Cast<Binding>().GroupBy(b => b.BindingMemberInfo.BindingField).Where(g => g.Count() > 1).Select(g => g.Key).ToList();
             if (row != null)
                 foreach (Binding b in Bindingsrc.CurrencyManager.Bindings)
@@ -294,12 +311,12 @@ namespace Lib
             return view?.Table;
         }
 
+        /// <summary>A row added or deleted, or a value changed: under Mono a box left (its validation) or a grid's
+        /// editor ended writes back the value it shows, which marks a saved row modified with its own values.</summary>
         bool HasChanges()
         {
-            if (ds != null)
-                return ds.HasChanges();
-            DataTable t = Table();
-            return t != null && t.GetChanges() != null;
+            return (ds != null ? ds.Tables.Cast<DataTable>() : new[] { Table() }).Any(t => t != null && t.Rows.Cast<DataRow>().Any(r => r.RowState == DataRowState.Added
+                || r.RowState == DataRowState.Deleted || r.RowState == DataRowState.Modified && t.Columns.Cast<DataColumn>().Any(c => !Equals(r[c, DataRowVersion.Original], r[c]))));
         }
 
         /// <summary>True when the only change is the row btnInsert_Click added, as it left it: a new record
@@ -490,7 +507,7 @@ namespace Lib
             // at once (Mono's AddNew leaves the position where it was, and loses what the controls put
             // into a row still being added). A master with detail lines, or a detail line, keeps the
             // plain AddNew: moving or ending it there resets the detail grids and crashes Mono.
-            adding = true;
+            shifting = true;
             object added = Bindingsrc.AddNew();
             if (nvgtrDetails == null && !(Bindingsrc.DataSource is BindingSource))
             {
@@ -501,7 +518,7 @@ namespace Lib
                 if (GridView != null && Bindingsrc.Position < GridView.Rows.Count && GridView.CurrentCell?.RowIndex != Bindingsrc.Position)
                     GridView.CurrentCell = GridView.Rows[Bindingsrc.Position].Cells.Cast<DataGridViewCell>().FirstOrDefault(c => c.Visible);
             }
-            adding = false;
+            shifting = false;
             SetPositionLable();
             SetEnablityButtons();
             AfterInsert?.Invoke(this, EventArgs.Empty);
@@ -642,7 +659,9 @@ namespace Lib
             {
                 if (untouched || MsgLib.Question("تغييرات ذخيره شود؟") != DialogResult.Yes)
                 {
+                    shifting = true;
                     if (ds != null) ds.RejectChanges(); else Table()?.RejectChanges();
+                    shifting = false;
                     btnInsertIsClickedNow = false;
                     Editable = false;
                     return SaveResult.NonChange;
