@@ -1166,10 +1166,16 @@ namespace Components
         }
 
         public event EventHandler AfterEnter;
+        // Mono raises the grid's Enter again whenever the focus moves between the grid and its editor,
+        // also when an edit ends (FocuseToFirstColumn then began an edit inside the move to another cell,
+        // which left that cell editing with no editor); .NET only when the focus comes from outside: until
+        // the grid is left, only the first Enter counts.
+        bool entered;
         protected override void OnEnter(EventArgs e)
         {
-            if (this.DesignMode)
+            if (this.DesignMode || entered)
                 return;
+            entered = true;
             base.OnEnter(e);
             if (AfterEnter != null)
                 AfterEnter(this, e);
@@ -1180,6 +1186,11 @@ namespace Components
                 FocuseToFirstColumn();
             else
                 EditingControl.Select();
+        }
+        protected override void OnLeave(EventArgs e)
+        {
+            base.OnLeave(e);
+            entered = false;
         }
         Color CurrentCellBackColor;
         protected override void OnCellEnter(DataGridViewCellEventArgs e)
@@ -1209,8 +1220,12 @@ namespace Components
             // the current cell first), and .NET's doesn't: the validation isn't run a second time.
             if (validatingCell) return;
             validatingCell = true;
+            int rows = Rows.Count;
             try { base.OnCellValidating(e); }
             finally { validatingCell = false; }
+            // Mono's grid then writes the removed row's edit into the cell it made current instead: that
+            // edit is dropped.
+            if (Rows.Count < rows) e.Cancel = true;
         }
 
         protected override void OnCellLeave(DataGridViewCellEventArgs e)
