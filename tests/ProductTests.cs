@@ -90,8 +90,8 @@ namespace Tests
 
         /// <summary>
         /// While it lives, answers on the UI thread each window that opens as a user would: the goods
-        /// list picks the next of codes, a Lib.frmDialog list its third row, the find dialog searches
-        /// find, and any other window (a message) is closed (counted in Closed).
+        /// list picks the next of codes (a null code cancels it), a Lib.frmDialog list its third row, the
+        /// find dialog searches find, and any other window (a message) is closed (counted in Closed).
         /// </summary>
         sealed class Answerer : IDisposable
         {
@@ -128,7 +128,9 @@ namespace Tests
             {
                 if (f is Accounting.frmMatterList && codes.Count > 0)
                 {
-                    Field<TextBox>(f, "tbSearch").Text = codes.Dequeue();
+                    string code = codes.Dequeue();
+                    if (code == null) { f.Close(); return; }
+                    Field<TextBox>(f, "tbSearch").Text = code;
                     OkOf(f).PerformClick();
                 }
                 else if (f is frmDialog)
@@ -312,6 +314,48 @@ namespace Tests
             f.Navigator.btnSave_Click(null, null);
             Assert.False(f.IsDisposed);
             Assert.Equal(new object[] { db.B }, db.Query("select xMatter_ from tProductDetails order by x_").Rows.Cast<DataRow>().Select(r => r[0]));
+            f.Close();
+        }
+
+        /// <summary>
+        /// Lines typed in the grid keep their codes: line 1 picked from the list (A1) with its amount ended by Enter and
+        /// its price type's button; line 2's list cancelled and B1 picked with the code cell's button; a third line's
+        /// list cancelled and line 1 clicked (the empty line goes). An empty by-product line is dropped by the save.
+        /// </summary>
+        [Fact]
+        public void ItemsGrid_LinesKeepTheirCodes_AndAnEmptyByProductLineIsDropped()
+        {
+            frmProduct f = Open(frmProduct.ProductKind.Product, true);
+            DataGridView g = Field<DataGridView>(f, "calvezaDatagrid1");
+            obneniaNavigator details = Field<obneniaNavigator>(f, "NvgtrDetails");
+            Action button = () => ((Components.TextAndButtonControl)g.EditingControl).button1.PerformClick();
+            using (new Answerer(null, "A1", null, "B1", null))
+            {
+                f.Navigator.btnInsert_Click(null, null);
+                Field<Accounting.SelectMatter>(f, "cmxMatterCode").SelectedValue = db.P;
+                Field<Accounting.SelectMatter>(f, "cmxMatterCode").DataBindings[0].WriteValue();
+                Click(g, 1, 0);
+                Click(g, 5, 0);
+                Type(f, "2\r");
+                button();
+                Assert.Equal(Field<DataGridViewColumn>(f, "dgvtbcxPriceTypeName").Index, g.CurrentCell.ColumnIndex);
+                details.btnInsert_Click(null, null);
+                Click(g, 1, 1);
+                button();
+                Click(g, 5, 1);
+                Type(f, "3\r");
+                button();
+                details.btnInsert_Click(null, null);
+                Click(g, 1, 2);
+                Click(g, 5, 0);
+                Assert.Equal(new object[] { "A1", "B1" }, g.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value));
+                Field<obneniaNavigator>(f, "obneniaNavigator2").btnInsert_Click(null, null);
+                f.Navigator.btnSave_Click(null, null);
+            }
+            Assert.Equal(obneniaNavigator.SaveResult.SavedSuccesfully, f.Navigator.SaveStatus);
+            Assert.Equal(2 * 1000 + 3 * 300L, Convert.ToInt64(db.Query("select xFinalValue from tProduct").Rows[0][0]));
+            Assert.Equal(new object[] { db.A, db.B }, db.Query("select xMatter_ from tProductDetails order by x_").Rows.Cast<DataRow>().Select(r => r[0]));
+            Assert.Equal(0, db.Query("select * from tProductDerives").Rows.Count);
             f.Close();
         }
 

@@ -429,7 +429,9 @@ namespace Product
                     CurGrid[xMatterName.Index, RowIndex].Value = dr["xMatterName"].ToString();
                     CurGrid[xMatterCode.Index, RowIndex].Value = dr["xMatterCode"].ToString();
                     CurGrid[CurGrid == dgvProductDerives ? xUnitNameDataGridViewTextBoxColumn.Index : xUnit_Name.Index, RowIndex].Value = dr["xUnit_Name"].ToString();
-                    if (CurGrid.EditingControl != null && CurGrid.CurrentCell.ColumnIndex==xMatterCode.Index) CurGrid.EditingControl.Text = dr["xMatterCode"].ToString();
+                    // The open code editor shows the code in its text box, whose text the grid writes back
+                    // when the edit ends (the editor control's own Text is another).
+                    if (CurGrid.EditingControl is TextAndButtonControl && CurGrid.CurrentCell.ColumnIndex==xMatterCode.Index) ((TextAndButtonControl)CurGrid.EditingControl).Text = dr["xMatterCode"].ToString();
                     if(pre == dr["xMatterCode"].ToString())  {break;};
                 }
             }
@@ -645,6 +647,9 @@ namespace Product
         public override bool UpdateAction(obneniaNavigator.CommandKind kind)
         {
             foreach (obneniaNavigator n in new obneniaNavigator[] { NvgtrDetails, obneniaNavigator2 }) if (!n.NotWorkInGrid) n.GridView.EndEdit();
+            // An empty by-product line is dropped, as an empty formula line is (left in, it failed the save
+            // once the formula had its new id).
+            foreach (DataRowView r in bsProductDerives.Cast<DataRowView>().Where(r => r["xMatter_"] == DBNull.Value).ToList()) bsProductDerives.Remove(r);
             bsProductDetails.RaiseListChangedEvents = bsProductDerives.RaiseListChangedEvents = false;
             try { if (!base.UpdateAction(kind)) return false; }
             finally { bsProductDetails.RaiseListChangedEvents = bsProductDerives.RaiseListChangedEvents = true; bsProductDetails.ResetBindings(false); bsProductDerives.ResetBindings(false); }
