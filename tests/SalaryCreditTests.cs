@@ -99,7 +99,7 @@ namespace Tests
         }
 
         [Fact]
-        public void NewDocument_AllPersons_RowNetAndTotal_SavedWithArticle_RowDeleted_Duplicated()
+        public void NewDocument_AllPersons_RowNetAndTotal_SavedWithArticle_RowDeleted_ArticlePostedAgain_Duplicated()
         {
             // A new document, all persons added, the rows' days and the first row's overtime typed.
             frmSalaryCredit f = Open();
@@ -128,6 +128,7 @@ namespace Tests
             Assert.Equal("91909959 2", Rows(sum).Rows[0][0]);
             again.Navigator.Save();
             Assert.Equal("31909959 1", Rows(sum).Rows[0][0]);
+            Assert.Equal("31909959 1", Rows("select sum(xDebit) || ' ' || count(xCode_) from tArticleDetails").Rows[0][0]);
             Answering(() => Field<ToolStripButton>(again.Navigator, "btnRepeat").PerformClick());
             Assert.Equal(2, again.Navigator["xDocNo"]);
             Assert.Equal("2 63819918 2", Rows("select count(*) || ' ' || sum(xCreditPrice) || ' ' || count(distinct xSalaryCredit_) from tSalaryCreditDetails").Rows[0][0]);

@@ -20,7 +20,7 @@ namespace Lib
         public enum ShowIOKind { None, No, Import, Export, ALL, OnInsertAndEdit }
         public enum ExportKind { Excel, MicrosoftExcelPerPage, OnlyGridViewExport }
         public enum SaveResult { SavedSuccesfully, NonChange, Canceled, Error }
-        public enum CommandKind { New, Save }
+        public enum CommandKind { New, Save, Edit }
 
         readonly ToolStripButton btnFirst, btnPrevious, btnNext, btnLast, btnInsert, btnEdit, btnSave, btnDelete, btnRefresh,
             btnPrint, btnSearch, btnRepeat, btnView, btnExport, btnImport;
@@ -602,7 +602,7 @@ namespace Lib
                 else
                 {
                     frmBase form = FindForm() as frmBase;
-                    CommandKind kind = btnInsertIsClickedNow ? CommandKind.New : CommandKind.Save;
+                    CommandKind kind = btnInsertIsClickedNow ? CommandKind.New : saving ? CommandKind.Edit : CommandKind.Save;
                     if (!(form != null ? form.UpdateAction(kind) : UpdateOrgans()))
                     {
                         SaveStatus = SaveResult.Canceled;
