@@ -98,6 +98,22 @@ namespace Tests
             }
         }
 
+        /// <summary>An .xlsx of the rows (the first the titles) and the company's column map: field, the sheet's title, type.</summary>
+        static string Sheet(params object[][] rows)
+        {
+            Registery.SystemRecord[Registery.SR.MusColumns] = "xCode,Code,System.String,µxSalaryBasePrice,Base,System.Int64,µxActivityDays,Days,System.Int32,";
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xlsx");
+            using (XLWorkbook wb = new XLWorkbook())
+            {
+                IXLWorksheet ws = wb.AddWorksheet("1");
+                for (int r = 0; r < rows.Length; r++)
+                    for (int c = 0; c < rows[r].Length; c++)
+                        ws.Cell(r + 1, c + 1).Value = rows[r][c];
+                wb.SaveAs(file);
+            }
+            return file;
+        }
+
         [Fact]
         public void NewDocument_AllPersons_RowNetAndTotal_SavedWithArticle_RowDeleted_ArticlePostedAgain_Duplicated()
         {
@@ -139,23 +155,31 @@ namespace Tests
         {
             frmSalaryCredit f = Open();
             f.Navigator.btnInsert_Click(null, null);
-            // The company's column map: field, the sheet's header, type.
-            Registery.SystemRecord[Registery.SR.MusColumns] = "xCode,Code,System.String,µxSalaryBasePrice,Base,System.Int64,µxActivityDays,Days,System.Int32,";
-            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xlsx");
-            using (XLWorkbook wb = new XLWorkbook())
-            {
-                IXLWorksheet ws = wb.AddWorksheet("1");
-                ws.Cell(1, 1).Value = "Code";
-                ws.Cell(1, 2).Value = "Base";
-                ws.Cell(1, 3).Value = "Days";
-                ws.Cell(2, 1).Value = "2010102";
-                ws.Cell(2, 2).Value = 60000000;
-                ws.Cell(2, 3).Value = 31;
-                wb.SaveAs(file);
-            }
-            Answering(() => Field<Button>(f, "btnExcelImport").PerformClick(), file);
+            Answering(() => Field<Button>(f, "btnExcelImport").PerformClick(), Sheet(new object[] { "Code", "Base", "Days" }, new object[] { "2010102", 60000000, 31 }));
             DataRow r = Field<dsSalaryCredit>(f, "dsSalaryCredit1").spSalaryCreditDetails_Select.Rows.Cast<DataRow>().Single();
             Assert.Equal("رضا 1 62000000", r["xCode_Name"] + " " + r["xRow"] + " " + r["xCreditPrice"]);
+        }
+
+        [Fact]
+        public void RowSelectedAndDeleted_SheetImported_RowAddedAndDocumentSaved()
+        {
+            // A new document of month 3 (31 days), all persons added, the last row selected in the grid and deleted.
+            frmSalaryCredit f = Open();
+            f.Navigator.btnInsert_Click(null, null);
+            f.Navigator["xMonth"] = 3;
+            Field<Button>(f, "btnInsert").PerformClick();
+            DataGridView g = Field<DataGridView>(f, "dataGridView1");
+            g.Focus();
+            g.CurrentCell = g[Field<DataGridViewColumn>(f, "xActivityDays").Index, 1];
+            Answering(() => Field<obneniaNavigator>(f, "obneniaNavigator2").btnDelete_Click(null, null));
+            // With the focus out of the grid (a click in the description), the deleted person comes back from a sheet.
+            Field<Control>(f, "tbComments").Focus();
+            Answering(() => Field<Button>(f, "btnExcelImport").PerformClick(), Sheet(new object[] { "Code", "Base", "Days" }, new object[] { "2010102", 60000000, 25 }));
+            f.Navigator.Save();
+            string doc = " = (select max(x_) from tSalaryCredit)";
+            Assert.Equal(new object[] { "2010101 31 31000000", "2010102 25 50000000" }, Rows("select c.xCode || ' ' || d.xActivityDays || ' ' || d.xCreditPrice " +
+                "from tSalaryCreditDetails d join tCode c on c.x_ = d.xCode_ where d.xSalaryCredit_" + doc + " order by c.xCode").Rows.Cast<DataRow>().Select(x => x[0]));
+            Assert.Equal("81000000 81000000", Rows("select s.xSumPrice || ' ' || sum(a.xDebit) from tSalaryCredit s join tArticleDetails a on a.xArticle_ = s.xArticle_ where s.x_" + doc + " group by s.xSumPrice").Rows[0][0]);
         }
     }
 }

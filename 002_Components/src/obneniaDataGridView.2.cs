@@ -1199,7 +1199,20 @@ namespace Components
             // row. .NET's doesn't: such an edit is dropped.
             CurrencyManager cm = BindingContext == null || DataSource == null ? null : BindingContext[DataSource, DataMember] as CurrencyManager;
             if (IsCurrentCellInEditMode && cm != null && CurrentCell.RowIndex >= cm.Count) CancelEdit();
-            return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
+            // EditOnEnter begins an edit as its cell gets the focus; Mono's grid begins one on every move
+            // of its current cell, also a move made by code in a grid without the focus (a row added or
+            // removed under it), and its editor then takes the focus in the middle of the move (the form's
+            // Enter runs there): such a move begins no edit.
+            bool outer = unfocusedMove;
+            unfocusedMove = !ContainsFocus;
+            try { return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick); }
+            finally { unfocusedMove = outer; }
+        }
+
+        bool unfocusedMove;
+        public override bool BeginEdit(bool selectAll)
+        {
+            return !unfocusedMove && base.BeginEdit(selectAll);
         }
 
         bool validatingCell;
