@@ -268,8 +268,10 @@ namespace Lib
         public void EndEdit()
         {
             nvgtrDetails?.EndEdit();
+            // An EditOnEnter grid keeps editing, as .NET's EndEdit only commits its cell there (Mono's leaves the cell, and
+            // a form checking its open editor, frmCode3's save, then checks nothing)
             if (GridView != null && GridView.IsCurrentCellInEditMode)
-                GridView.EndEdit();
+                if (GridView.EditMode == DataGridViewEditMode.EditOnEnter) GridView.CommitEdit(DataGridViewDataErrorContexts.Commit); else GridView.EndEdit();
             // While editing, the values the controls show go into the row first, as EndCurrentEdit
             // does on .NET (Mono's leaves values the code set in the controls out of the row). A list
             // control (or a picker holding one), or one of two bound to one field, only while it has the focus
