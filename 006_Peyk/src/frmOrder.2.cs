@@ -273,9 +273,6 @@ namespace Peyk
 
             busy = false;
 
-            // Mono leaves the name combo without a selection when its list is refilled, and picking the customer
-            // their list stands on doesn't move it: it follows the code combo.
-            pTypeName.SelectedValue = pType.SelectedValue;
             tbType.Text = pTypeName.Text;
             tbShareOrder.Text = (pTypeName.SelectedItem as DataRowView)["ShareOrder"].ToString();
             // The row with ID -1 keeps whatever address and commodity text is already there.
