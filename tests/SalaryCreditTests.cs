@@ -163,23 +163,23 @@ namespace Tests
         [Fact]
         public void RowSelectedAndDeleted_SheetImported_RowAddedAndDocumentSaved()
         {
-            // A new document of month 3 (31 days), all persons added, the last row selected in the grid and deleted.
+            // A new document of month 3 (31 days), all persons added, the first row's daily wage selected in the grid and deleted.
             frmSalaryCredit f = Open();
             f.Navigator.btnInsert_Click(null, null);
             f.Navigator["xMonth"] = 3;
             Field<Button>(f, "btnInsert").PerformClick();
             DataGridView g = Field<DataGridView>(f, "dataGridView1");
             g.Focus();
-            g.CurrentCell = g[Field<DataGridViewColumn>(f, "xActivityDays").Index, 1];
+            g.CurrentCell = g[Field<DataGridViewColumn>(f, "xSalaryDayPrice").Index, 0];
             Answering(() => Field<obneniaNavigator>(f, "obneniaNavigator2").btnDelete_Click(null, null));
             // With the focus out of the grid (a click in the description), the deleted person comes back from a sheet.
             Field<Control>(f, "tbComments").Focus();
-            Answering(() => Field<Button>(f, "btnExcelImport").PerformClick(), Sheet(new object[] { "Code", "Base", "Days" }, new object[] { "2010102", 60000000, 25 }));
+            Answering(() => Field<Button>(f, "btnExcelImport").PerformClick(), Sheet(new object[] { "Code", "Base", "Days" }, new object[] { "2010101", 30000000, 25 }));
             f.Navigator.Save();
             string doc = " = (select max(x_) from tSalaryCredit)";
-            Assert.Equal(new object[] { "2010101 31 31000000", "2010102 25 50000000" }, Rows("select c.xCode || ' ' || d.xActivityDays || ' ' || d.xCreditPrice " +
+            Assert.Equal(new object[] { "2010101 25 25000000", "2010102 31 62000000" }, Rows("select c.xCode || ' ' || d.xActivityDays || ' ' || d.xCreditPrice " +
                 "from tSalaryCreditDetails d join tCode c on c.x_ = d.xCode_ where d.xSalaryCredit_" + doc + " order by c.xCode").Rows.Cast<DataRow>().Select(x => x[0]));
-            Assert.Equal("81000000 81000000", Rows("select s.xSumPrice || ' ' || sum(a.xDebit) from tSalaryCredit s join tArticleDetails a on a.xArticle_ = s.xArticle_ where s.x_" + doc + " group by s.xSumPrice").Rows[0][0]);
+            Assert.Equal("87000000 87000000", Rows("select s.xSumPrice || ' ' || sum(a.xDebit) from tSalaryCredit s join tArticleDetails a on a.xArticle_ = s.xArticle_ where s.x_" + doc + " group by s.xSumPrice").Rows[0][0]);
         }
     }
 }

@@ -679,6 +679,9 @@ namespace Lib
                 return;
             if (MsgLib.Question("ركورد جاري حذف شود؟") != DialogResult.Yes)
                 return;
+            // The row's open cell edit goes with it (Mono's grid kept the editor and wrote it into the row that moved up)
+            if (GridView != null && GridView.IsCurrentCellInEditMode)
+                GridView.CancelEdit();
             Bindingsrc.RemoveCurrent();
             AfterDelete?.Invoke(this, EventArgs.Empty);
             // A navigator without its save button (a master's lines) leaves the save to the master
