@@ -245,9 +245,14 @@ namespace Lib
                 ((Components.obneniaDataGridView)GridView).ReadOnly = !editable || GridViewIsReadOnly;
             else if (GridView != null && !NotWorkInGrid)
                 GridView.ReadOnly = !editable || GridViewIsReadOnly;
-            // a cell editor left open in the locked grid would still take an edit
+            // a cell editor left open in the locked grid would still take an edit; Mono's CancelEdit leaves the
+            // focus in the editor it drops (a click and the keys after ويرايش went nowhere): the grid takes it back
             if (!editable && GridView != null && !NotWorkInGrid && GridView.IsCurrentCellInEditMode)
+            {
+                bool focused = GridView.EditingControl?.ContainsFocus == true;
                 GridView.CancelEdit();
+                if (focused) GridView.Focus();
+            }
             SetEnablityButtons();
             AfterEditableChange?.Invoke(this, EventArgs.Empty);
         }
