@@ -245,16 +245,20 @@ namespace Lib
                 ((Components.obneniaDataGridView)GridView).ReadOnly = !editable || GridViewIsReadOnly;
             else if (GridView != null && !NotWorkInGrid)
                 GridView.ReadOnly = !editable || GridViewIsReadOnly;
-            // a cell editor left open in the locked grid would still take an edit; Mono's CancelEdit leaves the
-            // focus in the editor it drops (a click and the keys after ويرايش went nowhere): the grid takes it back
+            // a cell editor left open in the locked grid would still take an edit
             if (!editable && GridView != null && !NotWorkInGrid && GridView.IsCurrentCellInEditMode)
-            {
-                bool focused = GridView.EditingControl?.ContainsFocus == true;
-                GridView.CancelEdit();
-                if (focused) GridView.Focus();
-            }
+                CancelCellEdit();
             SetEnablityButtons();
             AfterEditableChange?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>Drops the grid's open cell edit. Mono's CancelEdit leaves the focus in the editor it drops (a
+        /// click and the keys after ويرايش went nowhere): the grid takes it back.</summary>
+        void CancelCellEdit()
+        {
+            bool focused = GridView.EditingControl?.ContainsFocus == true;
+            GridView.CancelEdit();
+            if (focused) GridView.Focus();
         }
 
         /// <summary>The designers set Editable before the grid, its edit mode and the form's handlers: the form
@@ -686,7 +690,7 @@ namespace Lib
                 return;
             // The row's open cell edit goes with it (Mono's grid kept the editor and wrote it into the row that moved up)
             if (GridView != null && GridView.IsCurrentCellInEditMode)
-                GridView.CancelEdit();
+                CancelCellEdit();
             Bindingsrc.RemoveCurrent();
             AfterDelete?.Invoke(this, EventArgs.Empty);
             // A navigator without its save button (a master's lines) leaves the save to the master
