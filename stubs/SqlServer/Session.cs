@@ -209,8 +209,8 @@ namespace SqlServer
                 var data = moves.FirstOrDefault(m => m.EndsWith(".mdf", StringComparison.OrdinalIgnoreCase)) ?? moves.FirstOrDefault();
                 if (Regex.IsMatch(stmt, @"\bREPLACE\b", RegexOptions.IgnoreCase) && Program.FindDb(target) != null)
                 {
-                    if (string.Equals(Program.FindDb(target), db)) Use("master", tw);
                     var pgName = Program.FindDb(target);
+                    if (string.Equals(pgName, db)) Use("master", tw);
                     lock (sessions) if (sessions.Any(s => s != this && s.db == pgName)) throw new SqlError(3101, "Exclusive access could not be obtained because the database is in use.");
                     Program.DropDb(target);
                 }
