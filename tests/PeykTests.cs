@@ -158,6 +158,34 @@ namespace Tests
         }
 
         [Fact]
+        public void Path_SavedRoutesAreNumbered_AndTheGridIdles()
+        {
+            Sql("delete from tPath; insert into tPath (intpath_id, strpath_name) values (1, N'مسير الف'), (2, N'مسير ب')");
+            Peyk.frmPath p = new Peyk.frmPath();
+            // rows painted between the two ticks, the dialog shown and left alone
+            int painted = 0, idle = -1;
+            object[] numbers = null;
+            Timer t = new Timer { Interval = 500 };
+            t.Tick += (s, a) =>
+            {
+                if (idle < 0)
+                {
+                    p.frm.dataGridView1.RowPostPaint += (o, e) => painted++;
+                    idle = 0;
+                    return;
+                }
+                t.Stop();
+                idle = painted;
+                numbers = p.frm.dataGridView1.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["_row"].Value).ToArray();
+                p.frm.Close();
+            };
+            t.Start();
+            p.ShowDialog();
+            Assert.Equal(new object[] { 1, 2 }, numbers);
+            Assert.Equal(0, idle);
+        }
+
+        [Fact]
         public void DriverIo_ListsTheDriversTripsBetweenTwoDates()
         {
             Sql("insert into tDriver (xDriverName, xDriverActor) values (N'راننده يك', '1'), (N'راننده دو', '2');" +

@@ -32,7 +32,8 @@ namespace Lib
             dataGridView1.RowPostPaint += (s, e) =>
             {
                 DataGridViewColumn number = dataGridView1.Columns["_row"];
-                if (number != null && e.RowIndex < dataGridView1.Rows.Count && !dataGridView1.Rows[e.RowIndex].IsNewRow)
+                // a cell's Value set paints its row again (under Mono even the value it holds): set only a new number
+                if (number != null && e.RowIndex < dataGridView1.Rows.Count && !dataGridView1.Rows[e.RowIndex].IsNewRow && !Equals(dataGridView1.Rows[e.RowIndex].Cells[number.Index].Value, e.RowIndex + 1))
                     dataGridView1.Rows[e.RowIndex].Cells[number.Index].Value = e.RowIndex + 1;
             };
             Controls.Add(dataGridView1);
