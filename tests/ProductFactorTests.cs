@@ -160,6 +160,20 @@ namespace Tests
         }
 
         [Fact]
+        public void ProductPicker_FirstOpening_ListsTheProducts()
+        {
+            Open().Navigator.btnInsert_Click(null, null);
+            int listed = -1;
+            using (Timer t = new Timer { Interval = 100 })
+            {
+                t.Tick += (s, a) => Application.OpenForms.OfType<Lib.frmDialog>().ToList().ForEach(f => { listed = f.Controls.OfType<DataGridView>().Single().Rows.Count; f.Close(); });
+                t.Start();
+                Find<Button>("btnShowList").PerformClick();
+            }
+            Assert.Equal(1, listed);
+        }
+
+        [Fact]
         public void Voucher_WithoutProduct_IsRefused()
         {
             Open().Navigator.btnInsert_Click(null, null);

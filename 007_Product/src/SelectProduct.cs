@@ -432,10 +432,10 @@ namespace Product
             Dictionary<string, string> dic = new Dictionary<string, string>();
             dic.Add("xMatterCode", "کد");
             dic.Add("xMatterName", "نام محصول");
-            // The dialog always shows the control's own list, even when an external binding source
-            // is set. It shows code and name columns and returns rows keyed by "x_". It is handed
-            // RefreshSelectCode so it can reload the list.
-            Lib.frmDialog frm = new Lib.frmDialog(bsUniqueList, dic, "x_",
+            // The dialog shows the combo's list (the external binding source when one is set). It
+            // shows code and name columns and returns rows keyed by "x_". It is handed
+            // RefreshSelectCode so it can reload the control's own list.
+            Lib.frmDialog frm = new Lib.frmDialog(Bindingsrc, dic, "x_",
                  "انتخاب محصول", new Action(() => { RefreshSelectCode(); }), "frmProduct");
             // Cancel leaves the current selection unchanged.
             if (frm.ShowDialog() == DialogResult.Cancel)
