@@ -151,6 +151,25 @@ namespace Tests
         }
 
         [Fact]
+        public void NewDocument_RowsNavigatorMoved_NothingAskedOrSaved_DocumentSavedOnce()
+        {
+            // A new document, all persons added, the second row's days 25 (2,000,000 a day); the rows' navigator goes to the first row (a question would be answered Yes).
+            frmSalaryCredit f = Open();
+            f.Navigator.btnInsert_Click(null, null);
+            Field<Button>(f, "btnInsert").PerformClick();
+            Field<BindingSource>(f, "bsSalaryCreditDetails").Position = 1;
+            Field<dsSalaryCredit>(f, "dsSalaryCredit1").spSalaryCreditDetails_Select.Rows[1]["xActivityDays"] = 25;
+            string docs = "select count(*) from tSalaryCredit";
+            long count = (long)Rows(docs).Rows[0][0];
+            Answering(() => Field<obneniaNavigator>(f, "obneniaNavigator2").btnFirst_Click(null, null));
+            Assert.Equal(count, (long)Rows(docs).Rows[0][0]);
+            f.Navigator.Save();
+            Assert.Equal(count + 1, (long)Rows(docs).Rows[0][0]);
+            Assert.Equal("50000000 50000000", Rows("select s.xSumPrice || ' ' || sum(a.xDebit) from tSalaryCredit s join tArticleDetails a on a.xArticle_ = s.xArticle_ " +
+                "where s.x_ = (select max(x_) from tSalaryCredit) group by s.xSumPrice").Rows[0][0]);
+        }
+
+        [Fact]
         public void ImportFromSheet_RowsMatchedToPersonsByCode()
         {
             frmSalaryCredit f = Open();

@@ -474,7 +474,8 @@ namespace Lib
         #region buttons
         void MoveTo(AccessMode move)
         {
-            if (GuarantySave() == SaveResult.Canceled)
+            // A navigator without its save button (a master's lines) moves within the record its master saves
+            if (ShowSave && GuarantySave() == SaveResult.Canceled)
                 return;
             if (GetX != null)
             {
