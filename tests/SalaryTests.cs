@@ -183,6 +183,28 @@ namespace Tests
         }
 
         [Fact]
+        public void Salary_RowPickedByItsHeader_IsTheRowDeleted()
+        {
+            Rows("insert into tSalary (xPersonel_, xYear, xMonth, xSumDutyIncPrice) values (" + db.Ali + ", 1403, 7, 1), (" + db.Reza + ", 1403, 7, 1)");
+            Registery.UserRecord[Registery.UR.Passive_strOrder] = "7";
+            try
+            {
+                frmSalary salary = Open(new frmSalary());
+                Application.DoEvents();
+                // A click on the second row's header (the grey cell at its side)
+                DataGridView grid = Field<DataGridView>(salary, "tSalaryDataGridView");
+                System.Drawing.Rectangle r = grid.GetRowDisplayRectangle(1, false);
+                typeof(DataGridView).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, r.X + grid.RowHeadersWidth / 2, r.Y + r.Height / 2, 0) });
+                Answering(() => salary.Navigator.btnDelete_Click(null, null));
+                Assert.Equal(new object[] { db.Ali }, Rows("select xPersonel_ from tSalary where xMonth = 7").Rows.Cast<DataRow>().Select(x => x[0]));
+            }
+            finally
+            {
+                Rows("delete from tSalary where xMonth = 7");
+            }
+        }
+
+        [Fact]
         public void Salary_PersonWithRules_ComputesSavesAndRegistersArticle_NextKeepsItsPerson_DeleteRemovesIt()
         {
             Registery.UserRecord[Registery.UR.Passive_strOrder] = "5";

@@ -803,6 +803,11 @@ namespace Components
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
+            // Mono's grid moves its current cell only on a cell hit (a row header's hit only selects its row, and the
+            // navigator's delete took the row current before); .NET's also on a row header's, onto that row
+            HitTestInfo hit = HitTest(e.X, e.Y);
+            if (hit.Type == DataGridViewHitTestType.RowHeader)
+                CurrentCell = this[Math.Max(CurrentCellAddress.X, 0), hit.RowIndex];
             base.OnMouseDown(e);
 
         }
