@@ -161,6 +161,30 @@ namespace Tests
         }
 
         [Fact]
+        public void FirstRowDeleted_NextDeleteRemovesTheRowShownCurrent()
+        {
+            // A third person, for this test only: a new document, all persons added, the first row's daily wage selected and deleted twice.
+            Rows("insert into tCode (xCode, xCode_Name, xLevel_, xParentCode_) select '2010103', 'حسن', 3, x_ from tCode where xCode = '201'; " +
+                "insert into tPersonAccount (xPersonType_, xCode_, xSalaryBasePrice) select 1, x_, 90000000 from tCode where xCode = '2010103'");
+            try
+            {
+                frmSalaryCredit f = Open();
+                f.Navigator.btnInsert_Click(null, null);
+                Field<Button>(f, "btnInsert").PerformClick();
+                DataGridView g = Field<DataGridView>(f, "dataGridView1");
+                g.Focus();
+                g.CurrentCell = g[Field<DataGridViewColumn>(f, "xSalaryDayPrice").Index, 0];
+                for (int i = 0; i < 2; i++)
+                    Answering(() => Field<obneniaNavigator>(f, "obneniaNavigator2").btnDelete_Click(null, null));
+                Assert.Equal(new object[] { "2010103" }, Field<BindingSource>(f, "bsSalaryCreditDetails").Cast<DataRowView>().Select(r => r["xCode"]));
+            }
+            finally
+            {
+                Rows("delete from tPersonAccount where xCode_ = (select x_ from tCode where xCode = '2010103'); delete from tCode where xCode = '2010103'");
+            }
+        }
+
+        [Fact]
         public void RowSelectedAndDeleted_SheetImported_RowAddedAndDocumentSaved()
         {
             // A new document of month 3 (31 days), all persons added, the first row's daily wage selected in the grid and deleted.

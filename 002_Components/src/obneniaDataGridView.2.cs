@@ -1163,13 +1163,17 @@ namespace Components
             // Mono's DataView announces a line added by AddNew again when it is committed, and Mono's
             // grid adds a row for each announcement: the rows are kept to the list's count.
             CurrencyManager cm = BindingContext == null || DataSource == null ? null : BindingContext[DataSource, DataMember] as CurrencyManager;
-            if (cm != null) { cm.ListChanged -= DropRepeatedRow; cm.ListChanged += DropRepeatedRow; }
+            if (cm != null) { cm.ListChanged -= FollowList; cm.ListChanged += FollowList; }
         }
 
-        void DropRepeatedRow(object sender, ListChangedEventArgs e)
+        void FollowList(object sender, ListChangedEventArgs e)
         {
             int rows = Rows.Count - (AllowUserToAddRows ? 1 : 0);
             if (e.ListChangedType == ListChangedType.ItemAdded && rows > ((CurrencyManager)sender).Count) Rows.RemoveAt(rows - 1);
+            // Mono's grid moves its current cell off a removed line's row before that row goes, and the list's position
+            // with it, onto the next row's index then: one past the row it stands on once the row is gone (the next
+            // delete took another line than the one shown). The position follows the grid's current row, as on .NET.
+            if (e.ListChangedType == ListChangedType.ItemDeleted && CurrentCell != null) ((CurrencyManager)sender).Position = CurrentCell.RowIndex;
         }
 
         public event EventHandler AfterEnter;
