@@ -598,6 +598,25 @@ namespace Components
             base.OnDropDown(e);
         }
 
+        private MouseButtons pressButtons = MouseButtons.None;
+
+        protected override void WndProc(ref Message m)
+        {
+            // The buttons held as a left press on the box (WM_LBUTTONDOWN) came in, while it is handled.
+            if (m.Msg == 0x201) pressButtons = MouseButtons;
+            base.WndProc(ref m);
+            if (m.Msg == 0x201) pressButtons = MouseButtons.None;
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            // As on .NET, such a press let go while it gave the focus (an Enter that opened a dialog)
+            // ends there; Mono dropped the list after the dialog and kept the mouse, so a line clicked
+            // in it put the code of another line.
+            if (pressButtons != MouseButtons.None && MouseButtons != pressButtons) return;
+            base.OnMouseDown(e);
+        }
+
         protected override void OnEnter ( EventArgs e )
         {
             base.OnEnter(e);
