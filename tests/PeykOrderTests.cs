@@ -93,6 +93,22 @@ namespace Tests
         }
 
         [Fact]
+        public void Order_NewOrderShowsNoCustomerNorRouteUntilOneIsPicked()
+        {
+            Sql("insert into tPath(intpath_id, strpath_name, strpath_arzeshafzoodeh_no, Tariff) values (2, 'R2', 'N-2', 2000)");
+            form.pdats["spPath_Select"].RefreshTable();
+            form.Navigator.btnInsert_Click(form.Navigator, EventArgs.Empty);
+            Assert.Equal(-1, F<ComboBox>("pTypeName").SelectedIndex);
+            Assert.Equal(-1, F<ComboBox>("pPersonTel").SelectedIndex);
+            // the second route picked with the route picker
+            answer.Stop();
+            using (When<frmDialog>(d => { DataGridView g = d.Controls.OfType<DataGridView>().First(); g.CurrentCell = g.Rows[1].Cells[0]; ((Button)d.Controls.OfType<FlowLayoutPanel>().First().Controls[0]).PerformClick(); answer.Start(); }))
+                F<Button>("btnSelectPerson").PerformClick();
+            Assert.Equal("N-2", F<ComboBox>("pPersonTel").Text);
+            Assert.Equal("2000", F<Components.CalvezaPrice>("calvezaPrice1").Price);
+        }
+
+        [Fact]
         public void Order_RegisterButtonSavesTheOrder()
         {
             NewOrder();

@@ -242,7 +242,9 @@ namespace Peyk
             this.tbNo.DataBindings.Add("Text", spOrder_BindingSource, "xNo", true);
             this.tbTime.DataBindings.Add("Text", spOrder_BindingSource, "xTime", true);
             this.pType.DataBindings.Add("SelectedValue", spOrder_BindingSource, "xShareOrder_", true);
+            this.pTypeName.DataBindings.Add("SelectedValue", spOrder_BindingSource, "xShareOrder_", true);
             this.pPerson_.DataBindings.Add("SelectedValue", spOrder_BindingSource, "xPath_", true);
+            this.pPersonTel.DataBindings.Add("SelectedValue", spOrder_BindingSource, "xPath_", true);
             this.pOrderKind.DataBindings.Add("SelectedValue", spOrder_BindingSource, "xOrderKind_", true);
             this.pPerson_Driver.DataBindings.Add("SelectedValue", spOrder_BindingSource, "xDriver_", true);
             this.tbType.DataBindings.Add("Text", spOrder_BindingSource, "xType", true);

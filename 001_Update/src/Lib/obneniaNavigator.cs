@@ -82,10 +82,16 @@ namespace Lib
             set
             {
                 if (bindingsrc != null)
+                {
                     bindingsrc.PositionChanged -= Bindingsrc_PositionChanged;
+                    bindingsrc.ListChanged -= Bindingsrc_ListChanged;
+                }
                 bindingsrc = value;
                 if (bindingsrc != null)
+                {
                     bindingsrc.PositionChanged += Bindingsrc_PositionChanged;
+                    bindingsrc.ListChanged += Bindingsrc_ListChanged;
+                }
                 SetEnablityButtons();
             }
         }
@@ -468,6 +474,17 @@ namespace Lib
             SetPositionLable();
             SetEnablityButtons();
             AfterPositionChange?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>A value put in the current row is shown by the list controls bound to its field, as .NET's
+        /// CurrencyManager pushes a changed current row to its controls (Mono's only in an edit it began itself, when
+        /// its list got its first row): a combo bound to the field another combo of the same list set shows it too.</summary>
+        void Bindingsrc_ListChanged(object sender, ListChangedEventArgs e)
+        {
+            if (e.ListChangedType == ListChangedType.ItemChanged && e.PropertyDescriptor != null && e.NewIndex == Bindingsrc.Position)
+                foreach (Binding b in Bindingsrc.CurrencyManager.Bindings)
+                    if (b.Control is ListControl && b.BindingMemberInfo.BindingField == e.PropertyDescriptor.Name)
+                        b.ReadValue();
         }
         #endregion
 
