@@ -982,7 +982,10 @@ namespace Components
             // Locked, it takes no edit: Mono's grid begins one on a keystroke whatever its EditMode.
             e.Cancel |= ReadOnly;
             base.OnCellBeginEdit(e);
+            editedLine = Rows[e.RowIndex].DataBoundItem;
         }
+
+        object editedLine;   // the list's line whose cell is edited
         protected override void OnEditingControlShowing(DataGridViewEditingControlShowingEventArgs e)
         {
             base.OnEditingControlShowing(e);
@@ -1156,7 +1159,8 @@ namespace Components
         {
             base.OnDataBindingComplete(e);
             // Mono's DataView announces a line added by AddNew again when it is committed, and Mono's
-            // grid adds a row for each announcement: the rows are kept to the list's count.
+            // grid adds a row for each announcement: the rows are kept to the list's count. (After a change
+            // that dropped an edit, the grid takes back the focus left in its editor.)
             CurrencyManager cm = BindingContext == null || DataSource == null ? null : BindingContext[DataSource, DataMember] as CurrencyManager;
             if (cm != null) { cm.ListChanged -= DropRepeatedRow; cm.ListChanged += DropRepeatedRow; }
         }
@@ -1165,7 +1169,10 @@ namespace Components
         {
             int rows = Rows.Count - (AllowUserToAddRows ? 1 : 0);
             if (e.ListChangedType == ListChangedType.ItemAdded && rows > ((CurrencyManager)sender).Count) Rows.RemoveAt(rows - 1);
+            if (refocus) { refocus = false; Focus(); }
         }
+
+        bool refocus;
 
         public event EventHandler AfterEnter;
         // Mono raises the grid's Enter again whenever the focus moves between the grid and its editor,
@@ -1207,18 +1214,36 @@ namespace Components
 
         protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
         {
-            // Mono's grid ends the edit of a cell whose line has already left the list (moving the
-            // current cell off a removed row); that fails and leaves the current cell on the removed
-            // row. .NET's doesn't: such an edit is dropped.
-            CurrencyManager cm = BindingContext == null || DataSource == null ? null : BindingContext[DataSource, DataMember] as CurrencyManager;
-            if (IsCurrentCellInEditMode && cm != null && CurrentCell.RowIndex >= cm.Count) CancelEdit();
+            // Mono's grid ends the edit of a cell whose line has already left the list or moved in it (a
+            // sorted list moves a line as its sorted cell is committed), writing it into the line now at that
+            // place (or failing past the list's end). .NET's doesn't: such an edit is dropped. Its editor keeps
+            // the focus, so the rows laid out again begin no edit; the grid takes it back after the change.
+            if (IsCurrentCellInEditMode && CurrentRow.DataBoundItem != editedLine)
+            {
+                refocus = EditingControl?.ContainsFocus == true;
+                CancelEdit();
+            }
             // EditOnEnter begins an edit as its cell gets the focus; Mono's grid begins one on every move
             // of its current cell, also a move made by code in a grid without the focus (a row added or
             // removed under it), and its editor then takes the focus in the middle of the move (the form's
             // Enter runs there): such a move begins no edit.
             bool outer = unfocusedMove;
             unfocusedMove = !ContainsFocus;
-            try { return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick); }
+            try
+            {
+                // Mono's grid takes the cell it moves to before it ends the edit, which in a sorted list can move
+                // the edited line and lay the rows out again: the move went on with a cell of the rows replaced
+                // (OnCellEnter failed). The edit is ended first; a move aimed at a line that has moved goes there
+                // instead (and this one, on the place the line has left, is not made).
+                if (IsCurrentCellInEditMode && columnIndex >= 0 && rowIndex >= 0 && CurrentCellAddress != new Point(columnIndex, rowIndex))
+                {
+                    object line = Rows[rowIndex].DataBoundItem;
+                    if (!EndEdit()) return false;
+                    DataGridViewRow moved = Rows.Cast<DataGridViewRow>().FirstOrDefault(r => line != null && r.DataBoundItem == line && r.Index != rowIndex);
+                    if (moved != null) { CurrentCell = moved.Cells[columnIndex]; return false; }
+                }
+                return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
+            }
             finally { unfocusedMove = outer; }
         }
 
