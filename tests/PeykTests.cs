@@ -111,6 +111,30 @@ namespace Tests
         }
 
         [Fact]
+        public void Share_NewShareInAGridSortedByCode_IsSavedAsItsOwnRow()
+        {
+            Sql("delete from tShare; insert into tShare (xShareCode, xShareName) values ('S10', 'A'), ('S20', 'B'), ('S30', 'C'), ('S40', 'D'), ('S50', 'E')");
+            using (Peyk.frmShare f = Open(new Peyk.frmShare()))
+            {
+                DataGridView g = f.Navigator.GridView;
+                g.Sort(g.Columns["clShareCode"], System.ComponentModel.ListSortDirection.Ascending);
+                g.Focus();
+                g.CurrentCell = g["clShareCode", 4];
+                f.Navigator.btnInsert_Click(f, EventArgs.Empty);
+                // typed cell by cell, each ended by Tab: the code moves the new row from the top to the end
+                foreach (string text in new[] { "S60", "Reason F", "Admin F", "Share Six" })
+                {
+                    g.EditingControl.Text = text;
+                    Message tab = Message.Create(g.EditingControl.Handle, 0x100, (IntPtr)Keys.Tab, IntPtr.Zero);
+                    g.EditingControl.PreProcessMessage(ref tab);
+                }
+                f.Navigator.btnSave_Click(f, EventArgs.Empty);
+            }
+            Assert.Equal(new[] { "S10 A  ", "S20 B  ", "S30 C  ", "S40 D  ", "S50 E  ", "S60 Share Six Reason F Admin F" },
+                Sql("select * from tShare order by ID").Rows.Cast<DataRow>().Select(r => $"{r["xShareCode"]} {r["xShareName"]} {r["xShareBrife"]} {r["xShareAdmin"]}"));
+        }
+
+        [Fact]
         public void Share_EmptyNameIsRefused()
         {
             using (Peyk.frmShare f = Open(new Peyk.frmShare()))

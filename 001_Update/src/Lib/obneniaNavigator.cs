@@ -524,6 +524,8 @@ namespace Lib
             {
                 Bindingsrc.Position = Bindingsrc.IndexOf(added);
                 Bindingsrc.EndEdit();
+                // committed, it takes its place in a sorted list, where Mono's position doesn't follow it
+                Bindingsrc.Position = Bindingsrc.IndexOf(added);
                 // Mono's grid keeps its own current row (none in an empty grid): the new row is made
                 // current in it too.
                 if (GridView != null && Bindingsrc.Position < GridView.Rows.Count && GridView.CurrentCell?.RowIndex != Bindingsrc.Position)
