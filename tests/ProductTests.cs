@@ -359,6 +359,16 @@ namespace Tests
             f.Close();
         }
 
+        /// <summary>With no formula shown, the lines' جديد adds no line (there is no formula to hold it) and ends nothing.</summary>
+        [Fact]
+        public void ItemsNew_WithNoFormula_AddsNoLine()
+        {
+            frmProduct f = Open(frmProduct.ProductKind.Product, true);
+            Field<obneniaNavigator>(f, "NvgtrDetails").Items.Cast<ToolStripItem>().First(i => i.Text == "جديد").PerformClick();
+            Assert.Empty(Field<BindingSource>(f, "bsProductDetails"));
+            f.Close();
+        }
+
         [Fact]
         public void ProductFind_FindsFormulaByProductName()
         {

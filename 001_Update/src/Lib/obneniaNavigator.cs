@@ -502,7 +502,8 @@ namespace Lib
         /// <summary>Adds a row (BeforeInsert may cancel it) and starts editing it.</summary>
         public void btnInsert_Click(object sender, EventArgs e)
         {
-            if (!canUser.CanInsert || Bindingsrc == null)
+            // a master's lines take a line only under a master row
+            if (!canUser.CanInsert || Bindingsrc == null || Bindingsrc.DataSource is BindingSource master && master.Current == null)
                 return;
             CancelEventArgs ce = new CancelEventArgs();
             BeforeInsert?.Invoke(this, ce);
