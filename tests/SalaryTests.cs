@@ -160,48 +160,49 @@ namespace Tests
             Assert.NotEmpty(Field<dsSalary>(salary, "dsSalary").tSalary.Rows);
         }
 
-        [Fact]
-        public void Salary_BrowsedBeforeEditing_ChangesNoPayroll()
+        /// <summary>frmSalary opened on a month with a payroll of each person, dropped after the test.</summary>
+        void WithTwoPayrolls(int month, Action<frmSalary> test)
         {
-            Rows("insert into tSalary (xPersonel_, xYear, xMonth, xSumDutyIncPrice) values (" + db.Ali + ", 1403, 6, 1), (" + db.Reza + ", 1403, 6, 1)");
-            Registery.UserRecord[Registery.UR.Passive_strOrder] = "6";
+            Rows("insert into tSalary (xPersonel_, xYear, xMonth, xSumDutyIncPrice) values (" + db.Ali + ", 1403, " + month + ", 1), (" + db.Reza + ", 1403, " + month + ", 1)");
+            Registery.UserRecord[Registery.UR.Passive_strOrder] = month.ToString();
             try
             {
                 frmSalary salary = Open(new frmSalary());
                 Application.DoEvents();
+                test(salary);
+            }
+            finally
+            {
+                Rows("delete from tSalary where xMonth = " + month);
+            }
+        }
+
+        [Fact]
+        public void Salary_BrowsedBeforeEditing_ChangesNoPayroll()
+        {
+            WithTwoPayrolls(6, salary =>
+            {
                 Components.obneniaDataGridView grid = Field<Components.obneniaDataGridView>(salary, "tSalaryDataGridView");
                 // Down, where the grid's focus is: an open person editor takes it as the next person
                 Control target = (Control)grid.EditingControl ?? grid;
                 typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new object[] { new KeyEventArgs(Keys.Down) });
                 Assert.Empty(Answering(() => salary.Navigator.btnFirst_Click(null, null)));
                 Assert.Equal(new object[] { db.Ali, db.Reza }, Rows("select xPersonel_ from tSalary where xMonth = 6 order by x_").Rows.Cast<DataRow>().Select(r => r[0]));
-            }
-            finally
-            {
-                Rows("delete from tSalary where xMonth = 6");
-            }
+            });
         }
 
         [Fact]
         public void Salary_RowPickedByItsHeader_IsTheRowDeleted()
         {
-            Rows("insert into tSalary (xPersonel_, xYear, xMonth, xSumDutyIncPrice) values (" + db.Ali + ", 1403, 7, 1), (" + db.Reza + ", 1403, 7, 1)");
-            Registery.UserRecord[Registery.UR.Passive_strOrder] = "7";
-            try
+            WithTwoPayrolls(7, salary =>
             {
-                frmSalary salary = Open(new frmSalary());
-                Application.DoEvents();
                 // A click on the second row's header (the grey cell at its side)
                 DataGridView grid = Field<DataGridView>(salary, "tSalaryDataGridView");
                 System.Drawing.Rectangle r = grid.GetRowDisplayRectangle(1, false);
                 typeof(DataGridView).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, r.X + grid.RowHeadersWidth / 2, r.Y + r.Height / 2, 0) });
                 Answering(() => salary.Navigator.btnDelete_Click(null, null));
                 Assert.Equal(new object[] { db.Ali }, Rows("select xPersonel_ from tSalary where xMonth = 7").Rows.Cast<DataRow>().Select(x => x[0]));
-            }
-            finally
-            {
-                Rows("delete from tSalary where xMonth = 7");
-            }
+            });
         }
 
         [Fact]
