@@ -206,6 +206,22 @@ namespace Tests
         }
 
         [Fact]
+        public void Salary_EditedInAGridSortedByHours_WritesItsOwnPayroll()
+        {
+            WithTwoPayrolls(8, salary =>
+            {
+                // sorted by the hours (both 0, in their order: Ali's first), the hours typed move Ali's row below Reza's
+                DataGridView grid = Field<DataGridView>(salary, "tSalaryDataGridView");
+                grid.Sort(grid.Columns["xDutyHourCountDataGridViewTextBoxColumn"], System.ComponentModel.ListSortDirection.Ascending);
+                salary.Navigator.btnEdit_Click(null, null);
+                Type(Field<Control>(salary, "xDutyHourCountTextBox"), "Price", "100");
+                Type(Field<Control>(salary, "xExtraHourCountTextBox"), "Price", "10");
+                Answering(() => salary.Navigator.Save());
+                Assert.Equal(new[] { db.Ali + " 100.00 10.00", db.Reza + " 0.00 0.00" }, Rows("select xPersonel_ || ' ' || xDutyHourCount || ' ' || xExtraHourCount from tSalary where xMonth = 8 order by x_").Rows.Cast<DataRow>().Select(r => r[0]));
+            });
+        }
+
+        [Fact]
         public void Salary_PersonWithRules_ComputesSavesAndRegistersArticle_NextKeepsItsPerson_DeleteRemovesIt()
         {
             Registery.UserRecord[Registery.UR.Passive_strOrder] = "5";

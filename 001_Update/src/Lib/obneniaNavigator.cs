@@ -481,6 +481,11 @@ namespace Lib
         /// its list got its first row): a combo bound to the field another combo of the same list set shows it too.</summary>
         void Bindingsrc_ListChanged(object sender, ListChangedEventArgs e)
         {
+            // A row committed in a sorted list takes its place there (a value written into a row not in an edit commits it):
+            // .NET's CurrencyManager follows the current row, Mono's position stayed at its index (the next value went into
+            // the row then there)
+            if (e.ListChangedType == ListChangedType.ItemMoved && e.OldIndex == Bindingsrc.Position)
+                Bindingsrc.Position = e.NewIndex;
             if (e.ListChangedType == ListChangedType.ItemChanged && e.PropertyDescriptor != null && e.NewIndex == Bindingsrc.Position)
                 foreach (Binding b in Bindingsrc.CurrencyManager.Bindings)
                     if (b.Control is ListControl && b.BindingMemberInfo.BindingField == e.PropertyDescriptor.Name)
@@ -543,7 +548,7 @@ namespace Lib
             {
                 Bindingsrc.Position = Bindingsrc.IndexOf(added);
                 Bindingsrc.EndEdit();
-                // committed, it takes its place in a sorted list, where Mono's position doesn't follow it
+                // committed, Mono's DataView announces it added again at its place, and Mono's position moves on past it
                 Bindingsrc.Position = Bindingsrc.IndexOf(added);
                 // Mono's grid keeps its own current row (none in an empty grid): the new row is made
                 // current in it too.
