@@ -170,6 +170,19 @@ namespace Tests
         }
 
         [Fact]
+        public void NewDocument_DaysTyped_NewAsks_YesSavesIt()
+        {
+            // A new document, all persons added, the first row's days 20 (1,000,000 a day); جديد, its question answered Yes.
+            frmSalaryCredit f = Open();
+            f.Navigator.btnInsert_Click(null, null);
+            Field<Button>(f, "btnInsert").PerformClick();
+            Field<dsSalaryCredit>(f, "dsSalaryCredit1").spSalaryCreditDetails_Select.Rows[0]["xActivityDays"] = 20;
+            Answering(() => f.Navigator.btnInsert_Click(null, null));
+            Assert.Equal("20000000 20000000", Rows("select s.xSumPrice || ' ' || sum(a.xDebit) from tSalaryCredit s join tArticleDetails a on a.xArticle_ = s.xArticle_ " +
+                "where s.x_ = (select max(x_) from tSalaryCredit) group by s.xSumPrice").Rows[0][0]);
+        }
+
+        [Fact]
         public void ImportFromSheet_RowsMatchedToPersonsByCode()
         {
             frmSalaryCredit f = Open();

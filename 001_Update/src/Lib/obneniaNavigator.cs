@@ -522,6 +522,14 @@ namespace Lib
             // a master's lines take a line only under a master row
             if (!canUser.CanInsert || Bindingsrc == null || Bindingsrc.DataSource is BindingSource master && master.Current == null)
                 return;
+            // Showing one record at a time (GetX), the record being typed is saved first, as a move saves it (a list keeps
+            // it for the save); a save that starts the next record (AutoInsertAfterSave) ends here
+            if (ShowSave && GetX != null)
+            {
+                EndEdit();
+                if ((btnInsertIsClickedNow || HasChanges()) && (GuarantySave() == SaveResult.Canceled || editable))
+                    return;
+            }
             CancelEventArgs ce = new CancelEventArgs();
             BeforeInsert?.Invoke(this, ce);
             if (ce.Cancel)
