@@ -163,6 +163,28 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void RadGrid_Return_after_a_sorted_edit_moves_on_and_keeps_the_other_lines()
+        {
+            // The first line, which Mono's list puts in edit as it is bound, is committed when the grid leaves it.
+            BindingSource bs = Rows("علی", "Sara", "حسین", "مريم");
+            obneniaRadDataGridView g = new obneniaRadDataGridView { DataSource = bs };
+            g.MasterTemplate.AllowAddNewRow = false;
+            DataGridView d = g;
+            using (Host(g))
+            {
+                d.Sort(d.Columns["xName"], System.ComponentModel.ListSortDirection.Ascending);
+                d.Focus();
+                d.CurrentCell = d[1, 2];
+                g.BeginEdit();
+                d.EditingControl.Text = "Zed";
+                Message m = Message.Create(d.EditingControl.Handle, 0x100, (IntPtr)Keys.Return, IntPtr.Zero);
+                d.EditingControl.PreProcessMessage(ref m);
+                Assert.Equal(new[] { "Zed", "Sara", "حسین", "مريم" }, bs.List.Cast<DataRowView>().OrderBy(r => r["xRow"]).Select(r => r["xName"]));
+                Assert.Equal("مريم", d.CurrentRow.Cells["xName"].Value);
+            }
+        }
+
         class Panorama : KPanorama { public void Key(Keys k) { Message m = new Message(); ProcessCmdKey(ref m, k); } }
 
         [Fact]

@@ -1,4 +1,7 @@
 using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Components
@@ -37,6 +40,56 @@ namespace Components
             if (!IsMono || list == null) return;
             combo.Text = null;
             combo.SelectedIndex = list.Position;
+        }
+
+        // Mono's grid, for both grids on it (obneniaDataGridView, and obneniaRadDataGridView over the Telerik
+        // stand-in's DataGridView):
+
+        /// <summary>
+        /// Mono's grid moves its current cell only on a cell hit (a row header's hit only selects its row, and the
+        /// navigator's delete took the row current before); .NET's also on a row header's, onto that row.
+        /// </summary>
+        internal static void RowHeaderHit(DataGridView grid, MouseEventArgs e)
+        {
+            DataGridView.HitTestInfo hit = grid.HitTest(e.X, e.Y);
+            if (hit.Type == DataGridViewHitTestType.RowHeader)
+                grid.CurrentCell = grid[Math.Max(grid.CurrentCellAddress.X, 0), hit.RowIndex];
+        }
+
+        /// <summary>
+        /// Mono's grid ends the edit of a cell whose line has already left the list or moved in it (a sorted list
+        /// moves a line as its sorted cell is committed), writing it into the line now at that place (or failing
+        /// past the list's end). .NET's doesn't: such an edit is dropped. Its editor keeps the focus, so the rows
+        /// laid out again begin no edit; true tells the grid to take it back after the change.
+        /// </summary>
+        internal static bool DropMovedEdit(DataGridView grid, object editedLine)
+        {
+            if (!grid.IsCurrentCellInEditMode || grid.CurrentRow.DataBoundItem == editedLine) return false;
+            bool focused = grid.EditingControl?.ContainsFocus == true;
+            grid.CancelEdit();
+            return focused;
+        }
+
+        /// <summary>
+        /// Mono's grid takes the cell it moves to before it ends the edit and commits the line it leaves (as it sets
+        /// the list's position), which in a sorted list can move that line and lay the rows out again: the move went
+        /// on with a cell of the rows replaced (OnCellEnter failed: Return, or a click on another row, after an edit
+        /// of a sorted cell ended the program). The edit is ended, and on a move to another row the line committed,
+        /// first; a move aimed at a line that has moved goes there instead, and this one (on the place the line has
+        /// left, or out of an edit that can't end) is not made: false.
+        /// </summary>
+        internal static bool EndEditBeforeMove(DataGridView grid, int columnIndex, int rowIndex)
+        {
+            bool otherRow = IsMono && rowIndex != grid.CurrentCellAddress.Y && grid.CurrentRow != null;
+            if ((grid.IsCurrentCellInEditMode || otherRow) && columnIndex >= 0 && rowIndex >= 0 && grid.CurrentCellAddress != new Point(columnIndex, rowIndex))
+            {
+                object line = grid.Rows[rowIndex].DataBoundItem;
+                if (grid.IsCurrentCellInEditMode && !grid.EndEdit()) return false;
+                if (otherRow) (grid.CurrentRow?.DataBoundItem as IEditableObject)?.EndEdit();
+                DataGridViewRow moved = grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => line != null && r.DataBoundItem == line && r.Index != rowIndex);
+                if (moved != null) { grid.CurrentCell = moved.Cells[columnIndex]; return false; }
+            }
+            return true;
         }
     }
 }

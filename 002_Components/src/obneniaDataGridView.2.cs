@@ -803,11 +803,7 @@ namespace Components
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
-            // Mono's grid moves its current cell only on a cell hit (a row header's hit only selects its row, and the
-            // navigator's delete took the row current before); .NET's also on a row header's, onto that row
-            HitTestInfo hit = HitTest(e.X, e.Y);
-            if (hit.Type == DataGridViewHitTestType.RowHeader)
-                CurrentCell = this[Math.Max(CurrentCellAddress.X, 0), hit.RowIndex];
+            MonoRuntime.RowHeaderHit(this, e);
             base.OnMouseDown(e);
 
         }
@@ -1223,36 +1219,14 @@ namespace Components
 
         protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
         {
-            // Mono's grid ends the edit of a cell whose line has already left the list or moved in it (a
-            // sorted list moves a line as its sorted cell is committed), writing it into the line now at that
-            // place (or failing past the list's end). .NET's doesn't: such an edit is dropped. Its editor keeps
-            // the focus, so the rows laid out again begin no edit; the grid takes it back after the change.
-            if (IsCurrentCellInEditMode && CurrentRow.DataBoundItem != editedLine)
-            {
-                refocus = EditingControl?.ContainsFocus == true;
-                CancelEdit();
-            }
+            if (MonoRuntime.DropMovedEdit(this, editedLine)) refocus = true;
             // EditOnEnter begins an edit as its cell gets the focus; Mono's grid begins one on every move
             // of its current cell, also a move made by code in a grid without the focus (a row added or
             // removed under it), and its editor then takes the focus in the middle of the move (the form's
             // Enter runs there): such a move begins no edit.
             bool outer = unfocusedMove;
             unfocusedMove = !ContainsFocus;
-            try
-            {
-                // Mono's grid takes the cell it moves to before it ends the edit, which in a sorted list can move
-                // the edited line and lay the rows out again: the move went on with a cell of the rows replaced
-                // (OnCellEnter failed). The edit is ended first; a move aimed at a line that has moved goes there
-                // instead (and this one, on the place the line has left, is not made).
-                if (IsCurrentCellInEditMode && columnIndex >= 0 && rowIndex >= 0 && CurrentCellAddress != new Point(columnIndex, rowIndex))
-                {
-                    object line = Rows[rowIndex].DataBoundItem;
-                    if (!EndEdit()) return false;
-                    DataGridViewRow moved = Rows.Cast<DataGridViewRow>().FirstOrDefault(r => line != null && r.DataBoundItem == line && r.Index != rowIndex);
-                    if (moved != null) { CurrentCell = moved.Cells[columnIndex]; return false; }
-                }
-                return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
-            }
+            try { return MonoRuntime.EndEditBeforeMove(this, columnIndex, rowIndex) && base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick); }
             finally { unfocusedMove = outer; }
         }
 

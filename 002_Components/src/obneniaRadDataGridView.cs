@@ -590,7 +590,23 @@ namespace Components
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
+            MonoRuntime.RowHeaderHit(this, e);
             base.OnMouseDown(e);
+        }
+
+        // The stand-in's grid is Mono's, as obneniaDataGridView's is: the same mends of a sorted list's edit (its
+        // editor gives the focus back by itself).
+        object editedLine;   // the list's line whose cell is edited
+        protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
+        {
+            base.OnCellBeginEdit(e);
+            editedLine = Rows[e.RowIndex].DataBoundItem;
+        }
+
+        protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
+        {
+            MonoRuntime.DropMovedEdit(this, editedLine);
+            return MonoRuntime.EndEditBeforeMove(this, columnIndex, rowIndex) && base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
         }
 
         #region GridNavigation
