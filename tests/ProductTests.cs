@@ -369,6 +369,24 @@ namespace Tests
             f.Close();
         }
 
+        /// <summary>A formula deleted is reported as done, with no error, and the form shows the formula now at its place.</summary>
+        [Fact]
+        public void Delete_ShowsTheFormulaNowAtItsPlace()
+        {
+            object first = db.Query("insert into tProduct(xMatter_) values (" + db.P + "), (" + db.P + "); select min(x_) from tProduct").Rows[0][0];
+            frmProduct f = Open(frmProduct.ProductKind.Product);
+            int shown = 0;
+            using (Timer t = new Timer { Interval = 200, Enabled = true })
+            {
+                t.Tick += (s, e) => { foreach (Form m in Application.OpenForms.Cast<Form>().Where(x => x.GetType().FullName.Contains("MessageBox")).ToList()) { shown++; m.AcceptButton.PerformClick(); } };
+                f.Navigator.btnDelete_Click(null, null);
+            }
+            Assert.Equal(1, shown);
+            Assert.Equal(first, f.Navigator["x_"]);
+            Assert.Equal(1, db.Query("select * from tProduct").Rows.Count);
+            f.Close();
+        }
+
         [Fact]
         public void ProductFind_FindsFormulaByProductName()
         {

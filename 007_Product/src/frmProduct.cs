@@ -653,6 +653,7 @@ namespace Product
             bsProductDetails.RaiseListChangedEvents = bsProductDerives.RaiseListChangedEvents = false;
             try { if (!base.UpdateAction(kind)) return false; }
             finally { bsProductDetails.RaiseListChangedEvents = bsProductDerives.RaiseListChangedEvents = true; bsProductDetails.ResetBindings(false); bsProductDerives.ResetBindings(false); }
+            if (Navigator["x_"] == DBNull.Value) return true; // a delete: the navigator reads the formula now at its place
             Navigator.Curx_ = (int)Navigator["x_"];
             EventHandler reload = null;
             reload = (s, e) => { Navigator.AfterEditableChange -= reload; Navigator.GetX((int)AccessMode.Current); };

@@ -157,9 +157,9 @@ namespace Product { using System; using System.Data; using System.Linq; using Sy
             Navigator.DurringFillPosition = true; Navigator.Count = Convert.ToInt32(row["xCount"]); Navigator.Position = Convert.ToInt32(row["xPos"]);
             Navigator.SetPositionLable(); Navigator.SetEnablityButtons();
             if (i == (int)AccessMode.RefreshInsert) { Navigator.btnInsert_Click(null, null); return; }
-            if (row["x_"] == DBNull.Value) return;
-            sqlparam.Value = Navigator.Curx_ = Convert.ToInt32(row["x_"]);
             foreach (DataTable t in new DataTable[] { dsProductFactor1.spProductFactorDetails_Select, dsProductFactor1.spProductFactorDerives_Select, dsProductFactor1.spProductFactor_Select, dsProductFactor1.spProductDetails_Select, dsProductFactor1.spProductDerives_Select }) t.Clear();
+            if (row["x_"] == DBNull.Value) return; // none (the only voucher deleted): its lines go too
+            sqlparam.Value = Navigator.Curx_ = Convert.ToInt32(row["x_"]);
             spProductFactor_SelectTableAdapter.Adapter.Fill(dsProductFactor1.spProductFactor_Select);
             spProductFactorDetails_SelectTableAdapter.Fill(dsProductFactor1.spProductFactorDetails_Select, Navigator.Curx_);
             spProductFactorDerives_SelectTableAdapter.Fill(dsProductFactor1.spProductFactorDerives_Select, Navigator.Curx_);

@@ -437,7 +437,8 @@ namespace Lib
                     target = "case when " + pos + " is null then c.xCount when " + pos + " < c.xCount then " + pos + " + 1 else c.xCount end";
                     break;
                 default:
-                    target = "coalesce(" + pos + ", c.xCount)";
+                    // a record gone (deleted) leads to the one now at its place
+                    target = "coalesce(" + pos + ", " + (pagePos > 0 ? "least(" + pagePos + ", c.xCount)" : "c.xCount") + ")";
                     break;
             }
             return "with r as (select x_, row_number() over (order by " + order + ") as xPos from " + MaintblName + " where (" + where + ")), " +
@@ -719,6 +720,16 @@ namespace Lib
             {
                 SaveStatus = SaveResult.SavedSuccesfully;
                 Editable = false;
+                // Paging on the server: the record now at the deleted one's place is read (none if it was the only one)
+                GetX?.Invoke((int)AccessMode.Current);
+                // With no record left the controls show none, as .NET's bindings empty them (Mono's keep the deleted values)
+                if (Bindingsrc.Count == 0)
+                    foreach (Binding b in Bindingsrc.CurrencyManager.Bindings)
+                    {
+                        System.Reflection.PropertyInfo p = b.Control.GetType().GetProperty(b.PropertyName);
+                        try { p?.SetValue(b.Control, p.PropertyType == typeof(object) ? b.DataSourceNullValue : null); }
+                        catch (System.Reflection.TargetInvocationException) { } // no empty value (a number box): it stays, as on .NET
+                    }
             }
             SetPositionLable();
             SetEnablityButtons();
