@@ -100,6 +100,29 @@ namespace Tests
         }
 
         [Fact]
+        public void Code3_ANewCodeUnderACode_KeepsItsOwnAndIsSaved()
+        {
+            NewCode("30100000", "درآمد يك", 0);
+            using (frmCode3 f = new frmCode3(Code("301")))
+            {
+                f.Show();
+                DataGridView g = Ctl<DataGridView>(f, "dataGridView1");
+                Answer(DialogResult.OK, 2);
+                f.Navigator.btnInsert_Click(null, null);
+                // Tab from the new code (not in edit), a name, Tab
+                foreach (string name in new[] { null, "درآمد دو" })
+                {
+                    if (name != null) g.EditingControl.Text = name;
+                    Control c = (Control)g.EditingControl ?? g;
+                    Message tab = Message.Create(c.Handle, 0x100, (IntPtr)Keys.Tab, IntPtr.Zero);
+                    c.PreProcessMessage(ref tab);
+                }
+                f.Navigator.btnSave_Click(null, null);
+                Assert.Equal("درآمد دو", DataTier.GetTableData("select xCode_Name from tCode where xCode = '30100001'", CommandType.Text).Rows[0][0]);
+            }
+        }
+
+        [Fact]
         public void LoanReturn_ReceivesInstalments_ComputesAmountAndFine_UpdatesStatus()
         {
             int borrower = NewCode("20100100", "رضا", 2), bank = NewCode("10100100", "بانك ملي", -1);

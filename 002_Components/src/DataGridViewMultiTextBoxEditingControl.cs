@@ -18,11 +18,11 @@ namespace Components
             TextChanged += (s, e) => NotifyValueChanged();
             // Mono disposes the editor when another column's editor replaces it, and a binding taken out of
             // DataBindings (the cell clears them on each edit) still follows the grid's position: once the
-            // editor is disposed, its bindings push nothing more into it.
+            // editor is disposed, its bindings push nothing more into it, nor write its old code into the current row.
             DataBindings.CollectionChanged += (s, e) =>
             {
                 Binding b = e.Element as Binding;
-                if (b != null) Disposed += (s2, e2) => b.ControlUpdateMode = ControlUpdateMode.Never;
+                if (b != null) Disposed += (s2, e2) => { b.ControlUpdateMode = ControlUpdateMode.Never; b.DataSourceUpdateMode = DataSourceUpdateMode.Never; };
             };
         }
 
