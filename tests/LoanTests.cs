@@ -161,6 +161,31 @@ namespace Tests
         }
 
         [Fact]
+        public void LoanReturn_ACountTypedAgain_IsTheOneComputedAndSaved()
+        {
+            int borrower = NewCode("20100500", "نرگس", 2), bank = NewCode("10100500", "صندوق سه", -1);
+            int loan = NewLoan(borrower, 3000000, 3);
+            using (frmLoanReturn f = new frmLoanReturn())
+            {
+                f.Show();
+                f.Navigator.btnInsert_Click(null, null);
+                Ctl<SelectCode>(f, "cmxCode").SelectedValue = borrower;
+                Ctl<ComboBox>(f, "cmxLoan").SelectedValue = loan;
+                Ctl<SelectCode>(f, "cmxBankCode").SelectedValue = bank;
+                // 3 typed in the count box, then 2, each validated
+                foreach (string count in new[] { "3", "2" })
+                {
+                    Ctl<NumericUpDown>(f, "tbCount").Controls.OfType<TextBox>().First().Text = count;
+                    Answer(DialogResult.Yes);
+                    f.ValidateChildren();
+                }
+                Assert.Equal("2000000", Ctl<Components.CalvezaPrice>(f, "tbPaymentPrice").Price);
+                f.Navigator.btnSave_Click(null, null);
+                Assert.Equal(2, DataTier.GetTableData("select xCountPayment from tLoanReturn where xLoan_ = " + loan, CommandType.Text).Rows[0][0]);
+            }
+        }
+
+        [Fact]
         public void LoanReturn_NewReceiptShowsNoLoan_ABorrowersLoanShownIsTheLoanSaved()
         {
             int borrower = NewCode("20100400", "سارا", 2), bank = NewCode("10100400", "صندوق دو", -1);

@@ -43,6 +43,17 @@ namespace Components
             this.Select(0, Value.ToString().Length);
         }
 
+        /// <summary>
+        /// Mono's NumericUpDown leaves ChangingText set when the number it puts is the text already shown (no
+        /// TextChanged clears it), and then takes the next number typed for its own: Value stayed at the old one.
+        /// .NET clears it once the text is put.
+        /// </summary>
+        protected override void UpdateEditText()
+        {
+            base.UpdateEditText();
+            ChangingText = false;
+        }
+
         [Bindable(true), Category("obnenia")]
         public override string Text
         {

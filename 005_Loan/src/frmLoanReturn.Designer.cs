@@ -65,7 +65,7 @@ namespace Loan
             this.label6 = new System.Windows.Forms.Label();
             this.label5 = new System.Windows.Forms.Label();
             this.label4 = new System.Windows.Forms.Label();
-            this.tbCount = new System.Windows.Forms.NumericUpDown();
+            this.tbCount = new Components.NumericUpDown();
             this.label3 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.label1 = new System.Windows.Forms.Label();
@@ -1163,7 +1163,7 @@ namespace Loan
         private System.Windows.Forms.BindingSource bsLoanCombo;
         private Components.obneniaComboBox obneniaComboBox4;
         private Components.obneniaDataGridView dataGridView1;
-        private System.Windows.Forms.NumericUpDown tbCount;
+        private Components.NumericUpDown tbCount;
         private Components.obneniaComboBox obneniaComboBox6;
         private Components.obneniaComboBox obneniaComboBox5;
         private System.Windows.Forms.Label label1;
