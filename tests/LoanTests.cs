@@ -100,6 +100,18 @@ namespace Tests
         }
 
         [Fact]
+        public void Code3_Level1ChangedFromItsSecondLevel2_ShowsTheFirstLevel2OfTheOther()
+        {
+            using (frmCode3 f = new frmCode3())
+            {
+                f.Show();
+                Ctl<ComboBox>(f, "cmxCode2").SelectedValue = Code("102");
+                Ctl<ComboBox>(f, "cmxCode1").SelectedValue = Code("2");
+                Assert.Equal("201", Ctl<ComboBox>(f, "cmxCode2").Text);
+            }
+        }
+
+        [Fact]
         public void LoanReturn_ReceivesInstalments_ComputesAmountAndFine_UpdatesStatus()
         {
             int borrower = NewCode("20100100", "رضا", 2), bank = NewCode("10100100", "بانك ملي", -1);

@@ -1210,6 +1210,16 @@ namespace Components
             base.OnLeave(e);
             entered = false;
         }
+        // Mono's grid removes its editor (an edit ended, also by Tab to the next cell) while it is the form's active
+        // control, and the form then gives the focus to its first control (a combo dropped its list) before the grid
+        // takes it back; as .NET's does, the grid takes the focus first.
+        protected override void OnControlRemoved(ControlEventArgs e)
+        {
+            Control active = GetContainerControl()?.ActiveControl;
+            if (active == e.Control || e.Control.Contains(active))
+                Focus();
+            base.OnControlRemoved(e);
+        }
         Color CurrentCellBackColor;
         protected override void OnCellEnter(DataGridViewCellEventArgs e)
         {

@@ -47,7 +47,7 @@ namespace Loan
 
 			Navigator = obneniaNavigator1;
 			// Under Mono the new code's row is not made the current one: the grid goes to it, as an insert on opening does.
-			Navigator.AfterInsert += (s, e) => { this.dataGridView1.CurrentCell = this.dataGridView1.Rows[this.bsCode3.Count - 1].Cells[dgvtbcxCode3.Index]; CloseLists(); };
+			Navigator.AfterInsert += (s, e) => { this.dataGridView1.CurrentCell = this.dataGridView1.Rows[this.bsCode3.Count - 1].Cells[dgvtbcxCode3.Index]; };
 			pdats.AddRange(new Lib.Datum.Organ[] {
 				new Lib.Datum.Organ(dsCode31, "_SearchTitle_Select", sqldaSearchTitle),
 				new Lib.Datum.Organ(dsCode31, "spCode1_Combo", sqldaCode1),
@@ -80,6 +80,13 @@ namespace Loan
 			bsCode2.DataMember = "spCode1_Combo_spCode2_Combo"; bsCode3.DataMember = "spCode2_Combo_spCode3_Select"; dataGridView1.DataSource = null; dataGridView1.DataSource = bsCode3;
 			cmxCode2.DataSource = cmxCode2Name.DataSource = null; cmxCode2.DataSource = cmxCode2Name.DataSource = bsCode2; cmxCode2.ValueMember = cmxCode2Name.ValueMember = "x_";
 			cmxCode2.DisplayMember = "xCode2"; cmxCode2Name.DisplayMember = "xCode2_Name";
+			// A سرفصل كل or معين change shows other codes: a code being typed is saved first or dropped, as a move asks (once:
+			// the معين list a سرفصل كل change gives has asked). Mono gives a list its master's new list while its position is
+			// still the old one (past a shorter list's end: "list position"); as on .NET, the new lists show their first row.
+			int code1 = bsCode1.Position;
+			bsCode1.CurrentChanged += (s, a) => { Navigator.GuarantySave(); bsCode2.Position = bsCode3.Position = 0; };
+			bsCode1.PositionChanged += (s, a) => code1 = bsCode1.Position;
+			bsCode2.CurrentChanged += (s, a) => { if (bsCode1.Position == code1) Navigator.GuarantySave(); bsCode3.Position = 0; };
 			GUI.SetHidenColumn(this.dgvtbcx_);
 			GUI.SetCodeTextBoxColumn(this.dgvtbcxCode3, false, "كد", GUI.SZ(18, true), Components.CMP.CellKeyPress.All, "xCode2");
 			GUI.SetCustomizeColumn(this.dgvtbcxCode3_Name, false, "نام سرفصل", GUI.SZ(20, false), Components.CMP.CellKeyPress.All);
@@ -207,16 +214,6 @@ namespace Loan
 			// and its editor leaves.
 			this.bsCode3.ResetBindings(false);
 			this.dataGridView1.EndEdit();
-			CloseLists();
-		}
-
-		/// <summary>
-		/// Under Mono the focus goes to the first combo whenever the grid's editor leaves (an insert, a save), and
-		/// that combo drops its list: it is closed again.
-		/// </summary>
-		void CloseLists()
-		{
-			this.cmxCode1Name.DroppedDown = this.cmxCode1.DroppedDown = this.cmxCode2Name.DroppedDown = this.cmxCode2.DroppedDown = false;
 		}
 
 		private void dataGridView1_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
