@@ -173,6 +173,67 @@ namespace Tests
             Assert.Equal(1, listed);
         }
 
+        int p3 = -1;
+
+        /// <summary>
+        /// A new voucher's product picked by pick, where فرمول تولید, once open, saves a formula of a new product p3 (one m1)
+        /// and is closed (other forms on top are given to answer); the voucher is saved with its line, both dropped after.
+        /// </summary>
+        void SavedWithNewFormula(Action<Form> answer, Action pick)
+        {
+            try
+            {
+                Open().Navigator.btnInsert_Click(null, null);
+                using (Timer t = new Timer { Interval = 100 })
+                {
+                    t.Tick += (s, a) =>
+                    {
+                        Form top = Application.OpenForms.Cast<Form>().Last();
+                        if (!(top is Product.frmProduct))
+                            answer(top);
+                        else
+                        {
+                            p3 = Convert.ToInt32(Rows("insert into tMatter (xMatterCode, xMatterName, xUnit_, xMatterKind_) values ('p3', 'pie', 1, 3);" +
+                                "insert into tProduct (xMatter_, xAmount, xExpense) select x_, 1, 0 from tMatter where xMatterCode = 'p3';" +
+                                "insert into tProductDetails (xProduct_, xMatter_, xAmount, xDepot_) select max(p.x_), min(m.x_), 1, 0 from tProduct p, tMatter m where m.xMatterCode = 'm1';" +
+                                "select max(x_) from tProduct").Rows[0][0]);
+                            top.Close();
+                        }
+                    };
+                    t.Start();
+                    pick();
+                }
+                Assert.Equal(p3, Find<Product.SelectProduct>("cmxProductCode").SelectedValue);
+                Find<TextBox>("tbAmount").Text = "1";
+                form.Navigator["xAmount"] = 1m;
+                form.PrivateShortcuts[0].Act(form, EventArgs.Empty);
+                Assert.Equal(obneniaNavigator.SaveResult.SavedSuccesfully, Save());
+                Assert.Equal(1, Rows("select * from tProductFactorDetails l join tProductFactor f on f.x_ = l.xProductFactor_ where f.xProduct_ = " + p3).Rows.Count);
+            }
+            finally
+            {
+                Rows("delete from tProductFactor where xProduct_ = " + p3 + "; delete from tProduct where x_ = " + p3 + "; delete from tMatter where xMatterCode = 'p3'");
+            }
+        }
+
+        [Fact]
+        public void ProductPicker_New_ListsTheNewFormula_PickedAndSaved()
+        {
+            // the list's جديد (its third button), then the new formula, the last by code, picked (تاييد)
+            SavedWithNewFormula(top =>
+            {
+                DataGridView g = top.Controls.OfType<DataGridView>().SingleOrDefault();
+                Control.ControlCollection buttons = top.Controls.OfType<FlowLayoutPanel>().SingleOrDefault()?.Controls;
+                if (g != null && p3 < 0)
+                    top.BeginInvoke((Action)((Button)buttons[2]).PerformClick);
+                else if (g != null)
+                {
+                    g.CurrentCell = g.Rows[g.RowCount - 1].Cells[0];
+                    ((Button)buttons[0]).PerformClick();
+                }
+            }, () => Find<Button>("btnShowList").PerformClick());
+        }
+
         [Fact]
         public void Voucher_WithoutProduct_IsRefused()
         {

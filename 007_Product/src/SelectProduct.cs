@@ -434,7 +434,7 @@ namespace Product
             dic.Add("xMatterName", "نام محصول");
             // The dialog shows the combo's list (the external binding source when one is set). It
             // shows code and name columns and returns rows keyed by "x_". It is handed
-            // RefreshSelectCode so it can reload the control's own list.
+            // RefreshSelectCode so it can reload that list.
             Lib.frmDialog frm = new Lib.frmDialog(Bindingsrc, dic, "x_",
                  "انتخاب محصول", new Action(() => { RefreshSelectCode(); }), "frmProduct");
             // Cancel leaves the current selection unchanged.
@@ -581,7 +581,11 @@ namespace Product
                 this.spProduct_ComboTableAdapter.Connection.ConnectionString = Lib.Datum.Organ.GetConnectionStr();
                 // WithAll is passed as 1 or 0. ClearBeforeFill is true, so each fill replaces the
                 // rows rather than appending. Errors are caught here and not passed to the caller.
-                this.spProduct_ComboTableAdapter.Fill(dsSelectProduct1.spProduct_Combo, WithAll?1:0,  1 );
+                // The list filled is the one shown (the external binding source when one is set);
+                // the combo keeps its selection, which the refill would move to the list's first row.
+                object selected = SelectedValue;
+                this.spProduct_ComboTableAdapter.Fill((Bindingsrc.List as DataView).Table, WithAll?1:0,  1 );
+                SelectedValue = selected;
             }
             catch
             {
