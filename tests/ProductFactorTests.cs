@@ -235,6 +235,13 @@ namespace Tests
         }
 
         [Fact]
+        public void F3_NewFormula_IsPickedAndSaved()
+        {
+            SavedWithNewFormula(top => { }, () => typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(Find<Components.MultiColumnComboBox>("cmxAccountNo"), new object[] { new KeyEventArgs(Keys.F3) }));
+        }
+
+        [Fact]
         public void Voucher_WithoutProduct_IsRefused()
         {
             Open().Navigator.btnInsert_Click(null, null);

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace Components
@@ -37,6 +38,16 @@ namespace Components
             if (!IsMono || list == null) return;
             combo.Text = null;
             combo.SelectedIndex = list.Position;
+        }
+
+        /// <summary>
+        /// A combo's SelectedValue given as text, as the list's value column holds it, as .NET's search of a table
+        /// converts it (Mono's compares it as given: the text "2" found no row 2, and the combo showed none).
+        /// </summary>
+        internal static object ListValue(ListControl combo, CurrencyManager list, object value)
+        {
+            PropertyDescriptor column = value is string && list != null ? list.GetItemProperties().Find(combo.ValueMember, true) : null;
+            return column == null ? value : column.Converter.ConvertFrom(value);
         }
     }
 }

@@ -879,6 +879,15 @@ namespace Components
 			MonoRuntime.ListReset(this, DataManager);
 		}
 
+		/// <summary>
+		/// A value is looked for in the list as the list's value column holds it (see MonoRuntime.ListValue).
+		/// </summary>
+		public new object SelectedValue
+		{
+			get { return base.SelectedValue; }
+			set { base.SelectedValue = MonoRuntime.ListValue(this, DataManager, value); }
+		}
+
 
 		private string txt = "";
 		public override string Text

@@ -567,17 +567,12 @@ namespace Components
             }
         }
         /// <summary>
-        /// A value is looked for in the list as the list's value column holds it, as .NET's search of a table
-        /// converts it (Mono's compares it as given: the text "2" found no row 2, and the combo showed none).
+        /// A value is looked for in the list as the list's value column holds it (see MonoRuntime.ListValue).
         /// </summary>
         public new object SelectedValue
         {
             get { return base.SelectedValue; }
-            set
-            {
-                PropertyDescriptor column = value is string && DataManager != null ? DataManager.GetItemProperties().Find(ValueMember, true) : null;
-                base.SelectedValue = column == null ? value : column.Converter.ConvertFrom(value);
-            }
+            set { base.SelectedValue = MonoRuntime.ListValue(this, DataManager, value); }
         }
         protected override void SetItemsCore(System.Collections.IList value)
         {
