@@ -8,6 +8,9 @@ ROOT=$PWD
 RUN=$ROOT/.run                      # state of the stand-ins (data folders, logs, pids)
 export MONO_IOMAP=all
 export DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1
+# xvfb-run's screen, on a server that doesn't reset when its last client leaves: libgdiplus's start opens
+# and closes a display, and a program's own display opened during that reset was refused ("Could not open display")
+XVFB_ARGS="-screen 0 1280x1024x24 -noreset"
 
 install_packages() {
     local need=()
@@ -97,7 +100,7 @@ case "${1:-start}" in
         export FTP_ROOT=$RUN/ftp-test    # the tests' own update server folder
         start_standins
         trap stop_standins EXIT
-        xvfb-run -a dotnet test "$ROOT/tests/Tests.csproj" --no-build -nologo
+        xvfb-run -a -s "$XVFB_ARGS" dotnet test "$ROOT/tests/Tests.csproj" --no-build -nologo
         ;;
     start)
         install_packages
@@ -111,7 +114,7 @@ case "${1:-start}" in
         if [ -n "${DISPLAY:-}" ]; then
             mono "$prog.exe" "${@:3}" | cat
         else
-            xvfb-run -a sh -c 'mono "$@" | cat' sh "$prog.exe" "${@:3}"
+            xvfb-run -a -s "$XVFB_ARGS" sh -c 'mono "$@" | cat' sh "$prog.exe" "${@:3}"
         fi
         ;;
     *)
