@@ -64,7 +64,7 @@ namespace Tests
             bool ended = run.WaitForExit(30000);
             if (!ended) run.Kill();
             Assert.True(ended, "Update.exe did not end");
-            for (int i = 0; i < 50 && !File.Exists(tmp + "/setup.txt"); i++) System.Threading.Thread.Sleep(100);
+            for (int i = 0; i < 50 && !(File.Exists(tmp + "/setup.txt") && new FileInfo(tmp + "/setup.txt").Length > 0); i++) System.Threading.Thread.Sleep(100);
             Assert.Equal("Loan", File.ReadAllText(tmp + "/setup.txt"));
             Assert.Equal("new A", File.ReadAllText(Path.Combine(prog, "A.dll")));
             Assert.Equal("new B", File.ReadAllText(Path.Combine(prog, "B.dll")));
