@@ -247,6 +247,38 @@ namespace Tests
         }
 
         [Fact]
+        public void Loan_ACountTypedAgain_IsTheOneSavedWithItsInstalments()
+        {
+            int borrower = NewCode("20100600", "Ali", 2);
+            using (frmLoan f = new frmLoan { _State = 1 })
+            {
+                Ctl<SelectCode>(f, "cmxCode").ShowDialogOnEnter = false;
+                Timer t = answering = new Timer { Interval = 50 };
+                t.Tick += (s, e) =>
+                {
+                    t.Stop();
+                    Ctl<SelectCode>(f, "cmxCode").SelectedValue = borrower;
+                    Ctl<Components.CalvezaPrice>(f, "tbPrice").Price = "1000000";
+                    // 3 typed in the count box, then 5, each left with Tab
+                    NumericUpDown tbCount = Ctl<NumericUpDown>(f, "tbCount");
+                    foreach (string count in new[] { "3", "5" })
+                    {
+                        tbCount.Focus();
+                        tbCount.Controls.OfType<TextBox>().First().Text = count;
+                        f.SelectNextControl(tbCount, true, true, true, true);
+                    }
+                    f.Navigator.btnSave_Click(null, null);
+                    if (f.Visible)
+                        f.DialogResult = DialogResult.Cancel;
+                };
+                t.Start();
+                f.ShowDialog();
+            }
+            DataRow loan = DataTier.GetTableData("select xCount, (select count(*) from tLoanDetails d where d.xLoan_ = l.x_) as xDetails from tLoan l where xCode_ = " + borrower, CommandType.Text).Rows[0];
+            Assert.Equal("5 5", loan["xCount"] + " " + loan["xDetails"]);
+        }
+
+        [Fact]
         public void LoanRemain_ListsLoansWithUnpaidInstalmentsOnly()
         {
             int borrower = NewCode("20100200", "مريم", 2), bank = NewCode("10100200", "صندوق", -1);

@@ -27,7 +27,7 @@ namespace Loan
         readonly TextBox tbNo = new TextBox();
         readonly Components.obneniaDateTextbox tbDate = new Components.obneniaDateTextbox();
         readonly Components.CalvezaPrice tbPrice = new Components.CalvezaPrice();
-        readonly NumericUpDown tbCount = new NumericUpDown { Minimum = 1, Maximum = 600, RightToLeft = RightToLeft.No }; // Mono draws no number right to left
+        readonly Components.NumericUpDown tbCount = new Components.NumericUpDown { Minimum = 1, Maximum = 600, RightToLeft = RightToLeft.No }; // Mono draws no number right to left
         readonly Components.obneniaDateTextbox tbFirstDate = new Components.obneniaDateTextbox();
         readonly Components.CalvezaPrice tbFirstPayment = new Components.CalvezaPrice { ReadOnly = true, TabStop = false };
         readonly Components.CalvezaPrice tbPayment = new Components.CalvezaPrice { ReadOnly = true, TabStop = false };
