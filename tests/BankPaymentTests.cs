@@ -161,6 +161,30 @@ namespace Tests
         }
 
         [Fact]
+        public void New_OnShownStatement_SavedAsItsOwnWithItsOwnLines()
+        {
+            Loan.frmImportBankPayament f = Open();
+            Accounting.SelectCodeNew bank = All(f).OfType<Accounting.SelectCodeNew>().First();
+            int[] x = new int[2];
+            for (int i = 0; i < 2; i++)
+            {
+                f.Navigator.btnInsert_Click(null, null);
+                // a new statement shows no lines (the one shown before had its own)
+                Assert.Empty(All(f).OfType<DataGridView>().First().Rows);
+                All(f).OfType<Components.obneniaDateTextbox>().First().Date = "1395/04/0" + (i + 1);
+                bank.SelectedValue = DataTier.GetTableData("select x_ from tCode where xCode = '101001'", CommandType.Text).Rows[0][0];
+                bank.DataBindings[0].WriteValue();
+                All(f).OfType<TextBox>().First(t => t.Name == "tbComments").Text = "statement " + (i + 1);
+                file = Statement(new object[] { "واريز نقدي", "علي رضايي", "0101.2.33.4", 1000 * (i + 1) });
+                Click(f, "btnImport");
+                x[i] = (int)f.Navigator["x_"];
+            }
+            DataTable saved = DataTier.GetTableData("select p.x_, p.xComments, count(d.x_) from tFishPayment p left join tFishPaymentDetails d on d.xFishPayment_ = p.x_ where p.x_ in ("
+                + x[0] + ", " + x[1] + ") group by p.x_, p.xComments order by p.x_", CommandType.Text);
+            Assert.Equal(new object[] { x[0], "statement 1", 1L, x[1], "statement 2", 1L }, saved.Rows.Cast<DataRow>().SelectMany(r => r.ItemArray).ToArray());
+        }
+
+        [Fact]
         public void Import_EmptyOrUnreadableFile_RefusedWithMessage()
         {
             Loan.frmImportBankPayament f = Open();

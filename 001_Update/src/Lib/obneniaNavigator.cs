@@ -547,15 +547,17 @@ namespace Lib
             // A detail line is added under its master row, which must be in its table first.
             (Bindingsrc.DataSource as BindingSource)?.EndEdit();
             btnInsertIsClickedNow = true;
-            // In a single-table form the new row becomes the current one and is added to its table
-            // at once (Mono's AddNew leaves the position where it was, and loses what the controls put
-            // into a row still being added). A master with detail lines, or a detail line, keeps the
-            // plain AddNew: moving or ending it there resets the detail grids and crashes Mono.
+            // The new row becomes the current one, as on .NET (Mono's AddNew leaves the position where it was: a
+            // master's controls and lines stayed on the record shown, and its save and import wrote into it). In a
+            // single-table form it is also added to its table at once (Mono loses what the controls put into a row
+            // still being added). A detail line keeps the plain AddNew, and a master's row is not ended there:
+            // ending it, or moving a line, resets the detail grids and crashes Mono.
             shifting = true;
             object added = Bindingsrc.AddNew();
+            if (!(Bindingsrc.DataSource is BindingSource))
+                Bindingsrc.Position = Bindingsrc.IndexOf(added);
             if (nvgtrDetails == null && !(Bindingsrc.DataSource is BindingSource))
             {
-                Bindingsrc.Position = Bindingsrc.IndexOf(added);
                 Bindingsrc.EndEdit();
                 // committed, Mono's DataView announces it added again at its place, and Mono's position moves on past it
                 Bindingsrc.Position = Bindingsrc.IndexOf(added);
