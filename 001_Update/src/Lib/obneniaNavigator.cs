@@ -548,10 +548,10 @@ namespace Lib
             (Bindingsrc.DataSource as BindingSource)?.EndEdit();
             btnInsertIsClickedNow = true;
             // The new row becomes the current one, as on .NET (Mono's AddNew leaves the position where it was: a
-            // master's controls and lines stayed on the record shown, and its save and import wrote into it). In a
-            // single-table form it is also added to its table at once (Mono loses what the controls put into a row
-            // still being added). A detail line keeps the plain AddNew, and a master's row is not ended there:
-            // ending it, or moving a line, resets the detail grids and crashes Mono.
+            // master's controls and lines stayed on the record shown, and a save wrote into it). In a single-table
+            // form it is also added to its table at once (Mono loses what the controls put into a row still being
+            // added). A detail line keeps the plain AddNew, and a master's row is not ended here: ending it, or
+            // moving a line, resets the detail grids and crashes Mono.
             shifting = true;
             object added = Bindingsrc.AddNew();
             if (!(Bindingsrc.DataSource is BindingSource))
