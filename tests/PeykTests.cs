@@ -76,10 +76,16 @@ namespace Tests
         [Fact]
         public void Driver_DuplicateCodeIsRefusedOnSave()
         {
-            // The driver list's table name is a hidden string (F.S(66315)): loading reports it.
+            // The driver list's table name is a hidden string (F.S(66315)): loading reports it and lists none, and a driver's save
+            // fails (so جديد, which saves the driver typed, adds no second): the first driver is listed as a load lists it.
             using (Peyk.frmDriver f = Open(new Peyk.frmDriver()))
             {
-                Insert(f.Navigator, "xDriverActor", "7", "xDriverName", "علي");
+                DataTable drivers = ((DataView)f.Navigator.Bindingsrc.List).Table;
+                DataRow listed = drivers.NewRow();
+                listed["xDriverActor"] = "7";
+                listed["xDriverName"] = "علي";
+                drivers.Rows.Add(listed);
+                drivers.AcceptChanges();
                 Insert(f.Navigator, "xDriverActor", "7", "xDriverName", "رضا");
                 int shown = alarms;
                 f.Navigator.btnSave_Click(f, EventArgs.Empty);

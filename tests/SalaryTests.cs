@@ -222,6 +222,30 @@ namespace Tests
         }
 
         [Fact]
+        public void Salary_SecondNewPayroll_AsksAndYesSavesTheFirstWithItsArticle()
+        {
+            // month دي: جديد, علي 150 h, جديد again (its question answered Yes), رضا 160 h, ذخيره
+            Registery.UserRecord[Registery.UR.Passive_strOrder] = "10";
+            try
+            {
+                obneniaNavigator nav = Open(new frmSalary()).Navigator;
+                foreach (int person in new[] { db.Ali, db.Reza })
+                {
+                    Answering(() => nav.btnInsert_Click(null, null));
+                    Type(((frmSalary)nav.FindForm()).cmxPersonel, "SelectedValue", person);
+                    Type(Field<Control>(nav.FindForm(), "xDutyHourCountTextBox"), "Price", person == db.Ali ? "150" : "160");
+                }
+                Answering(() => nav.Save());
+                Assert.Equal(new[] { db.Ali + " 150.00 True", db.Reza + " 160.00 False" }, Rows("select xPersonel_ || ' ' || xDutyHourCount || ' ' || " +
+                    "case when xArticle_ is null then 'False' else 'True' end from tSalary where xMonth = 10 order by x_").Rows.Cast<DataRow>().Select(r => r[0]));
+            }
+            finally
+            {
+                Rows("delete from tSalary where xMonth = 10");   // its article goes with it
+            }
+        }
+
+        [Fact]
         public void Salary_PersonWithRules_ComputesSavesAndRegistersArticle_NextKeepsItsPerson_DeleteRemovesIt()
         {
             Registery.UserRecord[Registery.UR.Passive_strOrder] = "5";

@@ -528,9 +528,9 @@ namespace Lib
             // a master's lines take a line only under a master row
             if (!canUser.CanInsert || Bindingsrc == null || Bindingsrc.DataSource is BindingSource master && master.Current == null)
                 return;
-            // Showing one record at a time (GetX), the record being typed is saved first, as a move saves it (a list keeps
-            // it for the save); a save that starts the next record (AutoInsertAfterSave) ends here
-            if (ShowSave && GetX != null)
+            // The record being typed is saved first, as a move saves it (a list kept it, and its save then gave two new routes
+            // one number, or one article for two payrolls); a save that starts the next record (AutoInsertAfterSave) ends here
+            if (ShowSave)
             {
                 EndEdit();
                 if ((btnInsertIsClickedNow || HasChanges()) && (GuarantySave() == SaveResult.Canceled || editable))
@@ -705,6 +705,10 @@ namespace Lib
             {
                 if (untouched || MsgLib.Question("تغييرات ذخيره شود؟") != DialogResult.Yes)
                 {
+                    // The rows' open cell edit goes with them, as a delete drops it (Mono's grid kept the editor drawn under the
+                    // rows, and a click on a row then ended the program)
+                    if (GridView != null && GridView.IsCurrentCellInEditMode)
+                        CancelCellEdit();
                     shifting = true;
                     if (ds != null) ds.RejectChanges(); else Table()?.RejectChanges();
                     shifting = false;
