@@ -221,6 +221,35 @@ namespace Tests
         }
 
         [Fact]
+        public void LoanReturn_ReturnOnAShownReceiptThenANewOneSaved_KeepsTheShownOnesVoucher()
+        {
+            int borrower = NewCode("20100600", "بهرام", 2), bank = NewCode("10100600", "صندوق چهار", -1);
+            int loan = NewLoan(borrower, 2000000, 2);
+            object shown = DataTier.GetTableData("exec dbo.spLoanReturn_Insert @xDate = '1395/02/10', @xPeriod_ = " + Util.xCurPeriod_ + ", @xBankCode_ = " + bank
+                + ", @xLoanCode_ = " + borrower + ", @xPaymentPrice = 1000000, @xCountPayment = 1, @xLoan_ = " + loan, CommandType.Text).Rows[0][0];
+            string voucher = "select xArticle_ from tLoanReturn where x_ = " + shown;
+            object before = DataTier.GetTableData(voucher, CommandType.Text).Rows[0][0];
+            using (frmLoanReturn f = new frmLoanReturn())
+            {
+                f.Show();
+                // Return in the date box of the shown receipt: the focus moves on to the borrower
+                Control date = Ctl<Components.obneniaDateTextbox>(f, "tbDate").Controls.Cast<Control>().First(c => c.ContainsFocus);
+                Message enter = Message.Create(date.Handle, 0x100, (IntPtr)Keys.Enter, IntPtr.Zero);
+                date.PreProcessMessage(ref enter);
+                Assert.True(Ctl<SelectCode>(f, "cmxCode").ContainsFocus);
+                f.Navigator.btnInsert_Click(null, null);
+                Ctl<SelectCode>(f, "cmxCode").SelectedValue = borrower;
+                Ctl<ComboBox>(f, "cmxLoan").SelectedValue = loan;
+                Ctl<SelectCode>(f, "cmxBankCode").SelectedValue = bank;
+                Answer(DialogResult.Yes);
+                f.ValidateChildren();
+                f.Navigator.btnSave_Click(null, null);
+                Assert.Equal(2L, DataTier.GetTableData("select count(*) from tLoanReturn where xLoan_ = " + loan, CommandType.Text).Rows[0][0]);
+                Assert.Equal(before, DataTier.GetTableData(voucher, CommandType.Text).Rows[0][0]);
+            }
+        }
+
+        [Fact]
         public void Loan_NewLoan_ShowsTheNumberGivenAndClosesAfterSave()
         {
             int borrower = NewCode("20100300", "علي", 2);

@@ -328,12 +328,18 @@ namespace Lib
             return view?.Table;
         }
 
-        /// <summary>A row added or deleted, or a value changed: under Mono a box left (its validation) or a grid's
-        /// editor ended writes back the value it shows, which marks a saved row modified with its own values.</summary>
+        /// <summary>A row added or deleted, or a value changed (a row put back with its own values is none).</summary>
         bool HasChanges()
         {
             return (ds != null ? ds.Tables.Cast<DataTable>() : new[] { Table() }).Any(t => t != null && t.Rows.Cast<DataRow>().Any(r => r.RowState == DataRowState.Added
-                || r.RowState == DataRowState.Deleted || r.RowState == DataRowState.Modified && t.Columns.Cast<DataColumn>().Any(c => !Equals(r[c, DataRowVersion.Original], r[c]))));
+                || r.RowState == DataRowState.Deleted || r.RowState == DataRowState.Modified && !PutBack(r)));
+        }
+
+        /// <summary>A row modified with its own values: under Mono a box left (its validation) or a grid's editor ended
+        /// writes back the value it shows (.NET's bindings write only a value changed), which marks a saved row modified.</summary>
+        static bool PutBack(DataRow r)
+        {
+            return r.RowState == DataRowState.Modified && r.Table.Columns.Cast<DataColumn>().All(c => Equals(r[c, DataRowVersion.Original], r[c]));
         }
 
         /// <summary>True when the only change is the row btnInsert_Click added, as it left it: a new record
@@ -682,11 +688,16 @@ namespace Lib
             }
         }
 
-        /// <summary>Saves every data organ (Organ.IsDataTable) through its adapter.</summary>
+        /// <summary>Saves every data organ (Organ.IsDataTable) through its adapter. A row only put back with its own values
+        /// is not written (a shown receipt was written again, its voucher posted anew, with a new one saved).</summary>
         public bool UpdateOrgans()
         {
             foreach (Datum.Organ o in pdats.Where(x => x.IsDataTable))
+            {
+                foreach (DataRow r in o.Table.Rows.Cast<DataRow>().Where(PutBack).ToList())
+                    r.AcceptChanges();
                 o.Update();
+            }
             return true;
         }
 
