@@ -278,7 +278,7 @@ namespace Tests
         [Fact]
         public void Loan_ACountTypedAgain_IsTheOneSavedWithItsInstalments()
         {
-            int borrower = NewCode("20100600", "Ali", 2);
+            int borrower = NewCode("20100700", "Ali", 2);
             using (frmLoan f = new frmLoan { _State = 1 })
             {
                 Ctl<SelectCode>(f, "cmxCode").ShowDialogOnEnter = false;
