@@ -185,6 +185,28 @@ namespace Tests
         }
 
         [Fact]
+        public void New_AfterANoToTheStatementTyped_IsDroppedByARefreshWithoutAsking()
+        {
+            Loan.frmImportBankPayament f = Open();
+            f.Navigator.btnInsert_Click(null, null);
+            All(f).OfType<Components.obneniaDateTextbox>().First().Date = "1395/04/05";
+            Accounting.SelectCodeNew bank = All(f).OfType<Accounting.SelectCodeNew>().First();
+            bank.SelectedValue = DataTier.GetTableData("select x_ from tCode where xCode = '101001'", CommandType.Text).Rows[0][0];
+            bank.DataBindings[0].WriteValue();
+            f.Navigator.btnSave_Click(null, null);
+            object saved = f.Navigator["x_"];
+            // a comment typed in a new statement, then جديد answered No (the question closed), then بازخواني
+            f.Navigator.btnInsert_Click(null, null);
+            TextBox comments = All(f).OfType<TextBox>().First(t => t.Name == "tbComments");
+            comments.Focus();
+            comments.Text = "typed";
+            f.Navigator.btnInsert_Click(null, null);
+            f.Navigator.btnRefresh_Click(null, null);
+            Assert.Single(messages);
+            Assert.Equal(saved, f.Navigator["x_"]);
+        }
+
+        [Fact]
         public void Import_EmptyOrUnreadableFile_RefusedWithMessage()
         {
             Loan.frmImportBankPayament f = Open();

@@ -336,10 +336,11 @@ namespace Lib
         }
 
         /// <summary>A row modified with its own values: under Mono a box left (its validation) or a grid's editor ended
-        /// writes back the value it shows (.NET's bindings write only a value changed), which marks a saved row modified.</summary>
+        /// writes back the value it shows (.NET's bindings write only a value changed), which marks a saved row modified;
+        /// an empty value comes back as the box's empty text.</summary>
         static bool PutBack(DataRow r)
         {
-            return r.RowState == DataRowState.Modified && r.Table.Columns.Cast<DataColumn>().All(c => Equals(r[c, DataRowVersion.Original], r[c]));
+            return r.RowState == DataRowState.Modified && r.Table.Columns.Cast<DataColumn>().All(c => Convert.ToString(r[c, DataRowVersion.Original]) == Convert.ToString(r[c]));
         }
 
         /// <summary>True when the only change is the row btnInsert_Click added, as it left it: a new record
@@ -347,7 +348,7 @@ namespace Lib
         bool Untouched()
         {
             return btnInsertIsClickedNow && inserted?.RowState == DataRowState.Added && Shown(inserted).SequenceEqual(insertedValues)
-                && (ds != null ? ds.Tables.Cast<DataTable>() : new[] { Table() }).Sum(t => t.GetChanges()?.Rows.Count ?? 0) == 1;
+                && (ds != null ? ds.Tables.Cast<DataTable>() : new[] { Table() }).Sum(t => t.Rows.Cast<DataRow>().Count(r => r.RowState != DataRowState.Unchanged && !PutBack(r))) == 1;
         }
 
         /// <summary>What the user may change of a row: what the controls show, and its fields no control shows
