@@ -250,36 +250,11 @@ namespace Tests
         }
 
         [Fact]
-        public void Loan_NewLoan_ShowsTheNumberGivenAndClosesAfterSave()
+        public void Loan_NewLoan_SavesTheCountTypedLast_ShowsTheNumberGivenAndClosesAfterSave()
         {
             int borrower = NewCode("20100300", "علي", 2);
             bool closed = false;
             using (frmLoan f = new frmLoan { _State = 1 }) // as اقساط مانده's Insert opens it
-            {
-                Ctl<SelectCode>(f, "cmxCode").ShowDialogOnEnter = false;
-                Timer t = answering = new Timer { Interval = 50 };
-                t.Tick += (s, e) =>
-                {
-                    t.Stop();
-                    Ctl<SelectCode>(f, "cmxCode").SelectedValue = borrower;
-                    Ctl<Components.CalvezaPrice>(f, "tbPrice").Price = "900000";
-                    Ctl<NumericUpDown>(f, "tbCount").Value = 3;
-                    f.Navigator.btnSave_Click(null, null);
-                    if (!(closed = !f.Visible))
-                        f.DialogResult = DialogResult.Cancel;
-                };
-                t.Start();
-                f.ShowDialog();
-                Assert.Equal(DataTier.GetTableData("select xNo from tLoan where xCode_ = " + borrower, CommandType.Text).Rows[0][0].ToString(), Ctl<TextBox>(f, "tbNo").Text);
-                Assert.True(closed);
-            }
-        }
-
-        [Fact]
-        public void Loan_ACountTypedAgain_IsTheOneSavedWithItsInstalments()
-        {
-            int borrower = NewCode("20100700", "Ali", 2);
-            using (frmLoan f = new frmLoan { _State = 1 })
             {
                 Ctl<SelectCode>(f, "cmxCode").ShowDialogOnEnter = false;
                 Timer t = answering = new Timer { Interval = 50 };
@@ -297,11 +272,13 @@ namespace Tests
                         f.SelectNextControl(tbCount, true, true, true, true);
                     }
                     f.Navigator.btnSave_Click(null, null);
-                    if (f.Visible)
+                    if (!(closed = !f.Visible))
                         f.DialogResult = DialogResult.Cancel;
                 };
                 t.Start();
                 f.ShowDialog();
+                Assert.Equal(DataTier.GetTableData("select xNo from tLoan where xCode_ = " + borrower, CommandType.Text).Rows[0][0].ToString(), Ctl<TextBox>(f, "tbNo").Text);
+                Assert.True(closed);
             }
             DataRow loan = DataTier.GetTableData("select xCount, (select count(*) from tLoanDetails d where d.xLoan_ = l.x_) as xDetails from tLoan l where xCode_ = " + borrower, CommandType.Text).Rows[0];
             Assert.Equal("5 5", loan["xCount"] + " " + loan["xDetails"]);
