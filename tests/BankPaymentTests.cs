@@ -157,11 +157,11 @@ namespace Tests
             Assert.Equal(statement, (int)again.Navigator["x_"]);
             Loan.Input.ds.dsFishPayament ds = (Loan.Input.ds.dsFishPayament)typeof(Loan.frmImportBankPayament)
                 .GetField("dsFishPayament2", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(again);
-            Assert.Equal(rows.Rows[0]["xNo"], ds.spFishPaymentDetails_Select.First(r => r.xRow == 1)["xNo"]);
+            Assert.Equal(rows.Rows[0]["xNo"], ds.spFishPaymentDetails_Select.First(r => r.xRow.Equals(rows.Rows[0]["xRow"]))["xNo"]);
         }
 
         [Fact]
-        public void New_OnShownStatement_SavedAsItsOwnWithItsOwnLines()
+        public void New_OnShownStatement_SavedAsItsOwnWithItsOwnLines_OneDroppedLeavesNothingToAsk()
         {
             Loan.frmImportBankPayament f = Open();
             Accounting.SelectCodeNew bank = All(f).OfType<Accounting.SelectCodeNew>().First();
@@ -182,28 +182,16 @@ namespace Tests
             DataTable saved = DataTier.GetTableData("select p.x_, p.xComments, count(d.x_) from tFishPayment p left join tFishPaymentDetails d on d.xFishPayment_ = p.x_ where p.x_ in ("
                 + x[0] + ", " + x[1] + ") group by p.x_, p.xComments order by p.x_", CommandType.Text);
             Assert.Equal(new object[] { x[0], "statement 1", 1L, x[1], "statement 2", 1L }, saved.Rows.Cast<DataRow>().SelectMany(r => r.ItemArray).ToArray());
-        }
-
-        [Fact]
-        public void New_AfterANoToTheStatementTyped_IsDroppedByARefreshWithoutAsking()
-        {
-            Loan.frmImportBankPayament f = Open();
-            f.Navigator.btnInsert_Click(null, null);
-            All(f).OfType<Components.obneniaDateTextbox>().First().Date = "1395/04/05";
-            Accounting.SelectCodeNew bank = All(f).OfType<Accounting.SelectCodeNew>().First();
-            bank.SelectedValue = DataTier.GetTableData("select x_ from tCode where xCode = '101001'", CommandType.Text).Rows[0][0];
-            bank.DataBindings[0].WriteValue();
-            f.Navigator.btnSave_Click(null, null);
-            object saved = f.Navigator["x_"];
-            // a comment typed in a new statement, then جديد answered No (the question closed), then بازخواني
+            // a comment typed in a new statement, then جديد answered No (the question closed): بازخواني drops the next one unasked
+            int asked = messages.Count;
             f.Navigator.btnInsert_Click(null, null);
             TextBox comments = All(f).OfType<TextBox>().First(t => t.Name == "tbComments");
             comments.Focus();
             comments.Text = "typed";
             f.Navigator.btnInsert_Click(null, null);
             f.Navigator.btnRefresh_Click(null, null);
-            Assert.Single(messages);
-            Assert.Equal(saved, f.Navigator["x_"]);
+            Assert.Equal(asked + 1, messages.Count);
+            Assert.Equal(x[1], f.Navigator["x_"]);
         }
 
         [Fact]
