@@ -340,7 +340,8 @@ namespace Lib
         /// an empty value comes back as the box's empty text.</summary>
         static bool PutBack(DataRow r)
         {
-            return r.RowState == DataRowState.Modified && r.Table.Columns.Cast<DataColumn>().All(c => Convert.ToString(r[c, DataRowVersion.Original]) == Convert.ToString(r[c]));
+            return r.RowState == DataRowState.Modified && r.Table.Columns.Cast<DataColumn>().All(c => Equals(r[c, DataRowVersion.Original], r[c])
+                || r[c, DataRowVersion.Original] == DBNull.Value && "".Equals(r[c]));
         }
 
         /// <summary>True when the only change is the row btnInsert_Click added, as it left it: a new record
