@@ -336,19 +336,23 @@ namespace Lib
         }
 
         /// <summary>A row modified with its own values: under Mono a box left (its validation) or a grid's editor ended
-        /// writes back the value it shows (.NET's bindings write only a value changed), which marks a saved row modified;
-        /// an empty value comes back as the box's empty text.</summary>
+        /// writes back the value it shows (.NET's bindings write only a value changed), which marks a saved row modified.</summary>
         static bool PutBack(DataRow r)
         {
-            return r.RowState == DataRowState.Modified && r.Table.Columns.Cast<DataColumn>().All(c => Equals(r[c, DataRowVersion.Original], r[c])
-                || r[c, DataRowVersion.Original] == DBNull.Value && "".Equals(r[c]));
+            return r.RowState == DataRowState.Modified && r.Table.Columns.Cast<DataColumn>().All(c => Same(r[c, DataRowVersion.Original], r[c]));
+        }
+
+        /// <summary>The same value, or an empty one put back as a box's (or a cell editor's) empty text.</summary>
+        static bool Same(object was, object now)
+        {
+            return Equals(was, now) || was == DBNull.Value && "".Equals(now);
         }
 
         /// <summary>True when the only change is the row btnInsert_Click added, as it left it: a new record
         /// the user has not touched (none to save).</summary>
         bool Untouched()
         {
-            return btnInsertIsClickedNow && inserted?.RowState == DataRowState.Added && Shown(inserted).SequenceEqual(insertedValues)
+            return btnInsertIsClickedNow && inserted?.RowState == DataRowState.Added && insertedValues.Zip(Shown(inserted), Same).All(same => same)
                 && (ds != null ? ds.Tables.Cast<DataTable>() : new[] { Table() }).Sum(t => t.Rows.Cast<DataRow>().Count(r => r.RowState != DataRowState.Unchanged && !PutBack(r))) == 1;
         }
 
