@@ -224,7 +224,8 @@ namespace Tests
         [Fact]
         public void Salary_SecondNewPayroll_AsksAndYesSavesTheFirstWithItsArticle()
         {
-            // month دي: جديد, علي 150 h, جديد again (its question answered Yes), رضا 160 h, ذخيره
+            // month دي: جديد, علي 150 h, جديد again (its question answered Yes), رضا 160 h, ذخيره (رضا has no salary rules:
+            // his payroll comes to nothing, and no article is posted for it)
             Registery.UserRecord[Registery.UR.Passive_strOrder] = "10";
             try
             {

@@ -540,8 +540,8 @@ namespace Lib
             // a master's lines take a line only under a master row
             if (!canUser.CanInsert || Bindingsrc == null || Bindingsrc.DataSource is BindingSource master && master.Current == null)
                 return;
-            // The record being typed is saved first, as a move saves it (a list kept it, and its save then gave two new routes
-            // one number, or one article for two payrolls); a save that starts the next record (AutoInsertAfterSave) ends here
+            // The record being typed is saved first, as a move saves it; a save that starts the next record
+            // (AutoInsertAfterSave) ends here
             if (ShowSave)
             {
                 EndEdit();
@@ -696,8 +696,8 @@ namespace Lib
             }
         }
 
-        /// <summary>Saves every data organ (Organ.IsDataTable) through its adapter. A row only put back with its own values
-        /// is not written (a shown receipt was written again, its voucher posted anew, with a new one saved).</summary>
+        /// <summary>Saves every data organ (Organ.IsDataTable) through its adapter, but a row only put back with its own
+        /// values (PutBack).</summary>
         public bool UpdateOrgans()
         {
             foreach (Datum.Organ o in pdats.Where(x => x.IsDataTable))
