@@ -100,7 +100,15 @@ case "${1:-start}" in
         export FTP_ROOT=$RUN/ftp-test    # the tests' own update server folder
         start_standins
         trap stop_standins EXIT
-        xvfb-run -a -s "$XVFB_ARGS" dotnet test "$ROOT/tests/Tests.csproj" --no-build -nologo
+        # Now and then libgdiplus aborts the test host in a font freed on Mono's finalizer thread (double free), and
+        # Mono's crash report then hung for good: without it (no-gdb-backtrace) the host ends, and the tests run again
+        export MONO_DEBUG=no-gdb-backtrace
+        for run in 1 2; do
+            rc=0
+            xvfb-run -a -s "$XVFB_ARGS" dotnet test "$ROOT/tests/Tests.csproj" --no-build -nologo 2>&1 | tee "$RUN/test.log" || rc=$?
+            grep -q 'Test host process crashed' "$RUN/test.log" || break
+        done
+        exit $rc
         ;;
     start)
         install_packages
