@@ -100,7 +100,7 @@ case "${1:-start}" in
         export FTP_ROOT=$RUN/ftp-test    # the tests' own update server folder
         start_standins
         trap stop_standins EXIT
-        # Now and then libgdiplus aborts the test host in a font freed on Mono's finalizer thread (double free), and
+        # Now and then libgdiplus aborts the test host as Mono's finalizer thread frees a font or a graphics (double free), and
         # Mono's crash report then hung for good: without it (no-gdb-backtrace) the host ends, and the tests run again
         export MONO_DEBUG=no-gdb-backtrace
         for run in 1 2; do
