@@ -101,12 +101,13 @@ case "${1:-start}" in
         start_standins
         trap stop_standins EXIT
         # Now and then libgdiplus aborts the test host as Mono's finalizer thread frees a font or a graphics (double free), and
-        # Mono's crash report then hung for good: without it (no-gdb-backtrace) the host ends, and the tests run again
+        # Mono's crash report then hung for good: without it (no-gdb-backtrace) the host ends, and the tests run again, as
+        # they do after a run still hanging at 10 minutes (a whole run takes about one)
         export MONO_DEBUG=no-gdb-backtrace
         for run in 1 2; do
             rc=0
-            xvfb-run -a -s "$XVFB_ARGS" dotnet test "$ROOT/tests/Tests.csproj" --no-build -nologo 2>&1 | tee "$RUN/test.log" || rc=$?
-            grep -q 'Test host process crashed' "$RUN/test.log" || break
+            timeout -k 30 600 xvfb-run -a -s "$XVFB_ARGS" dotnet test "$ROOT/tests/Tests.csproj" --no-build -nologo 2>&1 | tee "$RUN/test.log" || rc=$?
+            [ $rc = 124 ] || grep -q 'Test host process crashed' "$RUN/test.log" || break
         done
         exit $rc
         ;;
