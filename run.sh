@@ -102,12 +102,12 @@ case "${1:-start}" in
         trap stop_standins EXIT
         # Now and then libgdiplus aborts the test host as Mono's finalizer thread frees a font or a graphics (double free), and
         # Mono's crash report then hung for good: without it (no-gdb-backtrace) the host ends, and the tests run again, as
-        # they do after a run still hanging at 10 minutes (a whole run takes about one)
+        # they do after a run still hanging at 5 minutes (a whole run takes about one); three runs at most
         export MONO_DEBUG=no-gdb-backtrace
-        for run in 1 2; do
+        for run in 1 2 3; do
             rc=0
-            timeout -k 30 600 xvfb-run -a -s "$XVFB_ARGS" dotnet test "$ROOT/tests/Tests.csproj" --no-build -nologo 2>&1 | tee "$RUN/test.log" || rc=$?
-            [ $rc = 124 ] || grep -q 'Test host process crashed' "$RUN/test.log" || break
+            timeout -k 30 300 xvfb-run -a -s "$XVFB_ARGS" dotnet test "$ROOT/tests/Tests.csproj" --no-build -nologo 2>&1 | tee "$RUN/test.log" || rc=$?
+            [ $rc = 124 ] || [ $rc = 137 ] || grep -q 'Test host process crashed' "$RUN/test.log" || break
         done
         exit $rc
         ;;
