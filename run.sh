@@ -100,9 +100,9 @@ case "${1:-start}" in
         export FTP_ROOT=$RUN/ftp-test    # the tests' own update server folder
         start_standins
         trap stop_standins EXIT
-        # Now and then libgdiplus aborts the test host as Mono's finalizer thread frees a font or a graphics (double free), and
-        # Mono's crash report then hung for good: without it (no-gdb-backtrace) the host ends, and the tests run again, as
-        # they do after a run still hanging at 5 minutes (a whole run takes about one); three runs at most
+        # Now and then libgdiplus aborts the test host (a double free as Mono's finalizer frees a font or a graphics), and
+        # Mono's crash report then hung: it is off, and a run whose host crashed, or still running at 5 minutes (a whole
+        # run takes about one), runs again; three runs at most
         export MONO_DEBUG=no-gdb-backtrace
         for run in 1 2 3; do
             rc=0

@@ -331,8 +331,14 @@ namespace Lib
         /// <summary>A row added or deleted, or a value changed (a row put back with its own values is none).</summary>
         bool HasChanges()
         {
-            return (ds != null ? ds.Tables.Cast<DataTable>() : new[] { Table() }).Any(t => t != null && t.Rows.Cast<DataRow>().Any(r => r.RowState == DataRowState.Added
-                || r.RowState == DataRowState.Deleted || r.RowState == DataRowState.Modified && !PutBack(r)));
+            return Changes().Any();
+        }
+
+        /// <summary>The rows added, deleted or changed, but those put back with their own values (PutBack).</summary>
+        System.Collections.Generic.IEnumerable<DataRow> Changes()
+        {
+            return (ds != null ? ds.Tables.Cast<DataTable>() : new[] { Table() }).Where(t => t != null)
+                .SelectMany(t => t.Rows.Cast<DataRow>().Where(r => r.RowState != DataRowState.Unchanged && !PutBack(r)));
         }
 
         /// <summary>A row modified with its own values: under Mono a box left (its validation) or a grid's editor ended
@@ -353,7 +359,7 @@ namespace Lib
         bool Untouched()
         {
             return btnInsertIsClickedNow && inserted?.RowState == DataRowState.Added && insertedValues.Zip(Shown(inserted), Same).All(same => same)
-                && (ds != null ? ds.Tables.Cast<DataTable>() : new[] { Table() }).Sum(t => t.Rows.Cast<DataRow>().Count(r => r.RowState != DataRowState.Unchanged && !PutBack(r))) == 1;
+                && Changes().Count() == 1;
         }
 
         /// <summary>What the user may change of a row: what the controls show, and its fields no control shows
