@@ -222,6 +222,28 @@ namespace Tests
         }
 
         [Fact]
+        public void Salary_FirstEditAfterOpening_ComputesWithTheRecordsOwnPerson()
+        {
+            // رضا's payroll of month 9 at 2,000,000 an hour; علي, the list's first person, earns 1,000,000
+            Rows("insert into tSalaryRules (x_, xSalaryPriceUnit) values (" + db.Reza + ", 2000000); " +
+                "insert into tSalary (xPersonel_, xYear, xMonth, xDutyHourCount) values (" + db.Reza + ", 1403, 9, 140)");
+            Registery.UserRecord[Registery.UR.Passive_strOrder] = "9";
+            try
+            {
+                frmSalary salary = Open(new frmSalary());
+                Application.DoEvents();
+                salary.Navigator.btnEdit_Click(null, null);
+                Type(Field<Control>(salary, "xExtraHourCountTextBox"), "Price", "0");
+                Assert.Equal(new object[] { db.Reza, "9", "280000000" }, new[] { salary.cmxPersonel.SelectedValue,
+                    Field<ComboBox>(salary, "xMonthTextBox").SelectedValue, Field<Components.CalvezaPrice>(salary, "xDutyPriceTextBox").Price });
+            }
+            finally
+            {
+                Rows("delete from tSalary where xMonth = 9; delete from tSalaryRules where x_ = " + db.Reza);
+            }
+        }
+
+        [Fact]
         public void Salary_SecondNewPayroll_AsksAndYesSavesTheFirstWithItsArticle()
         {
             // month دي: جديد, علي 150 h, جديد again (its question answered Yes), رضا 160 h, ذخيره (رضا has no salary rules:

@@ -42,6 +42,18 @@ namespace Components
             combo.SelectedIndex = list.Position;
         }
 
+        /// <summary>
+        /// What .NET does when a combo gets its BindingContext: the list is connected first, then the combo's own bindings
+        /// show the record's value. Mono's order is the other (the list connected last selects its current item), so a
+        /// combo whose form was bound at its start showed the list's first item, not the record's.
+        /// </summary>
+        internal static void BindingContextChanged(ComboBox combo)
+        {
+            if (!IsMono) return;
+            foreach (Binding binding in combo.DataBindings)
+                binding.ReadValue();
+        }
+
         // Mono's grid, for both grids on it (obneniaDataGridView, and obneniaRadDataGridView over the Telerik
         // stand-in's DataGridView):
 

@@ -660,6 +660,7 @@ namespace Components
 
 			if (this.DataSource == null || this.DisplayMember == "" || this.ValueMember == "") return;
 			base.OnBindingContextChanged(e);
+			MonoRuntime.BindingContextChanged(this);
 			if (!this.Focused)
 			{
 				this.SelectionStart = this.Text.Length;

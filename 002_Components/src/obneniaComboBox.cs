@@ -447,6 +447,7 @@ namespace Components
             if (this.DataSource == null || this.DisplayMember == "" || this.ValueMember == "") return;
              
              base.OnBindingContextChanged(e);
+            MonoRuntime.BindingContextChanged(this);
            
             if (ValueColumn != "" && Items.Count != 0)
             {

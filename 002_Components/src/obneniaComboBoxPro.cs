@@ -527,6 +527,7 @@ namespace Components
                 return ;
 
             base.OnBindingContextChanged(e);
+            MonoRuntime.BindingContextChanged(this);
 
             // If the source already has a row whose value is null or empty, no extra empty row is
             // added.
