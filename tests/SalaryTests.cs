@@ -149,6 +149,34 @@ namespace Tests
         }
 
         [Fact]
+        public void Duty_CentreTypedThatNoneHas_SavedEmpty_BoxShowsItAndItsListIsWhole()
+        {
+            frmDuty duty = Open(new frmDuty());
+            obneniaNavigator nav = duty.Navigator;
+            nav.btnInsert_Click(null, null);
+            Type(Field<Control>(duty, "xEmployeeNameTextBox"), "SelectedValue", db.Reza);
+            Type(Field<Control>(duty, "xDateTextBox"), "Date", "1403/03/01");
+            ComboBox centre = Field<ComboBox>(duty, "xCenter_TextBox");
+            Type(centre, "SelectedIndex", 0);
+            nav.Save();
+            try
+            {
+                nav.btnEdit_Click(null, null);
+                centre.Focus();
+                centre.SelectAll();
+                foreach (char c in "abc")
+                    typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(centre, new object[] { new KeyPressEventArgs(c) });
+                nav.Save();
+                Assert.Equal(DBNull.Value, Rows("select xCenter_ from tDuty where xPerson_ = " + db.Reza).Rows[0][0]);
+                Assert.Equal(new object[] { "", 1 }, new object[] { centre.Text, Field<BindingSource>(duty, "bsCenter").Count });
+            }
+            finally
+            {
+                Rows("delete from tDuty where xPerson_ = " + db.Reza);
+            }
+        }
+
+        [Fact]
         public void CurrentMonth_Chosen_IsTheMonthSalaryOpensOn()
         {
             frmCurrentMonth month = Open(new frmCurrentMonth());

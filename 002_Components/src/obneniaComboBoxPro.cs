@@ -140,6 +140,8 @@ namespace Components
                         SelectedValue = this.SelectedValue ?? DBNull.Value;
                     }
                     catch (Exception) { }
+                    // A drop-down the typing opened is closed (its closing puts the list back), see OnLostFocus.
+                    DroppedDown = false;
                     // The Simple style shows no drop-down button, which suits read-only display.
                     DropDownStyle = ComboBoxStyle.Simple;
                     this.SelectedValue = SelectedValue ?? DBNull.Value;
@@ -733,6 +735,8 @@ namespace Components
                 // restored afterwards.
                 object SelectedValue = this.SelectedValue;
                 (DataSource as BindingSource).Filter = "";
+                // (Mono's reset leaves the list's current item shown with none selected: restoring none then changed nothing)
+                MonoRuntime.ListReset(this, DataManager);
                 this.SelectedValue = SelectedValue ?? DBNull.Value;
             }
             catch
@@ -774,6 +778,10 @@ namespace Components
         protected override void OnLostFocus(EventArgs e)
         {
             base.OnLostFocus(e);
+            // .NET's drop-down closes when its box is left or clicked outside; Mono's, opened by the typing, takes no mouse
+            // capture and stayed open, and the filter with it (a box left on a text no row has kept it, and a click on
+            // its emptied list then ended the program): it is closed when the box is left or locked (ReadOnly).
+            DroppedDown = false;
         }
 
         protected override void OnParentBindingContextChanged(EventArgs e)
