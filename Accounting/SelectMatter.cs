@@ -172,10 +172,10 @@ namespace Accounting
                 RefreshSelectCode();
         }
 
-        /// <summary>Loads the goods of MatterKind again, keeping the selection.</summary>
+        /// <summary>Loads the goods of MatterKind again, keeping the selection (none stays none: the list filled again selects its first row).</summary>
         public void RefreshSelectCode()
         {
-            object selected = cmxAccountNo.SelectedValue;
+            object selected = SelectedValue;
             using (SqlDataAdapter da = new SqlDataAdapter("dbo.spMatter_Combo", Lib.Datum.Organ.ConnectionStr))
             {
                 da.SelectCommand.CommandType = CommandType.StoredProcedure;
@@ -185,8 +185,7 @@ namespace Accounting
                 dtMatter.Clear();
                 da.Fill(dtMatter);
             }
-            if (selected != null)
-                SelectedValue = selected;
+            SelectedValue = selected;
         }
 
         /// <summary>The list in a dialog; its "new" button adds an item (frmMatter) and reloads the list.</summary>

@@ -253,6 +253,19 @@ namespace Tests
             f.Close();
         }
 
+        /// <summary>A new formula's product list loaded again (its list dialog's بازخواني, or a product made there) leaves it with no product, as it was.</summary>
+        [Fact]
+        public void NewFormula_ProductListReloaded_KeepsNoProduct()
+        {
+            frmProduct f = Open(frmProduct.ProductKind.Product);
+            f.Navigator.btnInsert_Click(null, null);
+            Accounting.SelectMatter product = Field<Accounting.SelectMatter>(f, "cmxMatterCode");
+            product.RefreshSelectCode();
+            product.DataBindings[0].WriteValue();   // the box left
+            Assert.Equal(DBNull.Value, f.Navigator["xMatter_"]);
+            f.Close();
+        }
+
         /// <summary>A mouse click on a grid cell, as the grid gets it from the window system.</summary>
         static void Click(DataGridView g, int col, int row)
         {
