@@ -161,6 +161,7 @@ namespace Tests
             nav.Save();
             try
             {
+                // ويرايش, "abc" typed in مركز هزينه (no centre has it), ذخيره
                 nav.btnEdit_Click(null, null);
                 centre.Focus();
                 centre.SelectAll();
