@@ -735,7 +735,7 @@ namespace Components
                 // restored afterwards.
                 object SelectedValue = this.SelectedValue;
                 (DataSource as BindingSource).Filter = "";
-                // (Mono's reset leaves the list's current item shown with none selected: restoring none then changed nothing)
+                // The list put back is reset as on .NET (see MonoRuntime.ListReset), so restoring none empties the box.
                 MonoRuntime.ListReset(this, DataManager);
                 this.SelectedValue = SelectedValue ?? DBNull.Value;
             }
