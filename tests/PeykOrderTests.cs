@@ -174,6 +174,25 @@ namespace Tests
         }
 
         [Fact]
+        public void Order_ADriverPickedInAShownOrder_IsNotWrittenIntoItByTheNextNewOrder()
+        {
+            int driver9 = Convert.ToInt32(Sql("insert into tCode (xCode, xCode_Name, xLevel_, xIsPerson) values ('D9', N'راننده نه', 3, 1);" +
+                "insert into tPerson (x_, xPerson_Name, xKind) select x_, xCode_Name, (select PersonKindTblCode from tPersonKind where KindCode = 'Driver') from tCode where xCode = 'D9' returning x_").Rows[0][0]);
+            form.pdats["spDriver_Combo"].RefreshTable();
+            NewOrder();
+            form.Navigator.Save();
+            string saved = string.Join("|", Sql("select * from tOrder").Rows[0].ItemArray);
+            // the shown order, not editing: its driver combo takes a pick; then جديد, and the new order saved
+            ComboBox driver = F<ComboBox>("pPerson_Driver");
+            driver.Focus();
+            driver.SelectedValue = driver9;
+            Assert.Equal(driver9, driver.SelectedValue);
+            NewOrder();
+            form.Navigator.Save();
+            Assert.Equal(saved, string.Join("|", Sql("select * from tOrder order by x_").Rows[0].ItemArray));
+        }
+
+        [Fact]
         public void Order_DoubleClickOnTheDriverComboAddsADriverAndPicksIt()
         {
             form.Navigator.btnInsert_Click(form.Navigator, EventArgs.Empty);

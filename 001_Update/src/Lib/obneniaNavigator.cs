@@ -558,10 +558,12 @@ namespace Lib
             BeforeInsert?.Invoke(this, ce);
             if (ce.Cancel)
                 return;
+            // before editing starts: the values a shown record's controls hold then are not its changes (a pick in
+            // a list control it leaves enabled)
+            EndEdit();
             Editable = true;
             if (!editable)
                 return;
-            EndEdit();
             // A detail line is added under its master row, which must be in its table first.
             (Bindingsrc.DataSource as BindingSource)?.EndEdit();
             btnInsertIsClickedNow = true;
