@@ -178,6 +178,42 @@ namespace Tests
         }
 
         [Fact]
+        public void Duty_EditNotSaved_ShowsTheRecordAsStored_ASaveWithNothingTypedChangesNothing()
+        {
+            frmDuty duty = Open(new frmDuty());
+            obneniaNavigator nav = duty.Navigator;
+            nav.btnInsert_Click(null, null);
+            Control person = Field<Control>(duty, "xEmployeeNameTextBox"), comments = Field<Control>(duty, "xCommentsTextBox");
+            Type(person, "SelectedValue", db.Ali);
+            Type(Field<Control>(duty, "xDateTextBox"), "Date", "1403/04/01");
+            Type(comments, "Text", "سايت ب");
+            nav.Save();
+            string stored = "select xPerson_ || ' ' || xComments || ' ' || xDutyHour from tDuty where xDate = '1403/04/01'";
+            try
+            {
+                // ويرايش, another person, شرح and hours, then بازخواني and No to "تغييرات ذخيره شود؟"
+                nav.btnEdit_Click(null, null);
+                Type(person, "SelectedValue", db.Reza);
+                Type(comments, "Text", "XYZ");
+                Type(Field<Control>(duty, "tbDutyHour"), "Value", 5m);
+                using (Timer no = new Timer { Interval = 200 })
+                {
+                    no.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().FullName.Contains("MessageBox")).ToList().ForEach(f => f.Close());
+                    no.Start();
+                    nav.btnRefresh_Click(null, null);
+                }
+                Assert.Equal(db.Ali + " سايت ب 8.00", ((ComboBox)person).SelectedValue + " " + comments.Text + " " + Field<NumericUpDown>(duty, "tbDutyHour").Value.ToString("0.00"));
+                nav.btnEdit_Click(null, null);
+                nav.Save();
+                Assert.Equal(db.Ali + " سايت ب 8.00", Rows(stored).Rows[0][0]);
+            }
+            finally
+            {
+                Rows("delete from tDuty where xDate = '1403/04/01'");
+            }
+        }
+
+        [Fact]
         public void CurrentMonth_Chosen_IsTheMonthSalaryOpensOn()
         {
             frmCurrentMonth month = Open(new frmCurrentMonth());

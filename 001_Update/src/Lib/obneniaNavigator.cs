@@ -738,6 +738,10 @@ namespace Lib
                         CancelCellEdit();
                     shifting = true;
                     if (ds != null) ds.RejectChanges(); else Table()?.RejectChanges();
+                    // the controls show the row put back, as .NET's CurrencyManager pushes it (Mono's keep the values rejected)
+                    if (Bindingsrc?.Position >= 0)
+                        foreach (Binding b in Bindingsrc.CurrencyManager.Bindings)
+                            b.ReadValue();
                     shifting = false;
                     btnInsertIsClickedNow = false;
                     Editable = false;
