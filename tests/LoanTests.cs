@@ -221,14 +221,14 @@ namespace Tests
         }
 
         [Fact]
-        public void LoanReturn_ReturnOnAShownReceiptThenANewOneSaved_KeepsTheShownOnesVoucher()
+        public void LoanReturn_ReturnOrCtrlCInAShownReceiptThenANewOneSaved_KeepsTheShownOnes()
         {
             int borrower = NewCode("20100600", "بهرام", 2), bank = NewCode("10100600", "صندوق چهار", -1);
             int loan = NewLoan(borrower, 2000000, 2);
             object shown = DataTier.GetTableData("exec dbo.spLoanReturn_Insert @xDate = '1395/02/10', @xPeriod_ = " + Util.xCurPeriod_ + ", @xBankCode_ = " + bank
                 + ", @xLoanCode_ = " + borrower + ", @xPaymentPrice = 1000000, @xCountPayment = 1, @xLoan_ = " + loan, CommandType.Text).Rows[0][0];
-            string voucher = "select xArticle_ from tLoanReturn where x_ = " + shown;
-            object before = DataTier.GetTableData(voucher, CommandType.Text).Rows[0][0];
+            string receipts = "select string_agg(x_ || ' ' || xLoanCode_ || ' ' || xArticle_, ',' order by x_) from tLoanReturn where x_ <= " + shown;
+            object before = DataTier.GetTableData(receipts, CommandType.Text).Rows[0][0];
             using (frmLoanReturn f = new frmLoanReturn())
             {
                 f.Show();
@@ -236,57 +236,33 @@ namespace Tests
                 Control date = Ctl<Components.obneniaDateTextbox>(f, "tbDate").Controls.Cast<Control>().First(c => c.ContainsFocus);
                 Message enter = Message.Create(date.Handle, 0x100, (IntPtr)Keys.Enter, IntPtr.Zero);
                 date.PreProcessMessage(ref enter);
-                Assert.True(Ctl<SelectCode>(f, "cmxCode").ContainsFocus);
+                SelectCode code = Ctl<SelectCode>(f, "cmxCode");
+                Assert.True(code.ContainsFocus);
+                // Ctrl+C in the borrower's code box (Mono's keyboard state holds Ctrl down), then Tab: the borrower stays
+                object shownBorrower = code.SelectedValue;
+                code.cmxAccountNo.Focus();
+                object keyboard = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                byte[] down = (byte[])keyboard.GetType().GetField("key_state_table", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(keyboard);
+                down[(int)Keys.ControlKey] = 0x80;
+                try
+                {
+                    foreach (Message key in new[] { Message.Create(code.cmxAccountNo.Handle, 0x100, (IntPtr)Keys.C, IntPtr.Zero), Message.Create(code.cmxAccountNo.Handle, 0x102, (IntPtr)3, IntPtr.Zero) })
+                        typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(code.cmxAccountNo, new object[] { key });
+                }
+                finally
+                {
+                    down[(int)Keys.ControlKey] = 0;
+                }
+                typeof(Control).GetMethod("OnValidated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(code.cmxAccountNo, new object[] { EventArgs.Empty });
+                Assert.Equal(shownBorrower, code.SelectedValue);
                 f.Navigator.btnInsert_Click(null, null);
-                Ctl<SelectCode>(f, "cmxCode").SelectedValue = borrower;
+                code.SelectedValue = borrower;
                 Ctl<ComboBox>(f, "cmxLoan").SelectedValue = loan;
                 Ctl<SelectCode>(f, "cmxBankCode").SelectedValue = bank;
                 Answer(DialogResult.Yes);
                 f.ValidateChildren();
                 f.Navigator.btnSave_Click(null, null);
                 Assert.Equal(2L, DataTier.GetTableData("select count(*) from tLoanReturn where xLoan_ = " + loan, CommandType.Text).Rows[0][0]);
-                Assert.Equal(before, DataTier.GetTableData(voucher, CommandType.Text).Rows[0][0]);
-            }
-        }
-
-        [Fact]
-        public void LoanReturn_CtrlCInTheShownBorrowersCode_ThenANewReceiptSaved_KeepsTheShownOnes()
-        {
-            int borrower = NewCode("20100700", "حسن", 2), bank = NewCode("10100700", "صندوق پنج", -1);
-            int loan = NewLoan(borrower, 4000000, 2);
-            object shown = DataTier.GetTableData("exec dbo.spLoanReturn_Insert @xDate = '1395/02/10', @xPeriod_ = " + Util.xCurPeriod_ + ", @xBankCode_ = " + bank
-                + ", @xLoanCode_ = " + borrower + ", @xPaymentPrice = 2000000, @xCountPayment = 1, @xLoan_ = " + loan, CommandType.Text).Rows[0][0];
-            string receipts = "select string_agg(x_ || ' ' || xLoanCode_ || ' ' || xArticle_, ',' order by x_) from tLoanReturn where x_ <= " + shown;
-            object before = DataTier.GetTableData(receipts, CommandType.Text).Rows[0][0];
-            using (frmLoanReturn f = new frmLoanReturn())
-            {
-                f.Show();
-                // Ctrl+C in the borrower's code box of the shown receipt (Mono's keyboard state holds Ctrl down), then Tab
-                SelectCode code = Ctl<SelectCode>(f, "cmxCode");
-                ComboBox number = code.cmxAccountNo;
-                object shownBorrower = code.SelectedValue;
-                number.Focus();
-                object keyboard = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-                byte[] down = (byte[])keyboard.GetType().GetField("key_state_table", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(keyboard);
-                down[(int)Keys.ControlKey] = 0x80;
-                try
-                {
-                    foreach (Message key in new[] { Message.Create(number.Handle, 0x100, (IntPtr)Keys.C, IntPtr.Zero), Message.Create(number.Handle, 0x102, (IntPtr)3, IntPtr.Zero) })
-                        typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(number, new object[] { key });
-                }
-                finally
-                {
-                    down[(int)Keys.ControlKey] = 0;
-                }
-                typeof(Control).GetMethod("OnValidated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(number, new object[] { EventArgs.Empty });
-                Assert.Equal(shownBorrower, code.SelectedValue);
-                f.Navigator.btnInsert_Click(null, null);
-                code.SelectedValue = borrower;
-                Ctl<ComboBox>(f, "cmxLoan").SelectedValue = loan;
-                Ctl<SelectCode>(f, "cmxBankCode").SelectedValue = bank;
-                Answer(DialogResult.Yes, 2);
-                f.ValidateChildren();
-                f.Navigator.btnSave_Click(null, null);
                 Assert.Equal(before, DataTier.GetTableData(receipts, CommandType.Text).Rows[0][0]);
             }
         }
