@@ -189,9 +189,9 @@ namespace Components
         }//obneniaComboBox_KeyDown
         private void obneniaComboBox_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Ctrl+C or Ctrl+A copies or selects as its key goes down; the control character it then types is no text
-            // (Mono's combo took it as typed text and dropped its pick)
-            if (ModifierKeys == Keys.Control && char.IsControl(e.KeyChar))
+            // Under Mono, Ctrl+C or Ctrl+A copies or selects as its key goes down, and the control character it then types
+            // is no text (Mono's combo took it as typed text and dropped its pick); .NET's edit box copies on that character
+            if (MonoRuntime.IsMono && ModifierKeys == Keys.Control && char.IsControl(e.KeyChar))
                 e.Handled = true;
             if (ModifierKeys == Keys.Control || ModifierKeys == Keys.Alt || ModifierKeys == Keys.Shift) return;
             if (this.ReadOnly)
