@@ -558,8 +558,8 @@ namespace Lib
             BeforeInsert?.Invoke(this, ce);
             if (ce.Cancel)
                 return;
-            // before editing starts: the values a shown record's controls hold then are not its changes (a pick in
-            // a list control it leaves enabled)
+            // The edit in hand (a line being typed) ends before editing starts: what a shown record's controls hold is
+            // no change of it (a pick in a list control its form leaves enabled in view mode)
             EndEdit();
             Editable = true;
             if (!editable)
