@@ -123,6 +123,25 @@ namespace Tests
         }
 
         [Fact]
+        public void Code3_ANameTypedAfterACodeEditNotSaved_ShowsTheStoredCodes()
+        {
+            NewCode("10100700", "صندوق پنج", -1);
+            NewCode("10100800", "صندوق شش", -1);
+            using (frmCode3 f = new frmCode3(Code("101")))
+            {
+                f.Show();
+                DataGridView g = Ctl<DataGridView>(f, "dataGridView1");
+                f.Navigator.btnEdit_Click(null, null);
+                g.CurrentCell = g["dgvtbcxCode3", 0];
+                g.CurrentCell = g["dgvtbcxCode3_Name", 1];
+                g.EditingControl.Text = "X";
+                Answer(DialogResult.No);
+                f.Navigator.btnRefresh_Click(null, null);
+                Assert.Equal(DataTier.GetTableData("select xCode_Name from tCode where xCode = '" + g["dgvtbcxCode3", 1].Value + "'", CommandType.Text).Rows[0][0], g["dgvtbcxCode3_Name", 1].Value);
+            }
+        }
+
+        [Fact]
         public void Code3_Level1ChangedFromItsSecondLevel2_ShowsTheFirstLevel2OfTheOther()
         {
             using (frmCode3 f = new frmCode3())

@@ -738,10 +738,11 @@ namespace Lib
                         CancelCellEdit();
                     shifting = true;
                     if (ds != null) ds.RejectChanges(); else Table()?.RejectChanges();
-                    // the controls show the row put back, as .NET's CurrencyManager pushes it (Mono's keep the values rejected)
+                    // the controls show the row put back, as .NET's CurrencyManager pushes it (Mono's keep the values rejected);
+                    // not a binding that updates its control never (a code cell's editor Mono has disposed keeps its bindings)
                     if (Bindingsrc?.Position >= 0)
                         foreach (Binding b in Bindingsrc.CurrencyManager.Bindings)
-                            b.ReadValue();
+                            if (b.ControlUpdateMode != ControlUpdateMode.Never) b.ReadValue();
                     shifting = false;
                     btnInsertIsClickedNow = false;
                     Editable = false;
