@@ -178,6 +178,34 @@ namespace Tests
         }
 
         [Fact]
+        public void Duty_ArrowsInAShownRecordsPerson_ChangeNothing_NewAsksNothing()
+        {
+            frmDuty duty = Open(new frmDuty());
+            obneniaNavigator nav = duty.Navigator;
+            nav.btnInsert_Click(null, null);
+            ComboBox person = Field<ComboBox>(duty, "xEmployeeNameTextBox");
+            Type(person, "SelectedValue", db.Ali);
+            Type(Field<Control>(duty, "xDateTextBox"), "Date", "1403/05/01");
+            nav.Save();
+            try
+            {
+                // نام كارگر of the record shown (not editing), Up, Down, then جديد
+                person.Focus();
+                foreach (Keys key in new[] { Keys.Up, Keys.Down })
+                {
+                    typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(person, new object[] { new KeyEventArgs(key) });
+                    Assert.Equal(db.Ali, person.SelectedValue);
+                }
+                Assert.Empty(Answering(() => nav.btnInsert_Click(null, null)));
+                Assert.Equal(db.Ali, Rows("select xPerson_ from tDuty where xDate = '1403/05/01'").Rows[0][0]);
+            }
+            finally
+            {
+                Rows("delete from tDuty where xDate = '1403/05/01'");
+            }
+        }
+
+        [Fact]
         public void Duty_EditNotSaved_ShowsTheRecordAsStored_ASaveWithNothingTypedChangesNothing()
         {
             frmDuty duty = Open(new frmDuty());

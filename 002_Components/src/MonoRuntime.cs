@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace Components
@@ -52,6 +53,20 @@ namespace Components
             if (!IsMono) return;
             foreach (Binding binding in combo.DataBindings)
                 binding.ReadValue();
+        }
+
+        /// <summary>
+        /// Mono's combo moves its pick on a key (Up, Down, a page, Home, End, Enter over text typed) in a KeyDown handler of
+        /// its own, which runs before the combo's: a locked combo (ReadOnly) whose handler swallows the key, as .NET's box
+        /// then gets none, still moved. Given before the combo's own handler, this leaves Mono's out while locked.
+        /// </summary>
+        internal static void KeyDownUnlessLocked(ComboBox combo, Func<bool> locked)
+        {
+            if (!IsMono) return;
+            KeyEventHandler own = (KeyEventHandler)Delegate.CreateDelegate(typeof(KeyEventHandler), combo,
+                typeof(ComboBox).GetMethod("OnKeyDownCB", BindingFlags.Instance | BindingFlags.NonPublic));
+            combo.KeyDown -= own;
+            combo.KeyDown += (s, e) => { if (!locked()) own(s, e); };
         }
 
         // Mono's grid, for both grids on it (obneniaDataGridView, and obneniaRadDataGridView over the Telerik

@@ -95,6 +95,7 @@ namespace Components
 
 			this.Enter += new EventHandler(MultiColumnComboBox_Enter);
 			this.KeyPress += new KeyPressEventHandler(MultiColumnComboBox_KeyPress);
+			MonoRuntime.KeyDownUnlessLocked(this, () => ReadOnly);
 			this.KeyDown += new KeyEventHandler(MultiColumnComboBox_KeyDown);
 			this.DrawItem += new DrawItemEventHandler(MultiColumnComboBox_DrawItem);
 			this.IntegralHeight = false;
@@ -197,6 +198,7 @@ namespace Components
 
 			this.Enter += new EventHandler(MultiColumnComboBox_Enter);
 			this.KeyPress += new KeyPressEventHandler(MultiColumnComboBox_KeyPress);
+			MonoRuntime.KeyDownUnlessLocked(this, () => ReadOnly);
 			this.KeyDown += new KeyEventHandler(MultiColumnComboBox_KeyDown);
 			this.DrawMode = DrawMode.OwnerDrawFixed;
 		}

@@ -666,6 +666,7 @@ namespace Components
             this.SuspendLayout();
             this.Enter += new System.EventHandler(this.obneniaComboBox_Enter);
             this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.obneniaComboBox_KeyPress);
+            MonoRuntime.KeyDownUnlessLocked(this, () => ReadOnly);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.obneniaComboBox_KeyDown);
             this.ResumeLayout(false);
 

@@ -817,6 +817,7 @@ namespace Components
             // 
             this.Enter += new System.EventHandler(this.obneniaComboBoxPro_Enter);
             this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.obneniaComboBoxPro_KeyPress);
+            MonoRuntime.KeyDownUnlessLocked(this, () => ReadOnly);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.obneniaComboBoxPro_KeyDown);
             this.ResumeLayout(false);
 
