@@ -193,6 +193,38 @@ namespace Tests
         }
 
         [Fact]
+        public void DocumentExported_ImportedIntoANewOne_SavedWithTheSameRows_AnEmptyCellLeavesTheRowsValue()
+        {
+            // A document of all persons, the first row's overtime 10 h and leave 2:30, saved and exported by its navigator
+            // (the column map is the grid's: two of its headers are "ساعت")
+            Registery.SystemRecord[Registery.SR.MusColumns] = "";
+            frmSalaryCredit f = Open();
+            f.Navigator.btnInsert_Click(null, null);
+            Field<Button>(f, "btnInsert").PerformClick();
+            DataTable d = Field<dsSalaryCredit>(f, "dsSalaryCredit1").spSalaryCreditDetails_Select;
+            d.Rows[0]["xAddHoure"] = 10m;
+            d.Rows[0]["xLeaveHour"] = new TimeSpan(2, 30, 0);
+            f.Navigator.Save();
+            int first = (int)f.Navigator["x_"];
+            string file = f.Navigator.ExportFilePath = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xlsx");
+            Field<ToolStripButton>(f.Navigator, "btnExport").PerformClick();
+            // The second row's overtime emptied in the sheet; جديد, the sheet imported, saved
+            using (XLWorkbook wb = new XLWorkbook(file))
+            {
+                IXLWorksheet ws = wb.Worksheet(1);
+                ws.Cell(3, ws.Row(1).CellsUsed().First(c => c.GetString() == "ساعت").Address.ColumnNumber).Clear();
+                wb.Save();
+            }
+            f.Navigator.btnInsert_Click(null, null);
+            Answering(() => Field<Button>(f, "btnExcelImport").PerformClick(), file);
+            Answering(() => f.Navigator.Save());
+            string rows = "select string_agg(concat_ws(' ', d.xCode_, d.xAddHoure, d.xLeaveHour, d.xCreditPrice), ', ' order by d.xRow) || ' ' || " +
+                "(select sum(a.xDebit) from tSalaryCredit s join tArticleDetails a on a.xArticle_ = s.xArticle_ where s.x_ = {0}) from tSalaryCreditDetails d where d.xSalaryCredit_ = {0}";
+            Assert.NotEqual(first, f.Navigator["x_"]);
+            Assert.Equal(Rows(string.Format(rows, first)).Rows[0][0], Rows(string.Format(rows, f.Navigator["x_"])).Rows[0][0]);
+        }
+
+        [Fact]
         public void FirstRowDeleted_NextDeleteRemovesTheRowShownCurrent()
         {
             // A third person, for this test only: a new document, all persons added, the first row's daily wage selected and deleted twice.

@@ -991,8 +991,8 @@ namespace Salary
                 DataRow dr = (this.bsSalaryCreditDetails.List.Cast<DataRowView>().Last().Row);
                 foreach (string c in dt.Columns.Cast<DataColumn>().Select(x => x.ColumnName))
                 {
-                    // Read-only dataset columns are never overwritten from the file.
-                    if (!dsSalaryCredit1.spSalaryCreditDetails_Select.Columns[c].ReadOnly) dr[c] = r[c];
+                    // Read-only dataset columns are never overwritten from the file, nor a value by an empty cell.
+                    if (!dsSalaryCredit1.spSalaryCreditDetails_Select.Columns[c].ReadOnly && r[c] != DBNull.Value) dr[c] = r[c];
                     // A personnel number or code that matches a known person sets the row's
                     // account. A value with no match leaves the account as imported.
                     if (c == "xPersonelNo" || c == "xCode")

@@ -34,8 +34,10 @@ namespace Lib
                     for (int i = 0; i < cols.Length; i++)
                     {
                         object v = r.Cells[cols[i].Index].Value;
-                        if (v != null && v != DBNull.Value)
-                            ws.Cell(row, i + 1).Value = v is bool || v is DateTime || IsNumber(v) ? v : (object)v.ToString();
+                        if (v is bool || v is DateTime || IsNumber(v))
+                            ws.Cell(row, i + 1).Value = v;
+                        else if (v != null && v != DBNull.Value)
+                            ws.Cell(row, i + 1).SetValue(v.ToString()); // a text: given as Value, one that looks like a time (a TimeSpan's) was kept as a number
                     }
                     row++;
                 }
@@ -48,7 +50,8 @@ namespace Lib
             return v is int || v is long || v is short || v is decimal || v is double || v is float || v is byte;
         }
 
-        /// <summary>The first sheet of Path: a text column per header of row 1, a row per later used row.</summary>
+        /// <summary>The first sheet of Path: a text column per header of row 1 (its caption; a header met again, or none,
+        /// names its column by its place), a row per later used row.</summary>
         public static DataTable Read(string Path)
         {
             DataTable dt = new DataTable();
@@ -62,10 +65,10 @@ namespace Lib
                 int top = used.FirstRow().RowNumber(), bottom = used.LastRow().RowNumber();
                 for (int c = first; c <= last; c++)
                 {
-                    string name = ws.Cell(top, c).GetString().Trim();
+                    string name = ws.Cell(top, c).GetString().Trim(), header = name;
                     if (name == "" || dt.Columns.Contains(name))
                         name = "Column" + c;
-                    dt.Columns.Add(name, typeof(string));
+                    dt.Columns.Add(name, typeof(string)).Caption = header;
                 }
                 for (int r = top + 1; r <= bottom; r++)
                 {

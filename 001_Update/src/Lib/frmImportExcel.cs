@@ -1,6 +1,6 @@
 using System;
+using System.ComponentModel;
 using System.Data;
-using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -9,7 +9,8 @@ namespace Lib
     /// <summary>
     /// Reads a spreadsheet into _Maindt through a column map (entries "field,header,type full
     /// name," joined by Util.MooChar: the sheet's column titled header fills field, converted to
-    /// that type) and shows the rows read; OK hands them to the caller.
+    /// that type; the n-th field of a header two share, the n-th such column) and shows the rows read; OK hands them to
+    /// the caller.
     /// </summary>
     public class frmImportExcel : Form
     {
@@ -58,9 +59,11 @@ namespace Lib
         public void Fill()
         {
             DataTable sheet = Excel.Read(file);
-            var columns = map.Split(Util.MooChar).Select(x => x.Split(',')).Where(x => x.Length >= 2 && x[0].Trim() != "")
-                .Select(x => new { Field = x[0].Trim(), Header = x[1].Trim(), Type = x.Length > 2 && x[2].Trim() != "" ? Type.GetType(x[2].Trim()) ?? typeof(string) : typeof(string) })
-                .Where(x => sheet.Columns.Contains(x.Header)).ToList(); // a field the sheet has no column for is left out, not read as empty
+            var fields = map.Split(Util.MooChar).Select(x => x.Split(',')).Where(x => x.Length >= 2 && x[0].Trim() != "")
+                .Select(x => new { Field = x[0].Trim(), Header = x[1].Trim(), Type = x.Length > 2 && x[2].Trim() != "" ? Type.GetType(x[2].Trim()) ?? typeof(string) : typeof(string) }).ToList();
+            var columns = fields.Select((x, i) => new { x.Field, x.Type, Column = sheet.Columns.Cast<DataColumn>().Where(c => c.Caption == x.Header)
+                    .ElementAtOrDefault(fields.Take(i).Count(y => y.Header == x.Header)) })
+                .Where(x => x.Column != null).ToList(); // a field the sheet has no column for is left out, not read as empty
             _Maindt.Columns.Clear();
             _Maindt.Rows.Clear();
             foreach (var c in columns)
@@ -70,9 +73,9 @@ namespace Lib
                 DataRow n = _Maindt.NewRow();
                 foreach (var c in columns)
                 {
-                    string s = Util.FarsiToSystem(r[c.Header].ToString()).Replace(",", "");
+                    string s = Util.FarsiToSystem(r[c.Column].ToString()).Replace(",", "");
                     if (s != "")
-                        n[c.Field] = c.Type == typeof(string) ? s : Convert.ChangeType(s, c.Type, CultureInfo.InvariantCulture);
+                        n[c.Field] = TypeDescriptor.GetConverter(c.Type).ConvertFromInvariantString(s); // a TimeSpan too
                 }
                 _Maindt.Rows.Add(n);
             }
