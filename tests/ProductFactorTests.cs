@@ -136,6 +136,23 @@ namespace Tests
         }
 
         [Fact]
+        public void NewFromTheProductBoxOfAShownVoucher_CopiesNoItems()
+        {
+            Open().Navigator.btnInsert_Click(null, null);
+            Product.SelectProduct product = Find<Product.SelectProduct>("cmxProductCode");
+            product.SelectedValue = db.Formula;
+            form.Navigator["xProduct_"] = db.Formula;
+            Find<TextBox>("tbAmount").Text = "1";
+            form.Navigator["xAmount"] = 1m;
+            form.PrivateShortcuts[0].Act(form, EventArgs.Empty);
+            Assert.Equal(obneniaNavigator.SaveResult.SavedSuccesfully, Save());
+            // the saved voucher shown, a click in its product box, جديد
+            product.Focus();
+            form.Navigator.btnInsert_Click(null, null);
+            Assert.Equal(0, form.Navigator.ds.Tables["spProductFactorDetails_Select"].Rows.Count);
+        }
+
+        [Fact]
         public void AltF_InTheProductBox_CopiesTheItemsOnce_ScaledByTheAmount()
         {
             Open().Navigator.btnInsert_Click(null, null);

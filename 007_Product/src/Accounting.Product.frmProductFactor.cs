@@ -408,6 +408,9 @@ namespace Product
         {
             // One voucher at a time is loaded (GetX): a new one starts from empty tables.
             foreach (DataTable t in new DataTable[] { dsProductFactor1.spProductFactorDetails_Select, dsProductFactor1.spProductFactorDerives_Select, dsProductFactor1.spProductFactor_Select, dsProductFactor1.spProductDetails_Select, dsProductFactor1.spProductDerives_Select }) t.Clear();
+            // The product box then shows none, as .NET's binding shows an emptied list (Mono's kept the voucher's product,
+            // and the box left as editing starts copied its items into the new voucher)
+            cmxProductCode.SelectedValue = DBNull.Value;
             dsProductFactor1.spProductFactor_Select.xNoColumn.DefaultValue = GetNewNo();
         }
         private string GetNewNo()
