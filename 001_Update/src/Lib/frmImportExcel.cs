@@ -75,7 +75,7 @@ namespace Lib
                 {
                     string s = Util.FarsiToSystem(r[c.Column].ToString()).Replace(",", "");
                     if (s != "")
-                        n[c.Field] = TypeDescriptor.GetConverter(c.Type).ConvertFromInvariantString(s); // a TimeSpan too
+                        n[c.Field] = TypeDescriptor.GetConverter(c.Type).ConvertFromInvariantString(s); // as its type reads a text (Convert.ChangeType makes no TimeSpan)
                 }
                 _Maindt.Rows.Add(n);
             }
