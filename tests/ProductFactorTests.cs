@@ -138,18 +138,35 @@ namespace Tests
         [Fact]
         public void NewFromTheProductBoxOfAShownVoucher_CopiesNoItems()
         {
-            Open().Navigator.btnInsert_Click(null, null);
-            Product.SelectProduct product = Find<Product.SelectProduct>("cmxProductCode");
-            product.SelectedValue = db.Formula;
-            form.Navigator["xProduct_"] = db.Formula;
-            Find<TextBox>("tbAmount").Text = "1";
-            form.Navigator["xAmount"] = 1m;
-            form.PrivateShortcuts[0].Act(form, EventArgs.Empty);
-            Assert.Equal(obneniaNavigator.SaveResult.SavedSuccesfully, Save());
-            // the saved voucher shown, a click in its product box, جديد
-            product.Focus();
-            form.Navigator.btnInsert_Click(null, null);
-            Assert.Equal(0, form.Navigator.ds.Tables["spProductFactorDetails_Select"].Rows.Count);
+            // each voucher's product: the list's first, then p2 (one m2), after it
+            int p2 = Convert.ToInt32(Rows("insert into tMatter (xMatterCode, xMatterName, xUnit_, xMatterKind_) values ('p2', 'tart', 1, 3);" +
+                "insert into tProduct (xMatter_, xAmount, xExpense) select x_, 1, 0 from tMatter where xMatterCode = 'p2';" +
+                "insert into tProductDetails (xProduct_, xMatter_, xAmount, xDepot_) select max(p.x_), min(m.x_), 1, 0 from tProduct p, tMatter m where m.xMatterCode = 'm2';" +
+                "select max(x_) from tProduct").Rows[0][0]);
+            try
+            {
+                Open();
+                foreach (int shown in new[] { db.Formula, p2 })
+                {
+                    form.Navigator.btnInsert_Click(null, null);
+                    Product.SelectProduct product = Find<Product.SelectProduct>("cmxProductCode");
+                    product.SelectedValue = shown;
+                    form.Navigator["xProduct_"] = shown;
+                    Find<TextBox>("tbAmount").Text = "1";
+                    form.Navigator["xAmount"] = 1m;
+                    form.PrivateShortcuts[0].Act(form, EventArgs.Empty);
+                    Assert.Equal(obneniaNavigator.SaveResult.SavedSuccesfully, Save());
+                    // the saved voucher shown, a click in its product box, جديد
+                    product.Focus();
+                    form.Navigator.btnInsert_Click(null, null);
+                    Assert.Equal(0, form.Navigator.ds.Tables["spProductFactorDetails_Select"].Rows.Count);
+                    form.Navigator.btnRefresh_Click(null, null);
+                }
+            }
+            finally
+            {
+                Rows("delete from tProductFactor where xProduct_ = " + p2 + "; delete from tProduct where x_ = " + p2 + "; delete from tMatter where xMatterCode = 'p2'");
+            }
         }
 
         [Fact]

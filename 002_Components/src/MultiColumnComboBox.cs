@@ -561,9 +561,18 @@ namespace Components
 				}
 			}
 		}
+		private bool toNoItem = false;
 		protected override void OnSelectedIndexChanged(EventArgs e)
 		{
+			// Put to no item, the box does not follow its list to the list's first row, where Mono moves the list (.NET
+			// leaves it): frmProductFactor's new voucher, its box put to no product, got the first product as editing started
+			toNoItem = MonoRuntime.IsMono && FormattingEnabled && base.SelectedIndex == -1;
 			base.OnSelectedIndexChanged(e);
+			toNoItem = false;
+		}
+		protected override bool AllowSelection
+		{
+			get { return !toNoItem && base.AllowSelection; }
 		}
 
 		[DefaultValue(false)]
