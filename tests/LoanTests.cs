@@ -142,6 +142,34 @@ namespace Tests
         }
 
         [Fact]
+        public void Code3_EscapeInANatureCellADigitWasTypedIn_PutsTheNatureBack_TheCellIsLeft()
+        {
+            NewCode("10100900", "صندوق نه", -1);
+            using (frmCode3 f = new frmCode3(Code("101")))
+            {
+                f.Show();
+                DataGridView g = Ctl<DataGridView>(f, "dataGridView1");
+                f.Navigator.btnEdit_Click(null, null);
+                int row = g.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["dgvtbcxCode3"].Value.ToString() == "10100900").Index;
+                g.CurrentCell = g["dgvtbcxNature", row];
+                g.BeginEdit(true);
+                // 7 typed before the text, then Escape, as the combo's own text box gets them
+                ComboBox c = (ComboBox)g.EditingControl;
+                TextBox box = (TextBox)typeof(ComboBox).GetField("textbox_ctrl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(c);
+                box.Focus();
+                box.Select(0, 0);
+                MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+                foreach (Message key in new[] { Message.Create(box.Handle, 0x100, (IntPtr)Keys.D7, IntPtr.Zero), Message.Create(box.Handle, 0x102, (IntPtr)'7', IntPtr.Zero) })
+                    wndProc.Invoke(box, new object[] { key });
+                Assert.Equal("7-1", c.Text);
+                Message escape = Message.Create(box.Handle, 0x100, (IntPtr)Keys.Escape, IntPtr.Zero);
+                box.PreProcessMessage(ref escape);
+                g.CurrentCell = g["dgvtbcxCode3_Name", row];
+                Assert.Equal(new object[] { "dgvtbcxCode3_Name", -1 }, new object[] { g.CurrentCell.OwningColumn.Name, g["dgvtbcxNature", row].Value });
+            }
+        }
+
+        [Fact]
         public void Code3_Level1ChangedFromItsSecondLevel2_ShowsTheFirstLevel2OfTheOther()
         {
             using (frmCode3 f = new frmCode3())
