@@ -78,6 +78,21 @@ namespace Tests
             return DataTier.GetTableData(sql, CommandType.Text);
         }
 
+        /// <summary>A new product of that code and name whose formula is one unit of the good; its formula's id.</summary>
+        static int NewFormula(string code, string name, string good)
+        {
+            return Convert.ToInt32(Rows("insert into tMatter (xMatterCode, xMatterName, xUnit_, xMatterKind_) values ('" + code + "', '" + name + "', 1, 3);" +
+                "insert into tProduct (xMatter_, xAmount, xExpense) select x_, 1, 0 from tMatter where xMatterCode = '" + code + "';" +
+                "insert into tProductDetails (xProduct_, xMatter_, xAmount, xDepot_) select max(p.x_), min(m.x_), 1, 0 from tProduct p, tMatter m where m.xMatterCode = '" + good + "';" +
+                "select max(x_) from tProduct").Rows[0][0]);
+        }
+
+        /// <summary>Drops a product NewFormula made, with its formula and vouchers.</summary>
+        static void DropFormula(int formula, string code)
+        {
+            Rows("delete from tProductFactor where xProduct_ = " + formula + "; delete from tProduct where x_ = " + formula + "; delete from tMatter where xMatterCode = '" + code + "'");
+        }
+
         [Fact]
         public void Voucher_CopiesAndScalesFormulaItems_PricesThem_SavesAndReadsBack_NextNumberFollows()
         {
@@ -139,10 +154,7 @@ namespace Tests
         public void NewFromTheProductBoxOfAShownVoucher_CopiesNoItems()
         {
             // each voucher's product: the list's first, then p2 (one m2), after it
-            int p2 = Convert.ToInt32(Rows("insert into tMatter (xMatterCode, xMatterName, xUnit_, xMatterKind_) values ('p2', 'tart', 1, 3);" +
-                "insert into tProduct (xMatter_, xAmount, xExpense) select x_, 1, 0 from tMatter where xMatterCode = 'p2';" +
-                "insert into tProductDetails (xProduct_, xMatter_, xAmount, xDepot_) select max(p.x_), min(m.x_), 1, 0 from tProduct p, tMatter m where m.xMatterCode = 'm2';" +
-                "select max(x_) from tProduct").Rows[0][0]);
+            int p2 = NewFormula("p2", "tart", "m2");
             try
             {
                 Open();
@@ -165,7 +177,7 @@ namespace Tests
             }
             finally
             {
-                Rows("delete from tProductFactor where xProduct_ = " + p2 + "; delete from tProduct where x_ = " + p2 + "; delete from tMatter where xMatterCode = 'p2'");
+                DropFormula(p2, "p2");
             }
         }
 
@@ -227,10 +239,7 @@ namespace Tests
                             answer(top);
                         else
                         {
-                            p3 = Convert.ToInt32(Rows("insert into tMatter (xMatterCode, xMatterName, xUnit_, xMatterKind_) values ('p3', 'pie', 1, 3);" +
-                                "insert into tProduct (xMatter_, xAmount, xExpense) select x_, 1, 0 from tMatter where xMatterCode = 'p3';" +
-                                "insert into tProductDetails (xProduct_, xMatter_, xAmount, xDepot_) select max(p.x_), min(m.x_), 1, 0 from tProduct p, tMatter m where m.xMatterCode = 'm1';" +
-                                "select max(x_) from tProduct").Rows[0][0]);
+                            p3 = NewFormula("p3", "pie", "m1");
                             top.Close();
                         }
                     };
@@ -246,7 +255,7 @@ namespace Tests
             }
             finally
             {
-                Rows("delete from tProductFactor where xProduct_ = " + p3 + "; delete from tProduct where x_ = " + p3 + "; delete from tMatter where xMatterCode = 'p3'");
+                DropFormula(p3, "p3");
             }
         }
 

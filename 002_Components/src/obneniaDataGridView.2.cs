@@ -270,11 +270,11 @@ namespace Components
                     case 27:
                         if (EditingControl != null)
                         {
-                            // A combo cell's editor first takes back the value the cell holds, as the combo's own Escape
-                            // restores the value it started with: text typed that matches no item is no value, and the
-                            // edit would not end
-                            if (EditingControl is obneniaDataGridViewComboBoxEditingControl)
-                                ((IDataGridViewEditingControl)EditingControl).EditingControlFormattedValue = CurrentCell.Value;
+                            // A combo cell's editor first takes back the value the cell holds, as a combo's Escape puts
+                            // back the value it started with: text typed that matches no item is no value, and the edit
+                            // would not end
+                            if (EditingControl is obneniaDataGridViewComboBoxEditingControl combo)
+                                combo.EditingControlFormattedValue = CurrentCell.Value;
                             CurrentRow.Selected = true;
 
                             this.EndEdit();
