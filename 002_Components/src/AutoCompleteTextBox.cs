@@ -270,7 +270,7 @@ namespace Components
 
         protected override void OnLeave(EventArgs e)
         {
-            if (sugBox != null)
+            if (sugBox != null && !sugBox.Focused)
             {
                 sugBox.Visible = false;
                 this.Controls.Remove(sugBox);
@@ -312,7 +312,7 @@ namespace Components
             }
             if (msg.WParam.ToInt32() == (int)Keys.Space && ModifierKeys == Keys.Control && sugBox != null)
             {
-                bs.Filter = "";
+                if (bs != null) bs.Filter = "";
                 sugBox.Visible = true;
                 return true;
             }
