@@ -145,12 +145,12 @@ namespace Components
                 }
 
 
-                // The first sibling in the parent is cast without a type check, so every sibling
-                // at index 0 is expected to be a CollapsiblePanel.
+                // The first sibling in the parent is cast without a type check, so a sibling
+                // at index 0 of another type gives null.
                 Parnt = ParntItems[0] as CollapsiblePanel;
                 // From the first panel (collapsed, or its first child focused) Down wraps to the
                 // last sibling in the parent.
-                if (Parnt.Focused && !Parnt.IsExpanded || (Parnt.IsExpanded && Parnt.Items.Count > 0 && Parnt.Items[0].Focused))
+                if (Parnt != null && (Parnt.Focused && !Parnt.IsExpanded || (Parnt.IsExpanded && Parnt.Items.Count > 0 && Parnt.Items[0].Focused)))
                 {
                     ParntItems.Last().Focus();
                     return true;
@@ -190,23 +190,23 @@ namespace Components
                         // The next sibling is cast without a type check, so a non-panel sibling
                         // would make the cast null.
                         Parnt = ParntItems[Index] as CollapsiblePanel;
-                        if (Parnt.IsExpanded && Parnt.Items.Count > 0)
+                        if (Parnt != null && Parnt.IsExpanded && Parnt.Items.Count > 0)
                             Parnt.Items.FirstOrDefault().Focus();
                         else
-                            Parnt.Focus();
+                            ParntItems[Index].Focus();
                         return true;
                     }
 
                     // Past the last sibling Up wraps to the first panel; an expanded panel with no
                     // children swallows the key and focus stays put.
                     Parnt = ParntItems[0] as CollapsiblePanel;
-                    if (Parnt.IsExpanded)
+                    if (Parnt != null && Parnt.IsExpanded)
                     {
                         if (Parnt.Items.Count == 0) return true;
                         Parnt.Items.FirstOrDefault().Focus();
                     }
                     else
-                        Parnt.Focus();
+                        ParntItems[0].Focus();
 
                     return true;
                 }
