@@ -160,10 +160,13 @@ namespace Components
                 {
                     cCount = MergedColomns[i].Colomns.Count;
                     cIndex = MergedColomns[i].Colomns[0].Index;
+                    if (!MergedColomns[i].Colomns.Any(x => x.Displayed == true))
+                        continue;
+                    cFIndex = MergedColomns[i].Colomns.First(x => x.Displayed == true).Index;
 
-                    cRect = this.GetCellDisplayRectangle(cIndex, -1, true);
+                    cRect = this.GetCellDisplayRectangle(cFIndex, -1, true);
 
-                    for (int j = 1; j < cCount; j++)
+                    for (int j = cFIndex - cIndex + 1; j < cCount; j++)
                     {
                         int cWidth = this.GetCellDisplayRectangle(cIndex + j, -1, true).Width;
                         // Each extra column adds its width minus 2. For three columns of 100, this
