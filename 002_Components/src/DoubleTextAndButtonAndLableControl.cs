@@ -138,7 +138,7 @@ namespace Components
         {
             get
             {
-                return textbox1.Text + '\u00b5' + Label1.Text ;
+                return textbox1.Text + '\u00b5' + Label1.Text + '\u00b5' + textbox2.Text;
             }
             set
             {
