@@ -176,7 +176,7 @@ namespace Components
                     }
                 }
             }
-            else if (e.KeyChar == '-')
+            else if (e.KeyChar == '-' && WithMinus)
             {
                 e.Handled = true;
                 tb.Text = "-" + tb.Text.TrimStart('-');
@@ -276,7 +276,7 @@ namespace Components
             // works.
             if (value == 0 && Negetive)
                 tb.Text = "-";
-            else if (!tb.Text.EndsWith("."))
+            else if (!tb.Text.EndsWith(".") && !(WithDecimal && tb.Text.Contains(".") && tb.Text.TrimEnd('-').EndsWith("0")))
                 tb.Text = ((Negetive ? -1 : 1) * value).ToString(PriceFormat).TrimStart('0');
             tb.SelectionStart = start + AddPoint - RemovePoint;
         }
@@ -462,10 +462,16 @@ namespace Components
             {
                 if (Focused && !ReadOnly)
                 {
-                    // Price must parse as a whole number, so decimal or negative text will throw
-                    // here. When the currency is Toman the displayed amount is divided by ten
+                    // Price must parse as a whole number, so no tooltip is shown for decimal or
+                    // negative text. When the currency is Toman the displayed amount is divided by ten
                     // before it is converted to words.
-                    long value = (int)TooltipCurrency == 0 ? (int)((long.Parse(Price)) * .1) : long.Parse(Price);
+                    long parsed;
+                    if (!long.TryParse(Price, out parsed))
+                    {
+                        toolTip1.Hide(this);
+                        return;
+                    }
+                    long value = (int)TooltipCurrency == 0 ? (int)(parsed * .1) : parsed;
                     // The tooltip opens just below the control, at its bottom edge.
                     toolTip1.Show(Num2Farsi(value + ""), this, 0, Height);
                 }
