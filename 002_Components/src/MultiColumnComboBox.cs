@@ -349,7 +349,7 @@ namespace Components
 								this.OnF3(null, null);
 				if (this.OnEnterPress != null)
 				{
-					OnEnterPress(null, null);
+					OnEnterPress(this, new CancelEventArgs());
 				}
 			}
 		}
@@ -712,8 +712,8 @@ namespace Components
 					BindingSource bsc = ((BindingSource)this.DataSource);
 					if (dss is DataSet)
 						return ((DataSet)dss).Tables[((BindingSource)this.DataSource).DataMember];
-					else if (bsc.List != null && bsc.Count > 0)
-						return ((DataView)bsc.List).ToTable();
+					else if (bsc.List != null)
+						return ((DataView)bsc.List).Table;
 					else return null;
 				}
 				else if (this.DataSource is DataTable)
@@ -859,8 +859,8 @@ namespace Components
 
 			if ((this.DataSource as BindingSource) == null) return;
 
-			// When a filter is active it is cleared on close, and the selected value is put back
-			// because clearing can move the selection.
+			// When a filter is active it is reset to FilterAddOn on close, and the selected value is
+			// put back because resetting can move the selection.
 			if (((BindingSource)this.DataSource).Filter == null || ((BindingSource)this.DataSource).Filter == "")
 			{
 			}
@@ -869,7 +869,7 @@ namespace Components
 				try
 				{
 					object nVal = this.SelectedValue;
-					((BindingSource)this.DataSource).Filter = "";
+					((BindingSource)this.DataSource).Filter = this.FilterAddOn ?? "";
 
 					this.SelectedValue = nVal ?? DBNull.Value;
 				}

@@ -208,7 +208,7 @@ namespace Components
                             OnF3(null, null);
 
                 if (OnEnterPress != null)
-                    OnEnterPress(null, null);
+                    OnEnterPress(this, new CancelEventArgs());
             }
         }
 
