@@ -92,6 +92,7 @@ namespace Components
             tbChild.Width = Width - tbParent.Width;
             tbParent.Left = (tbChild.Width - tbChildWidth) / 2;
             tbChild.Left = tbParent.Right + 1;
+            tbChild.Width = Width - tbChild.Left;
         }
 
         [Bindable(true)]
@@ -173,8 +174,10 @@ namespace Components
 
                 Binding bndCompanyNO = new Binding("TotalCode", ds, ChasingCoName);
                 Binding bndYear = new Binding("ParentCode", ds, relationName);
-                DataBindings.Add(bndYear);
-                DataBindings.Add(bndCompanyNO);
+                if (relationName != "")
+                    DataBindings.Add(bndYear);
+                if (ChasingCoName != "")
+                    DataBindings.Add(bndCompanyNO);
             }
         }
 
