@@ -38,9 +38,9 @@ namespace Components
 
         private void shNumericUpDown_Enter(object sender, EventArgs e)
         {
-            // Selects as many characters as Value.ToString() produces, which is the whole value
-            // when no separators are shown.
-            this.Select(0, Value.ToString().Length);
+            // Selects as many characters as the displayed text holds, which is the whole value
+            // as shown.
+            this.Select(0, base.Text.Length);
         }
 
         /// <summary>
