@@ -44,6 +44,7 @@ namespace Components
         public Label Label1;
 
         string txt = "";
+        string label2Text = "";
         CSStyle cs = CSStyle.Vertical;
 
         public int RowIndex;
@@ -106,7 +107,7 @@ namespace Components
 
                 // The value is stored as "text µ label" in one string; the setter and the cell's
                 // Get*Value methods split it on 'µ' again.
-                return textbox1.Text + "µ" + Label1.Text;
+                return textbox1.Text + "µ" + Label1.Text + (label2Text == "" ? "" : "µ" + label2Text);
             }
             set
             {
@@ -114,9 +115,10 @@ namespace Components
                 // A value with no 'µ' goes entirely into the text box, and the label is left
                 // empty.
                 textbox1.Text = value1.ToString() == "" ? "" : value1.ToString().Split('µ')[0];
-                // Only the first two parts are used here, so a third part (the second caption) is
-                // dropped on a read-back through Text.
+                // A third part (the second caption) is kept aside and appended again on a
+                // read-back through Text.
                 Label1.Text = value1.ToString().Split('µ').Length < 2 ? "" : value1.ToString().Split('µ')[1];
+                label2Text = value1.ToString().Split('µ').Length < 3 ? "" : value1.ToString().Split('µ')[2];
 
 
             }
@@ -435,8 +437,8 @@ namespace Components
         {
             get
             {
-                // ValueType reports the cell's own type, not string.
-                return this.GetType();
+                // Values are stored as strings.
+                return typeof(string);
             }
         }
         protected override bool SetValue(int rowIndex, object value)
