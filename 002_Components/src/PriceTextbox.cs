@@ -52,7 +52,7 @@ namespace Components
             {
                 // Strips commas and leading zeros, so "0012,000" reads as "12000". An empty result
                 // reads as "0".
-                this.price = Price = this.Text.Trim().Replace(",", "").TrimStart('0');
+                this.price = this.Text.Trim().Replace(",", "").TrimStart('0');
                 return price == "" ? "0" : price;
             }
             set
