@@ -118,8 +118,7 @@ namespace Components
     }
     private void setControl(UCType ct)
     {
-      // Matter and None create no control here. If MainControl is null at that point, the lines
-      // below throw.
+      // Matter and None create no control here and leave the panel as it is.
       switch (ct)
       {
         case UCType.Text:
@@ -136,6 +135,8 @@ namespace Components
         case UCType.Price:
           MainControl = new CalvezaPrice();
           break;
+        default:
+          return;
       }
       MainControl.KeyDown += MainControl_KeyDown;
       MainControl.Name = "MainControl";
