@@ -83,8 +83,7 @@ namespace VelmeVex.Controls.UI
             List<cells> cls = new List<cells>();
             if (keyData == Keys.Tab)
             {
-                GetNextControl(this,true).Focus();
-                GetNextControl(this, true).Select();
+                Parent.SelectNextControl(this, true, true, true, true);
                  return true;
             }
             else
