@@ -65,14 +65,14 @@ namespace Tests
         [Fact]
         public void ComboPro_filter_matches_both_spellings_of_yeh_and_kaf()
         {
-            // Persian yeh typed matches rows written with Persian yeh or alef maksura; Arabic kaf typed
+            // Persian yeh typed matches rows written with Persian or Arabic yeh; Arabic kaf typed
             // matches rows written with Persian kaf.
-            BindingSource bs = Rows("علی", "ولى", "کتاب", "بهرام");
+            BindingSource bs = Rows("علی", "ولي", "کتاب", "بهرام");
             ComboPro combo = new ComboPro { DataSource = bs, DisplayMember = "xName", ValueMember = "xCode" };
             using (Host(combo))
             {
                 combo.Type('ی');
-                Assert.Equal(new[] { "علی", "ولى" }, bs.Cast<DataRowView>().Select(r => (string)r["xName"]).ToArray());
+                Assert.Equal(new[] { "علی", "ولي" }, bs.Cast<DataRowView>().Select(r => (string)r["xName"]).ToArray());
                 combo.Text = "";
                 combo.Type('ك');
                 Assert.Equal("کتاب", ((DataRowView)bs[0])["xName"]);

@@ -193,7 +193,7 @@ namespace Components
             // is no text (Mono's combo took it as typed text and dropped its pick); .NET's edit box copies on that character
             if (MonoRuntime.IsMono && ModifierKeys == Keys.Control && char.IsControl(e.KeyChar))
                 e.Handled = true;
-            if (ModifierKeys == Keys.Control || ModifierKeys == Keys.Alt || ModifierKeys == Keys.Shift) return;
+            if (ModifierKeys == Keys.Control || ModifierKeys == Keys.Alt || (ModifierKeys == Keys.Shift && !this.ReadOnly)) return;
             if (this.ReadOnly)
             {
                 e.Handled = true;
@@ -235,7 +235,7 @@ namespace Components
                 string ValueColumn = this.ValueMember.Substring(this.ValueMember.IndexOf(".") + 1);
 
                 if (this.DisplayMember == "") return;
-                DataView dv = dt.DefaultView;
+                DataView dv = new DataView(dt);
                 int SelectionIndex = -1;
                 if (e.KeyChar != 8)
                 {
@@ -282,9 +282,8 @@ namespace Components
                 // Two spellings are tried so rows stored with either Arabic or Persian forms of
                 // kaf and yeh still match the typed prefix.
                 s1 = s1.Replace('ك', 'ک').Replace('ي', 'ی');
-                // s2 is built from s1, so it keeps the Persian kaf and swaps only the Persian yeh
-                // for the other yeh form.
-                s2 = s1.Replace('ك', 'ک').Replace('ی', 'ى');
+                // s2 is built from s1 and turns the Persian kaf and yeh back into the Arabic forms.
+                s2 = s1.Replace('ک', 'ك').Replace('ی', 'ي');
                 try
                 {
                     // Non-string display columns are converted inside the filter because LIKE
@@ -446,9 +445,9 @@ namespace Components
         {
             if (this.DesignMode)
                 return;
-            // Without a source and both members set there is nothing to bind, so even the base
-            // handler is skipped.
-            if (this.DataSource == null || this.DisplayMember == "" || this.ValueMember == "") return;
+            // Without a source and both members set there is nothing to bind, so only the base
+            // handler runs.
+            if (this.DataSource == null || this.DisplayMember == "" || this.ValueMember == "") { base.OnBindingContextChanged(e); return; }
              
              base.OnBindingContextChanged(e);
             MonoRuntime.BindingContextChanged(this);
@@ -491,7 +490,7 @@ namespace Components
                     if (dts is DataSet)
                         dt = (dts as DataSet).Tables[(this.DataSource as BindingSource).DataMember];
                     else if (Bind.List != null && Bind.Count>0)
-                        dt = (Bind.List as DataView).ToTable();
+                        dt = (Bind.List as DataView).Table;
                     else return;
                 }
                 else if (this.DataSource is DataTable)

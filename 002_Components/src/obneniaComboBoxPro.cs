@@ -336,10 +336,10 @@ namespace Components
 
             string Fomated1 = k;
             Fomated = k;
-            // Arabic kaf and yeh are mapped to their Persian forms, so both spellings match the
-            // rows.
+            // Arabic kaf and yeh are mapped to their Persian forms, and Fomated1 holds the Arabic
+            // forms, so both spellings match the rows.
             k = k.Replace('ك', 'ک').Replace('ي', 'ی');
-            Fomated1 = k.Replace('ك', 'ک').Replace('ی', 'ى');
+            Fomated1 = k.Replace('ک', 'ك').Replace('ی', 'ي');
             int CurntPos = SelectionStart;
             
 
