@@ -458,7 +458,7 @@ namespace Components
             }
             catch
             {
-                this.FirstDisplayedScrollingRowIndex = this.RowCount;
+                this.FirstDisplayedScrollingRowIndex = this.RowCount - 1;
                 CurrentCell = base.FirstDisplayedCell;
             }
         }
