@@ -25,8 +25,8 @@ namespace Components
         {
             get
             {
-                // ValueType reports the cell's own type, not string.
-                return GetType();
+                // ValueType reports string, the type the cell stores.
+                return typeof(string);
             }
         }
         protected override bool SetValue(int rowIndex, object value)
