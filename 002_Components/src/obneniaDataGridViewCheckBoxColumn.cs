@@ -85,7 +85,7 @@ namespace Components
         {
             get
             {
-                if (this.OwningColumn.DataGridView.CurrentCell != null)
+                if (this.OwningColumn.DataGridView.CurrentCell != null && this.OwningColumn.DataGridView.CurrentCell is obneniaDataGridViewCheckBoxCell)
                     if ((DataGridView.CurrentCell.Value == null ? "False" : DataGridView.CurrentCell.Value).ToString() == "") DataGridView.CurrentCell.Value = false;
 
                 return base.FormattedValueType;
@@ -248,6 +248,14 @@ namespace Components
         protected override void OnMouseDown(MouseEventArgs mevent)
         {
             base.OnMouseDown(mevent); 
+        }
+
+        protected override void OnCheckedChanged(EventArgs e)
+        {
+            valueChanged = true;
+            if (this.EditingControlDataGridView != null)
+                this.EditingControlDataGridView.NotifyCurrentCellDirty(true);
+            base.OnCheckedChanged(e);
         }
     }
 } 
