@@ -50,10 +50,12 @@ namespace Components
         if (!MonoRuntime.IsMono) base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle); else MonoRuntime.InitializeEditingControl(DataGridView, initialFormattedValue);
 
         obneniaDataGridViewComboBoxEditingControl obneniaDataGridViewComboBoxEditingControl = DataGridView.EditingControl as obneniaDataGridViewComboBoxEditingControl;
-        // The F3 handler is added each time editing starts, so repeated edits can attach it more
-        // than once.
+        // The F3 handler is attached each time editing starts, replacing any earlier attachment.
         if ((DataGridView.Columns[ColumnIndex] as obneniaDataGridViewComboBoxColumn).OnF3 != null)
+        {
+          obneniaDataGridViewComboBoxEditingControl.OnF3 -= (DataGridView.Columns[ColumnIndex] as obneniaDataGridViewComboBoxColumn).OnF3;
           obneniaDataGridViewComboBoxEditingControl.OnF3 += (DataGridView.Columns[ColumnIndex] as obneniaDataGridViewComboBoxColumn).OnF3;
+        }
         if (obneniaDataGridViewComboBoxEditingControl == null)
           return;
 
