@@ -36,7 +36,16 @@ namespace Components
 
     public override object Clone()
     {
-      return base.Clone();
+      obneniaDataGridViewComboBoxColumn column = base.Clone() as obneniaDataGridViewComboBoxColumn;
+      if (column != null)
+      {
+        column.displayMember = displayMember;
+        column.valueMember = valueMember;
+        column.dataSource = dataSource;
+        column.OnF3event = OnF3event;
+        column.hasItemsShortCut = hasItemsShortCut;
+      }
+      return column;
     }
 
     /// <summary>
