@@ -59,7 +59,7 @@ namespace Components
         {
             get
             {
-                return GetType();
+                return typeof(string);
             }
         }
         protected override bool SetValue(int rowIndex, object value)
