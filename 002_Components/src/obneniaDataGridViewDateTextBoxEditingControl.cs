@@ -192,13 +192,13 @@ namespace Components
             else
             {
                 // In the Gregorian branch these months allow days 1 to 31, month 2 allows days 1
-                // to 28, and months 4, 6, 9 and 11 allow days 1 to 30.
+                // to 28 (29 in a leap year), and months 4, 6, 9 and 11 allow days 1 to 30.
                 if(new int[]{ 1, 3, 5, 7, 8, 10, 12}.Any(x=> x == month))
                 {
                     if (day > 0 && day < 32)
                         v = true;
                 }
-                else if (month == 2 && day > 0 && day < 29)
+                else if (month == 2 && day > 0 && day < ((year % 4 == 0 && (year % 100 != 0 || year % 400 == 0)) ? 30 : 29))
                     v = true;
                 else
                 {
