@@ -33,8 +33,8 @@ namespace Components {
 
             // Keypad digit keys are shifted down by 48 to their character codes. Top-row digit
             // keys already match them. Other keys don't start editing.
-            if ((mykey - 48) >= 48 && (mykey - 48) < 59) si = ((char)(mykey - 48)).ToString();
-            else if ((mykey) > 48 && (mykey) < 59) si = ((char)(mykey)).ToString();
+            if ((mykey - 48) >= 48 && (mykey - 48) < 58) si = ((char)(mykey - 48)).ToString();
+            else if ((mykey) >= 48 && (mykey) < 58) si = ((char)(mykey)).ToString();
             else return false;
 
             // An empty value is seeded first. The first six characters are then kept and the typed
@@ -53,7 +53,7 @@ namespace Components {
         }
         public override Type ValueType {
             get {
-                return this.GetType();
+                return typeof(string);
             }
         }
         protected override bool SetValue(int rowIndex, object value) {
