@@ -50,7 +50,7 @@ namespace Components
         {
             get
             {
-                return this.GetType();
+                return typeof(string);
             }
         }
 
