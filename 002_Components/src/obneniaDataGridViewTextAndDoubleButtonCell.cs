@@ -19,14 +19,15 @@ namespace Components
         }
 
         /// <summary>
-        /// Every mouse down clears ReadOnly and sets up the editor again. It passes a null
-        /// formatted value, so the base initialization is skipped.
+        /// Every mouse down clears ReadOnly and, while the grid has the two-button editor, sets it
+        /// up again. It passes a null formatted value, so the base initialization is skipped.
         /// </summary>
         protected override void OnMouseDown(DataGridViewCellMouseEventArgs e)
         {
             base.OnMouseDown(e);
             this.ReadOnly = false;
-            InitializeEditingControl(e.RowIndex, null, this.DataGridView.DefaultCellStyle);
+            if (this.DataGridView.EditingControl is obneniaDataGridViewTextAndDoubleButtonEditingControl)
+                InitializeEditingControl(e.RowIndex, null, this.DataGridView.DefaultCellStyle);
         }
 
         protected override void Paint(System.Drawing.Graphics graphics, System.Drawing.Rectangle clipBounds, System.Drawing.Rectangle cellBounds, int rowIndex, DataGridViewElementStates cellState, object value, object formattedValue, string errorText, DataGridViewCellStyle cellStyle, DataGridViewAdvancedBorderStyle advancedBorderStyle, DataGridViewPaintParts paintParts)
@@ -34,7 +35,7 @@ namespace Components
             base.Paint(graphics, clipBounds, cellBounds, rowIndex, cellState, value, formattedValue, errorText, cellStyle, advancedBorderStyle, paintParts);
 
             // The header row (-1) and the new row get no button.
-            if (this.RowIndex > -1 && this.RowIndex != this.DataGridView.NewRowIndex)
+            if (rowIndex > -1 && rowIndex != this.DataGridView.NewRowIndex)
             {
                 Rectangle b = cellBounds;
                 // The owning column must be a obneniaDataGridViewTextAndDoubleButtonColumn; its
@@ -73,7 +74,7 @@ namespace Components
         {
             get
             {
-                return this.GetType();
+                return typeof(string);
             }
         }
 
