@@ -67,7 +67,12 @@ namespace Components
         {
 
             // The grid's key-press handler is bound on first use, then every key press is sent to
-            // it instead of the base.
+            // it instead of the base; other grid types use the base.
+            if (!(EditingControlDataGridView is obneniaDataGridView))
+            {
+                base.OnKeyPress(e);
+                return;
+            }
             if ((EditingControlDataGridView as obneniaDataGridView).CellKeyPress == null)
                 (EditingControlDataGridView as obneniaDataGridView).CellKeyPress = ((EditingControlDataGridView as obneniaDataGridView).DataGrid_OnCellKeyPress);
             (EditingControlDataGridView as obneniaDataGridView).CellKeyPress(this, e);
