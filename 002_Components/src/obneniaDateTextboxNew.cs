@@ -329,7 +329,7 @@ namespace Components
             {
                 e.SuppressKeyPress = true;
             }
-            if ((e.KeyValue>= 48 && e.KeyValue<=57)||(e.KeyValue>=96 && e.KeyValue<=105)) DateHasChange = true;
+            if ((e.KeyValue>= 48 && e.KeyValue<=57)||(e.KeyValue>=96 && e.KeyValue<=105) || e.KeyValue==8 || e.KeyCode==Keys.Delete) DateHasChange = true;
             // Right arrow moves year to month to day. Left arrow moves the opposite way.
             if (e.KeyValue == 39)
             {
@@ -364,6 +364,7 @@ namespace Components
             switch (dr.Text.Length)
             {
                 case 0:
+                    DateHasChange = true;
                     switch ((sender as TextBox).Name)
                     {
                         case "tbDay":
@@ -415,14 +416,15 @@ namespace Components
             }
             else
             {
-                // Gregorian rule: February allows 1-28 in every year.
+                // Gregorian rule: February allows 1-28, and 29 in a leap year.
                 if (new int[] { 1, 3, 5, 7, 8, 10, 12 }.Any(x => x == month ))
                 {
                     if (day > 0 && day < 32) DayValidation = true;
                 }
                 else if (month == 2)
                 {
-                    if (day > 0 && day < 29) DayValidation = true;
+                    int fullYear; int.TryParse(tbYear.Text, out fullYear);
+                    if (day > 0 && (day < 29 || (day == 29 && fullYear > 0 && fullYear < 10000 && DateTime.IsLeapYear(fullYear)))) DayValidation = true;
                 }
                 else if (new int[] { 4, 6, 9, 11 }.Any(x => x == month))
                 {
