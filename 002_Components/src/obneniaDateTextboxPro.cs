@@ -380,7 +380,7 @@ namespace Components
 			if (!CMP.IsGregorianDate)
 			{
 				// Solar Hijri months 1–6 take days 1–31 and months 7–12 take days 1–30. Gregorian
-				// February takes days 1–28.
+				// February takes days 1–28, or 1–29 in a leap year.
 				if (month > 0 && month < 7) if (day > 0 && day < 32) res = true;
 				if (month > 6 && month < 13) if (day > 0 && day < 31) res = true;
 			}
@@ -390,7 +390,7 @@ namespace Components
 				{
 					if (day > 0 && day < 32) res = true;
 				}
-				else if (month == 2 && day > 0 && day < 29) res = true;
+				else if (month == 2 && day > 0 && day < (year > 0 && year < 10000 && DateTime.IsLeapYear(year) ? 30 : 29)) res = true;
 				else if (new int[] { 4, 6, 9, 11 }.Any(x => x == month) && day > 0 && day < 31) res = true;
 			}
 
