@@ -163,8 +163,8 @@ namespace Components
                     Text = "";
                 e.IsInputKey = true;
                 // Leading zeros are dropped so "0" followed by 5 becomes "5". The digit comes from
-                // the key name.
-                Text = Text.TrimStart('0') + e.KeyCode;
+                // the key value.
+                Text = Text.TrimStart('0') + (e.KeyValue >= 96 ? e.KeyValue - 96 : e.KeyValue - 48);
                 e.IsInputKey = true;
             }
         }
