@@ -250,7 +250,7 @@ namespace Components
                     (this.Parent.Parent.Parent.Parent.Controls.Count > 0)
                    )
                 {
-                    foreach (CollapsiblePanel pn in (this.Parent.Parent.Parent.Parent.Controls).Cast<CollapsiblePanel>())
+                    foreach (CollapsiblePanel pn in (this.Parent.Parent.Parent.Parent.Controls).OfType<CollapsiblePanel>())
                     {
                         foreach (obneniaRadButton kval in (pn.PanelContainer.Controls).Cast<obneniaRadButton>())
                         {
