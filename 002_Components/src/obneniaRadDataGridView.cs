@@ -469,9 +469,9 @@ namespace Components
                     if (IsInEditMode)
                         if (this.CurrentCell is Telerik.WinControls.UI.GridDataCellElement)
                             this.CurrentCell.Detach();
-                    // The last-row test comes before the row-0 test, so a grid with a single row
+                    // The single-row test comes before the row-0 test, so a grid with a single row
                     // always leaves to the previous control.
-                    if (this.CurrentRow != null && this.CurrentRow.Index == this.Rows.Count - 1)
+                    if (this.CurrentRow != null && this.Rows.Count == 1 && this.CurrentRow.Index == this.Rows.Count - 1)
                     {
                         if (PerControl != null && PerControl.Visible)
                             PerControl.Focus();
@@ -779,6 +779,8 @@ namespace Components
         #region InsertRow
         public void InsertRowBetweenRow()
         {
+            if (ReadOnly)
+                return;
             isInsertBetween = true;
             // Stored as the current row's index plus 2, so currentrowindex - 2 is the current row
             // and currentrowindex - 1 is the 1-based number the new row takes. Example: current
@@ -786,7 +788,7 @@ namespace Components
             int currentrowindex = this.CurrentRow.Index + 2;
             BindingSource bs = this.DataSource as BindingSource;
             int r;
-            // When ReadOnly is set no row is added, yet the renumbering below still runs on the
+            // When ReadOnly is set the method has already returned, so no renumbering runs on the
             // existing rows.
             if (ReadOnly == false)
             {
