@@ -198,7 +198,7 @@ namespace DatabaseSynchronizer
                     catch (Exception)
                     {
                         sourceGrid.Rows[i].DefaultCellStyle.BackColor = Color.Red;
-                        finishList.Add(scriptName);
+                        finishList.Add(script);
                     }
                     extraProgress = extraProgress + (i * 10) / sourceGrid.RowCount;
                 }
