@@ -54,9 +54,9 @@ namespace Loan
             size = size == 0 ? 11 : size;
             int.TryParse(MemberSelectColor[2], out style);
             if (style == 1 && size > 11) size = 11;
-            // Here the style is parsed with int.Parse, so a non-numeric field throws even though
-            // the TryParse above accepted it.
-            cmxAccountName.Font = cmxAccountNo.Font = new System.Drawing.Font("Tahoma", size, (System.Drawing.FontStyle)int.Parse(MemberSelectColor[2]));
+            // Here the style parsed above is used, so an empty or non-numeric field falls back
+            // to the regular style.
+            cmxAccountName.Font = cmxAccountNo.Font = new System.Drawing.Font("Tahoma", size, (System.Drawing.FontStyle)style);
             // The control's height follows the combo after the font change, so the row does not
             // clip.
             this.Height = cmxAccountName.Height;
