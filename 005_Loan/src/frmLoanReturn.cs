@@ -279,9 +279,9 @@ namespace Loan
         }
         private void cmxCode_SelectedIndexChange(object sender, EventArgs e)
         {
-            // Restricts the loan list to loans of the selected borrower. A DBNull selection leaves
-            // the previous filter in place.
-            if (this.cmxCode.SelectedValue != DBNull.Value)
+            // Restricts the loan list to loans of the selected borrower. A null or DBNull selection
+            // leaves the previous filter in place.
+            if (this.cmxCode.SelectedValue != null && this.cmxCode.SelectedValue != DBNull.Value)
                 this.bsLoanCombo.Filter = "xLoanCode_= " + this.cmxCode.SelectedValue.ToString();
             this.GetLoanStatus();
         }       
