@@ -71,8 +71,8 @@ public class frmServiceStatistics : frmBase
 		string xUserIdValue = Str.Get(41117);
 		// Both lookup commands get the same user id value.
 		yUserId.Value = xUserId.Value = xUserIdValue;
-		// Only the speed-group command gets @Summarize here.
-		daComSpeed.SelectCommand.Parameters["@Summarize"].Value = 0;
+		// Both lookup commands get @Summarize here.
+		daCostSpeedBank.SelectCommand.Parameters["@Summarize"].Value = daComSpeed.SelectCommand.Parameters["@Summarize"].Value = 0;
 		
 		ControlArray = new List<Control> { txtDateFrom, txtDateTo, cmbCostSpeedBankCode, 
 			cmbCostSpeedBankName, cmbComSpeedCode, cmbComSpeedName, btnShow };
