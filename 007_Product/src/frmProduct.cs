@@ -826,7 +826,7 @@ namespace Product
             string str = "";
             if (dsProduct1.spMatterProduct_Combo.Count > 0)
             {
-                str = dsProduct1.spMatter_Combo.Select("x_ = Max(x_)")[0]["x_"].ToString();
+                str = dsProduct1.spMatterProduct_Combo.Select("x_ = Max(x_)")[0]["x_"].ToString();
                 cmxMatterCode.SelectedValue = str;
             }
         }
