@@ -243,7 +243,7 @@ namespace Salary
             this.tbAleki.Location = new System.Drawing.Point(149, -31);
             this.tbAleki.Name = "tbAleki";
             this.tbAleki.Size = new System.Drawing.Size(10, 23);
-            this.tbAleki.TabIndex = 1000000011;
+            this.tbAleki.TabIndex = 1000000018;
             this.tbAleki.Enter += new System.EventHandler(this.tbAleki_Enter);
             // 
             // xEmployeeNameTextBox
