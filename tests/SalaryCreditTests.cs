@@ -183,6 +183,39 @@ namespace Tests
         }
 
         [Fact]
+        public void NewDocument_LateMinutesTyped_BaseChanged_FineAndNetFollowTheNewBase()
+        {
+            // A new document, all persons added, the first row's days 30 and an hour late (30 + 30 minutes); then its base doubled.
+            frmSalaryCredit f = Open();
+            f.Navigator.btnInsert_Click(null, null);
+            Field<Button>(f, "btnInsert").PerformClick();
+            DataRow r = Field<dsSalaryCredit>(f, "dsSalaryCredit1").spSalaryCreditDetails_Select.Rows[0];
+            r["xActivityDays"] = 30;
+            r["xEntryDelay"] = 30m;
+            r["xLeavingSooner"] = 30m;
+            // 1 h x 1,000,000 x 1.4 / 7.33 = 190,995; then 1 h x 2,000,000 x 1.4 / 7.33 = 381,991.
+            Assert.Equal("190995 29809005", r["xLateFine"] + " " + r["xCreditPrice"]);
+            r["xSalaryBasePrice"] = 60000000L;
+            Assert.Equal("381991 59618009", r["xLateFine"] + " " + r["xCreditPrice"]);
+        }
+
+        [Fact]
+        public void SavedDocumentsRowsAllDeleted_ARowInserted_IsNumberedOne()
+        {
+            // A document of all persons saved; its rows deleted (that edits it), then a row inserted.
+            frmSalaryCredit f = Open();
+            f.Navigator.btnInsert_Click(null, null);
+            Field<Button>(f, "btnInsert").PerformClick();
+            f.Navigator.Save();
+            BindingSource rows = Field<BindingSource>(f, "bsSalaryCreditDetails");
+            obneniaNavigator details = Field<obneniaNavigator>(f, "obneniaNavigator2");
+            while (rows.Count > 0)
+                Answering(() => details.btnDelete_Click(null, null));
+            details.btnInsert_Click(null, null);
+            Assert.Equal(1, ((DataRowView)rows.Current)["xRow"]);
+        }
+
+        [Fact]
         public void ImportFromSheet_RowsMatchedToPersonsByCode()
         {
             frmSalaryCredit f = Open();

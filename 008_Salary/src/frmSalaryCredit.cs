@@ -226,11 +226,12 @@ namespace Salary
         /// <summary>
         /// Recalculation runs only while creditPriceHasChanged is set. Each assignment to a derived
         /// column re-enters ColumnChanging and this handler before the next line here runs, and
-        /// those nested calls can clear the flag. Any block that comes later then depends on what
-        /// the nested calls left behind.
+        /// those nested calls can clear the flag. The late-fine block uses the flag as it was on
+        /// entry; any other later block depends on what the nested calls left behind.
         /// </summary>
         void spSalaryCreditDetails_Select_ColumnChanged(object sender, DataColumnChangeEventArgs e)
         {
+            bool changedOnEntry_ = creditPriceHasChanged;
             #region SalaryAdd
             if ((e.Column == dsSalaryCredit1.spSalaryCreditDetails_Select.xSalaryBasePriceColumn ||
                 e.Column == dsSalaryCredit1.spSalaryCreditDetails_Select.xAddHoureColumn) && creditPriceHasChanged)
@@ -258,7 +259,7 @@ namespace Salary
             if ((e.Column == dsSalaryCredit1.spSalaryCreditDetails_Select.xSalaryBasePriceColumn ||
                 e.Column == dsSalaryCredit1.spSalaryCreditDetails_Select.xEntryDelayColumn ||
                 e.Column == dsSalaryCredit1.spSalaryCreditDetails_Select.xLeavingSoonerColumn
-                ) && creditPriceHasChanged)
+                ) && changedOnEntry_)
             {
                 long SalaryBasePrice_ = 0;
                 long.TryParse(e.Row["xSalaryBasePrice"].ToString(), out SalaryBasePrice_);
@@ -271,6 +272,7 @@ namespace Salary
                 // minutes is 1 hour, so 1,000,000 × 1.4 / 7.33 = 190,995.9, stored as 190,995.
                 long x = (long)((decimal)(SalaryBasePrice_ / 30.0) * (1.4M * (EntryDelay_ + LeavingSooner_) / 60M) / 7.33M);
 
+                creditPriceHasChanged = true;
                 e.Row["xLateFine"] = x;
             }
             #endregion
@@ -853,7 +855,7 @@ namespace Salary
         /// </summary>
         private void obneniaNavigator2_BeforeInsert(object sender, CancelEventArgs e)
         {
-            if (dsSalaryCredit1.spSalaryCreditDetails_Select.Any()) dsSalaryCredit1.spSalaryCreditDetails_Select.xRowColumn.DefaultValue = dsSalaryCredit1.spSalaryCreditDetails_Select.Where(x => x.RowState != DataRowState.Deleted).Max(x => x.xRow) + 1;
+            if (dsSalaryCredit1.spSalaryCreditDetails_Select.Any(x => x.RowState != DataRowState.Deleted)) dsSalaryCredit1.spSalaryCreditDetails_Select.xRowColumn.DefaultValue = dsSalaryCredit1.spSalaryCreditDetails_Select.Where(x => x.RowState != DataRowState.Deleted).Max(x => x.xRow) + 1;
             else dsSalaryCredit1.spSalaryCreditDetails_Select.xRowColumn.DefaultValue = 1;
         }
 
@@ -908,7 +910,7 @@ namespace Salary
                     FReport.PrintSettings.Printer = frm.SelectedPrinter;
                     FReport.RegisterData((DataTable)dsSalaryCredit1.spSalaryCredit_Select, "tSalaryCredit");
                     // Only the clicked employee's detail row is passed to the payslip report.
-                    FReport.RegisterData(dsSalaryCredit1.spSalaryCreditDetails_Select.Where(x => x.x_ == (int)obneniaNavigator2["x_"]).CopyToDataTable(), "tSalaryCreditDetails");
+                    FReport.RegisterData(dsSalaryCredit1.spSalaryCreditDetails_Select.Where(x => x.RowState != DataRowState.Deleted && x.x_ == (int)obneniaNavigator2["x_"]).CopyToDataTable(), "tSalaryCreditDetails");
                     FReport.PrintSettings.Copies = frm.CopyCount;
 
                     if (FReport.Parameters.FindByName("xDate1") != null)
