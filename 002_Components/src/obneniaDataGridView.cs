@@ -79,7 +79,7 @@ namespace Components
         {
             get
             {
-                return this.GetType();
+                return typeof(string);
             }
         }
         protected override bool SetValue(int rowIndex, object value)
@@ -210,7 +210,7 @@ namespace Components
         {
             get
             {
-                return this.GetType();
+                return typeof(string);
             }
         }
 

@@ -27,9 +27,8 @@ namespace Components
 
         public override Type ValueType
         {
-            // Reports this cell's own type as the value type, although SetValue always stores a
-            // string.
-            get { return this.GetType(); }
+            // Reports string as the value type, the form SetValue always stores.
+            get { return typeof(string); }
         }
 
         protected override bool SetValue(int rowIndex, object value)

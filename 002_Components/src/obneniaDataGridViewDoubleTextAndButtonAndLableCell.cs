@@ -57,9 +57,8 @@ namespace Components
         {
             get
             {
-                // The value type is the cell type itself; SetValue stores only the string form, so
-                // any value ends up as text.
-                return this.GetType();
+                // SetValue stores only the string form, so any value ends up as text.
+                return typeof(string);
             }
         }
 
