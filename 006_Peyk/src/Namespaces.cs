@@ -1,3 +1,3 @@
-// Namespaces frmOrder.2.cs imports and uses nothing from (their classes are not in the project).
+// Namespaces frmOrder.Handlers.cs imports and uses nothing from (their classes are not in the project).
 namespace Peyk.Forms.ds.dsAccountAccessTableAdapters { }
 namespace Peyk.Objects { }
