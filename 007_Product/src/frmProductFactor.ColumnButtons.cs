@@ -18,7 +18,7 @@ namespace Product
         /// Shows the depot lookup for the current product detail line. On cancel nothing changes,
         /// and the grid edit is not ended.
         /// </summary>
-        void cg(
+        void xDepotNo_ButtonClick(
         object o,
         int r)
         {
@@ -58,7 +58,7 @@ namespace Product
             calvezaDatagrid1.EndEdit();
             bsFactorDetails.EndEdit();
         }
-        void ch(
+        void xMatterCode_ButtonClick(
         object o,
         int r)
         {
@@ -68,9 +68,9 @@ namespace Product
             new KeyPressEventArgs('+'));
         }
         /// <summary>
-        /// Same as cg, but for the by-product grid and its navigator.
+        /// Same as xDepotNo_ButtonClick, but for the by-product grid and its navigator.
         /// </summary>
-        void ci(
+        void xDepotDataGridViewTextBoxColumn_ButtonClick(
         object o,
         int r)
         {
@@ -102,7 +102,7 @@ namespace Product
             dgvFactorDerives.EndEdit();
             bsFactorDerives.EndEdit();
         }
-        void cj(
+        void xMatterCodeDataGridViewTextBoxColumn_ButtonClick(
         object o,
         int r)
         {
@@ -113,7 +113,7 @@ namespace Product
         /// <summary>
         /// Reports whether the navigator's current record can be edited.
         /// </summary>
-        bool ck()
+        bool InsertDetailsEnabled()
         {
             return Navigator.Editable;
         }
