@@ -129,8 +129,7 @@ namespace Components
         {
             CollapsiblePanel Parnt;
             int Index = 0;
-            //40 Down  38 UP
-            if (msg.WParam.ToInt32() == 40)//Down
+            if (msg.WParam.ToInt32() == (int)Keys.Down)
             {
 
                 // Down on a focused, expanded panel jumps to the last child of the container, not
@@ -174,7 +173,7 @@ namespace Components
 
             // Up walks the opposite way: the last child goes back to its own panel header, and the
             // header goes to the next sibling index.
-            if (msg.WParam.ToInt32() == 38)
+            if (msg.WParam.ToInt32() == (int)Keys.Up)
             {
 
                 if (Items.Count > 0 && Items.Last().Focused)

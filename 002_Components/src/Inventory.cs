@@ -139,7 +139,7 @@ namespace Components
         {
             // Backspace (8) and Ctrl+V (22) pass through unfiltered so that editing and pasting
             // keep working.
-            if (e.KeyChar == 8 || e.KeyChar == 22)
+            if (e.KeyChar == '\b' || e.KeyChar == 22)
             {
                 return;
             }

@@ -403,7 +403,7 @@ namespace Components
 			}
 
 			// Esc restores the text held in firstValue.
-			if (e != null && e.KeyChar == 27) Text = this.firstValue;
+			if (e != null && e.KeyChar == (char)Keys.Escape) Text = this.firstValue;
 			if (e.KeyChar == '\r')
 				return;
 
@@ -528,7 +528,7 @@ namespace Components
 				InFiltering = false;
 				if (bs.Count > 0)
 				{
-					if (e.KeyChar != 8 /* Back Space */)
+					if (e.KeyChar != '\b')
 					{
 						Text = value;
 						e.Handled = true;

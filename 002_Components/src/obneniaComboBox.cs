@@ -202,7 +202,7 @@ namespace Components
             else
             {
                 // Escape (27) restores FirstValue before the filtering below runs.
-                if (e != null && e.KeyChar == 27)
+                if (e != null && e.KeyChar == (char)Keys.Escape)
                     Text = FirstValue;
 
                 if (e.KeyChar == '\r') return;
@@ -237,7 +237,7 @@ namespace Components
                 if (this.DisplayMember == "") return;
                 DataView dv = new DataView(dt);
                 int SelectionIndex = -1;
-                if (e.KeyChar != 8)
+                if (e.KeyChar != '\b')
                 {
                     try
                     {
@@ -272,7 +272,7 @@ namespace Components
                     }
                 }
                 string key = "";
-                if (e.KeyChar != '\r' && e.KeyChar != 8)
+                if (e.KeyChar != '\r' && e.KeyChar != '\b')
                     key = e.KeyChar.ToString();
                 string s1 = "";
                 // The typed key is appended to the text before the selected tail, so the filter
@@ -298,7 +298,7 @@ namespace Components
                 catch { }
                 if (dv.Count > 0)
                 {
-                    if (e.KeyChar != 8)
+                    if (e.KeyChar != '\b')
                     {
                         // The first sorted match replaces the text and the untyped tail is
                         // selected, so the next key press overwrites it; Handled stops the raw
@@ -352,7 +352,7 @@ namespace Components
             int number;
             // Enter (13) closes the list and re-applies the highlighted item so it is committed as
             // the selection.
-            if (keyValue == 13)
+            if (keyValue == (int)Keys.Return)
             {
                 number = SelectedIndex;
                 DroppedDown = false;

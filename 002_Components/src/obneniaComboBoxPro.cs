@@ -287,7 +287,7 @@ namespace Components
                 return;
             int EditingPosition = -1;
             DroppedDown = true;
-            if (e.KeyChar != 8)
+            if (e.KeyChar != '\b')
                 try
                 {
                     // A typed character replaces the selected tail, so editing starts where that
@@ -319,14 +319,14 @@ namespace Components
 
             EditingPosition = EditingPosition < 0 ? 0 : EditingPosition;
             string EditingChar = "";
-            if (e.KeyChar != '\r' && e.KeyChar != 8)
+            if (e.KeyChar != '\r' && e.KeyChar != '\b')
                 EditingChar = e.KeyChar.ToString();
             string Fomated = "";
             string k = "";
             // Builds the text as it will be after this key: Backspace removes the character before
             // the caret, a space is inserted at the caret, and any other key cuts the text at
             // EditingPosition and adds the character.
-            if (e.KeyChar == 8 && Text.Length >= SelectionStart && SelectionStart > 0 && SelectedText == "")
+            if (e.KeyChar == '\b' && Text.Length >= SelectionStart && SelectionStart > 0 && SelectedText == "")
                 k = Text.Substring(0, SelectionStart - 1) + Text.Substring(SelectionStart);
             else
                 if (e.KeyChar == ' ' && SelectionLength == 0)
@@ -383,7 +383,7 @@ namespace Components
             catch { }
             InFiltering = false;
             if (bs.Count > 0)
-                if (e.KeyChar != 8)
+                if (e.KeyChar != '\b')
                 {
                     // The typed text is set by hand and the key marked handled, so the text does
                     // not jump to the first matching row.

@@ -325,13 +325,13 @@ namespace Components
             // Keys outside the accepted code ranges are suppressed, except code 8, Enter, Left and
             // Right.
             if ((e.KeyValue < 48 || e.KeyValue > 57) && (e.KeyValue < 96 || e.KeyValue > 105) &&
-                e.KeyValue != 8 &&
+                e.KeyCode != Keys.Back &&
                 e.KeyCode != Keys.Enter && e.KeyCode != Keys.Left && e.KeyCode != Keys.Right)
             {
                 e.SuppressKeyPress = true;
             }
             // Right moves from year to month to day, and Left moves back.
-            if (e.KeyValue == 39)
+            if (e.KeyCode == Keys.Right)
             {
                 switch ((sender as TextBox).Name)
                 {
@@ -343,7 +343,7 @@ namespace Components
                         break;
                 }
             }
-            if (e.KeyValue == 37)
+            if (e.KeyCode == Keys.Left)
             {
                 switch ((sender as TextBox).Name)
                 {
@@ -357,7 +357,7 @@ namespace Components
             }
             // Backspace in an empty month or year fills in "01" and moves to the next field toward
             // the day.
-            if (e.KeyValue == 8)
+            if (e.KeyCode == Keys.Back)
             {
                 switch ((sender as TextBox).Name)
                 {

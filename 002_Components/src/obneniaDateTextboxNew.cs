@@ -323,15 +323,15 @@ namespace Components
             // and Delete get through. Any key with Ctrl, Shift or Alt is left alone.
             if ((e.KeyValue<48 || e.KeyValue>57) 
                 && (e.KeyValue<96 || e.KeyValue>105) 
-                && e.KeyValue!=8 && e.KeyCode!=Keys.Return 
+                && e.KeyCode!=Keys.Back && e.KeyCode!=Keys.Return 
                 && e.KeyCode!=Keys.Left && e.KeyCode!=Keys.Right 
                 && e.KeyCode!=Keys.Delete)
             {
                 e.SuppressKeyPress = true;
             }
-            if ((e.KeyValue>= 48 && e.KeyValue<=57)||(e.KeyValue>=96 && e.KeyValue<=105) || e.KeyValue==8 || e.KeyCode==Keys.Delete) DateHasChange = true;
+            if ((e.KeyValue>= 48 && e.KeyValue<=57)||(e.KeyValue>=96 && e.KeyValue<=105) || e.KeyCode==Keys.Back || e.KeyCode==Keys.Delete) DateHasChange = true;
             // Right arrow moves year to month to day. Left arrow moves the opposite way.
-            if (e.KeyValue == 39)
+            if (e.KeyCode == Keys.Right)
             {
                 switch ((sender as TextBox).Name)
                 {
@@ -341,7 +341,7 @@ namespace Components
                         break;
                 }
             }
-            if (e.KeyValue == 37)
+            if (e.KeyCode == Keys.Left)
             {
                 switch ((sender as TextBox).Name)
                 {

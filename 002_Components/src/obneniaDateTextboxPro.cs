@@ -286,13 +286,13 @@ namespace Components
 			}
 
 
-			if (e.KeyValue == 39)
+			if (e.KeyCode == Keys.Right)
 				switch ((sender as TextBox).Name)
 				{
 					case "tbMonth": tbDay.Select(); break;
 					case "tbYear": tbMonth.Select(); break;
 				}
-			if (e.KeyValue == 37)
+			if (e.KeyCode == Keys.Left)
 				switch ((sender as TextBox).Name)
 				{
 					case "tbDay": tbMonth.Select(); break;
@@ -300,7 +300,7 @@ namespace Components
 				}
 			// KeyDown runs before the deletion, so an empty length means the field was already
 			// empty.
-			if (e.KeyValue == 8)
+			if (e.KeyCode == Keys.Back)
 				switch ((sender as TextBox).Name)
 				{
 					case "tbMonth": if (tbMonth.Text.Length <= 0) { tbMonth.Text = "01"; tbDay.Select(); }; break;

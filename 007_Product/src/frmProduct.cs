@@ -787,11 +787,10 @@ namespace Product
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            // 27 is the Escape key code.
             int keyValue = msg.WParam.ToInt32();
             {
             // دکمه اسکیپ
-                if (keyValue == 27 && Navigator.Editable)
+                if (keyValue == (int)Keys.Escape && Navigator.Editable)
                 {
                     if (calvezaDatagrid1.EditingControl != null)
                     {
