@@ -233,7 +233,7 @@ namespace Tests
             Application.DoEvents();
             // The phone list is refreshed by a hidden table name before the caller is looked up.
             Assert.Throws<System.Collections.Generic.KeyNotFoundException>(() => CallerId.CallerIdSource.Ring("O", "0211234"));
-            TextBox line = F<TextBox>("cc3ed841b64ed81fd77a6e094ae7a956c");
+            TextBox line = F<TextBox>("tbLineO");
             Assert.Equal("شماره تماس : 0211234", line.Text);
         }
     }

@@ -27,21 +27,13 @@ namespace Peyk
         private Button btnSave, btnSelectPerson, btnSelectPath, btnSelectDriver, btnAddDriver;
         private DataGridView gvDriverIo;
         // The caller-ID line boxes (lines O, F, B, C).
-        private TextBox cc3ed841b64ed81fd77a6e094ae7a956c, c2cc3afc7fe4cf915eaa402bb5bebfdb3, cebebc1dc3b9d0842dad35a42bda0e0f6, c641594a6c2eeff99336f84884f26b984;
-        // The same controls and lists under the names frmOrder.cs gives them.
-        private obneniaComboBox c15a0fa2beccf9cd1038c9562bc89d0f9, c54e6680f566078e8c93ee609c6cc1ce1, c6b2ba2aaf56e1af1b2152f2ea6a0d355,
-            c42c588ba3b592f38ab38d6658d1300a3, c5f9614492e3fbff99d8c88ea8701d78c, c913b4296bc3af8efd31b0010b5a1501e;
-        private TextBox ca49781f749f6f96153fb0663d2555f8b, c53efe49c0ef66eb1d09190b4792a7cbb, ce7a5f60999c3caa0adf79dcc069c2ce4,
-            c5d3adf2d331bcb10e8769f145a8e50c8, c4107ea2eabd501f79c2024e205b37eb9, cbb4029f0f50ea9da211ab438e3813e51,
-            c6b02d024bea9f99a472070288ef74ce4, c049b11a206cc222c55dbb6569ca4c951, ce3cd8692ea5244d4b118aaa93d18d65e,
-            cc4ad6a07e67d31f7a09e1f7ccfe3c76e, cd28ce88249552f72b251198e28921ad2, ca64bf0cd9ae11658e11a5b1fb297c166;
-        private BindingSource cea3c9b6ecb58a57589cc8e4bc5ecd111, c79dc5ebf7c535994059962170bdc8f7b;
+        private TextBox tbLineO, tbLineF, tbLineB, tbLineC;
         #endregion
 
         // Flags: the share changed, auto-print after save, a customer picked by the user, a barcode typed.
-        bool cafea84e01b89d41700086fa8073e87d9, c3c0b4d2885859767dcfa859efdb325e6, busy, barCodeChanged;
+        bool shareChanged, printAfterSave, busy, barCodeChanged;
         // The key the form was opened by ("Order_Key": xOpenState is the position).
-        string c5957cc6ead83854ce313ce5a5819fd3e = "";
+        string openKey = "";
         CallerId.CallerIdSource source;
 
         protected override void Dispose(bool disposing)
@@ -224,10 +216,10 @@ namespace Peyk
                 lines[i] = Place(p, new TextBox { Multiline = true, ReadOnly = true, Height = 70, BackColor = SystemColors.ControlLight }, 10 + i * 172, 334, 166, null);
                 lines[i].MouseDoubleClick += new MouseEventHandler(this.tbBarCode_TextBox_MouseDoubleClick);
             }
-            this.cc3ed841b64ed81fd77a6e094ae7a956c = lines[3];
-            this.c2cc3afc7fe4cf915eaa402bb5bebfdb3 = lines[2];
-            this.cebebc1dc3b9d0842dad35a42bda0e0f6 = lines[1];
-            this.c641594a6c2eeff99336f84884f26b984 = lines[0];
+            this.tbLineO = lines[3];
+            this.tbLineF = lines[2];
+            this.tbLineB = lines[1];
+            this.tbLineC = lines[0];
             // The drivers checked in today.
             this.gvDriverIo = Place(p, new DataGridView { ReadOnly = true, AllowUserToAddRows = false, Height = 110, DataSource = spDriverIo_BindingSource, RowHeadersVisible = false }, 10, 410, 670, null);
 
@@ -257,27 +249,6 @@ namespace Peyk
             this.calvezaPrice2.DataBindings.Add("Price", spOrder_BindingSource, "xFarePrice", true, DataSourceUpdateMode.OnValidation, "");
             this.calvezaPrice3.DataBindings.Add("Price", spOrder_BindingSource, "xTotalPrice", true, DataSourceUpdateMode.OnValidation, "");
             this.msMCreditCard.DataBindings.Add("Price", spOrder_BindingSource, "xCommission", true, DataSourceUpdateMode.OnValidation, "");
-
-            this.c15a0fa2beccf9cd1038c9562bc89d0f9 = this.pType;
-            this.c54e6680f566078e8c93ee609c6cc1ce1 = this.pTypeName;
-            this.c6b2ba2aaf56e1af1b2152f2ea6a0d355 = this.pPerson_;
-            this.c913b4296bc3af8efd31b0010b5a1501e = this.pPersonTel;
-            this.c5f9614492e3fbff99d8c88ea8701d78c = this.pOrderKind;
-            this.c42c588ba3b592f38ab38d6658d1300a3 = this.pPerson_Driver;
-            this.ca49781f749f6f96153fb0663d2555f8b = this.tbType;
-            this.c53efe49c0ef66eb1d09190b4792a7cbb = this.tbCourier;
-            this.ce7a5f60999c3caa0adf79dcc069c2ce4 = this.tbAddress;
-            this.c5d3adf2d331bcb10e8769f145a8e50c8 = this.tbShareOrder;
-            this.c4107ea2eabd501f79c2024e205b37eb9 = this.tbPath;
-            this.cbb4029f0f50ea9da211ab438e3813e51 = this.tbCommodity;
-            this.c6b02d024bea9f99a472070288ef74ce4 = this.calvezaPrice1;
-            this.c049b11a206cc222c55dbb6569ca4c951 = this.calvezaPrice2;
-            this.ce3cd8692ea5244d4b118aaa93d18d65e = this.mtbBarCode_Cash;
-            this.cc4ad6a07e67d31f7a09e1f7ccfe3c76e = this.mtbBarCode_CreditCard;
-            this.cd28ce88249552f72b251198e28921ad2 = this.ucPeriod;
-            this.ca64bf0cd9ae11658e11a5b1fb297c166 = this.calvezaPrice3;
-            this.cea3c9b6ecb58a57589cc8e4bc5ecd111 = this.spShare_Combo;
-            this.c79dc5ebf7c535994059962170bdc8f7b = this.spPerson_Combo;
 
             // Events.
             this.dsOrder.spOrder_Select.ColumnChanged += new DataColumnChangeEventHandler(this.spOrder_Select_ColumnChanged);

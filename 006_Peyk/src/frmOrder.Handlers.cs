@@ -343,7 +343,7 @@ namespace Peyk
             Datum.SetDVC(DVCs, spOrder_BindingSource, ce);
             if (ce.Cancel)
                 return;
-            c3c0b4d2885859767dcfa859efdb325e6 = true;
+            printAfterSave = true;
             Navigator.Editable = false;
             pType.Select();
             pdats["spDriverIo_Select"].RefreshTable();

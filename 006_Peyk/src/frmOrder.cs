@@ -23,7 +23,7 @@ namespace Peyk
             {
                 if ((e.ProposedValue ?? DBNull.Value).ToString() != e.Row["xShareOrder_"].ToString())
                 {
-                    cafea84e01b89d41700086fa8073e87d9 = true;
+                    shareChanged = true;
                 }
             }
         }
@@ -86,18 +86,18 @@ namespace Peyk
                 string Tape = strs[2];
                 string ReferenceKind = strs[3].Substring(0, 1);
                 // Any kind letter other than F, B or C falls back to the same box as O.
-                TextBox txtKindName = cc3ed841b64ed81fd77a6e094ae7a956c;
+                TextBox txtKindName = tbLineO;
                 if (ReferenceKind == "O")
-                    txtKindName = cc3ed841b64ed81fd77a6e094ae7a956c;
+                    txtKindName = tbLineO;
 
                 if (ReferenceKind == "F")
-                    txtKindName = c2cc3afc7fe4cf915eaa402bb5bebfdb3;
+                    txtKindName = tbLineF;
 
                 if (ReferenceKind == "B")
-                    txtKindName = cebebc1dc3b9d0842dad35a42bda0e0f6;
+                    txtKindName = tbLineB;
 
                 if (ReferenceKind == "C")
-                    txtKindName = c641594a6c2eeff99336f84884f26b984;
+                    txtKindName = tbLineC;
 
 
                 txtKindName.BackColor = Color.Orange;
@@ -149,31 +149,31 @@ namespace Peyk
 
                 if (ReferenceKind == "O")
                 {
-                    cc3ed841b64ed81fd77a6e094ae7a956c.BackColor = SystemColors.ControlLight;
-                    cc3ed841b64ed81fd77a6e094ae7a956c.Text = "";
+                    tbLineO.BackColor = SystemColors.ControlLight;
+                    tbLineO.Text = "";
                     // Clearing Tag keeps the key of the finished call from being used again.
-                    cc3ed841b64ed81fd77a6e094ae7a956c.Tag = null;
+                    tbLineO.Tag = null;
                 }
 
                 if (ReferenceKind == "F")
                 {
-                    c2cc3afc7fe4cf915eaa402bb5bebfdb3.BackColor = SystemColors.ControlLight;
-                    c2cc3afc7fe4cf915eaa402bb5bebfdb3.Text = "";
-                    c2cc3afc7fe4cf915eaa402bb5bebfdb3.Tag = null;
+                    tbLineF.BackColor = SystemColors.ControlLight;
+                    tbLineF.Text = "";
+                    tbLineF.Tag = null;
                 }
 
                 if (ReferenceKind == "B")
                 {
-                    cebebc1dc3b9d0842dad35a42bda0e0f6.BackColor = SystemColors.ControlLight;
-                    cebebc1dc3b9d0842dad35a42bda0e0f6.Text = "";
-                    cebebc1dc3b9d0842dad35a42bda0e0f6.Tag = null;
+                    tbLineB.BackColor = SystemColors.ControlLight;
+                    tbLineB.Text = "";
+                    tbLineB.Tag = null;
                 }
 
                 if (ReferenceKind == "C")
                 {
-                    c641594a6c2eeff99336f84884f26b984.BackColor = SystemColors.ControlLight;
-                    c641594a6c2eeff99336f84884f26b984.Text = "";
-                    c641594a6c2eeff99336f84884f26b984.Tag = null;
+                    tbLineC.BackColor = SystemColors.ControlLight;
+                    tbLineC.Text = "";
+                    tbLineC.Tag = null;
                 }
 
             }
@@ -184,20 +184,20 @@ namespace Peyk
                 // field three. Value cannot be empty, because it contains NOT.
                 if (Value.Substring(0, 1) == "O")
                 {
-                    cc3ed841b64ed81fd77a6e094ae7a956c.BackColor = Color.YellowGreen;
+                    tbLineO.BackColor = Color.YellowGreen;
                 }
                 if (Value.Substring(0, 1) == "F")
                 {
-                    c2cc3afc7fe4cf915eaa402bb5bebfdb3.BackColor = Color.YellowGreen;
+                    tbLineF.BackColor = Color.YellowGreen;
                 }
                 if (Value.Substring(0, 1) == "B")
                 {
-                    cebebc1dc3b9d0842dad35a42bda0e0f6.BackColor = Color.YellowGreen;
+                    tbLineB.BackColor = Color.YellowGreen;
                 }
 
                 if (Value.Substring(0, 1) == "C")
                 {
-                    c641594a6c2eeff99336f84884f26b984.BackColor = Color.YellowGreen;
+                    tbLineC.BackColor = Color.YellowGreen;
                 }
             }
         }
@@ -217,31 +217,31 @@ namespace Peyk
 
         void frmOrder_PeykDataFlowChanged(object sender, EventArgs e)
         {
-            ca49781f749f6f96153fb0663d2555f8b.ReadOnly = !navOrder.Editable;
-            c53efe49c0ef66eb1d09190b4792a7cbb.ReadOnly = !navOrder.Editable;
-            ce7a5f60999c3caa0adf79dcc069c2ce4.ReadOnly = !navOrder.Editable;
-            c5d3adf2d331bcb10e8769f145a8e50c8.ReadOnly = !navOrder.Editable;
-            c4107ea2eabd501f79c2024e205b37eb9.ReadOnly = !navOrder.Editable;
-            c6b2ba2aaf56e1af1b2152f2ea6a0d355.ReadOnly = !navOrder.Editable;
-            c54e6680f566078e8c93ee609c6cc1ce1.ReadOnly = !navOrder.Editable;
-            cbb4029f0f50ea9da211ab438e3813e51.ReadOnly = !navOrder.Editable;
-            c6b02d024bea9f99a472070288ef74ce4.ReadOnly = !navOrder.Editable;
-            c049b11a206cc222c55dbb6569ca4c951.ReadOnly = !navOrder.Editable;
-            c5f9614492e3fbff99d8c88ea8701d78c.ReadOnly = !navOrder.Editable;
-            c913b4296bc3af8efd31b0010b5a1501e.ReadOnly = !navOrder.Editable;
-            ce3cd8692ea5244d4b118aaa93d18d65e.ReadOnly = !navOrder.Editable;
-            cc4ad6a07e67d31f7a09e1f7ccfe3c76e.ReadOnly = !navOrder.Editable;
-            cd28ce88249552f72b251198e28921ad2.ReadOnly = !navOrder.Editable;
+            tbType.ReadOnly = !navOrder.Editable;
+            tbCourier.ReadOnly = !navOrder.Editable;
+            tbAddress.ReadOnly = !navOrder.Editable;
+            tbShareOrder.ReadOnly = !navOrder.Editable;
+            tbPath.ReadOnly = !navOrder.Editable;
+            pPerson_.ReadOnly = !navOrder.Editable;
+            pTypeName.ReadOnly = !navOrder.Editable;
+            tbCommodity.ReadOnly = !navOrder.Editable;
+            calvezaPrice1.ReadOnly = !navOrder.Editable;
+            calvezaPrice2.ReadOnly = !navOrder.Editable;
+            pOrderKind.ReadOnly = !navOrder.Editable;
+            pPersonTel.ReadOnly = !navOrder.Editable;
+            mtbBarCode_Cash.ReadOnly = !navOrder.Editable;
+            mtbBarCode_CreditCard.ReadOnly = !navOrder.Editable;
+            ucPeriod.ReadOnly = !navOrder.Editable;
 
             // This control stays read-only whatever Editable is.
-            ca64bf0cd9ae11658e11a5b1fb297c166.ReadOnly = true;
+            calvezaPrice3.ReadOnly = true;
 
             // Auto-print runs only after the navigator leaves edit mode. It prints once, and only
             // if the save reported NonChange. The flag is cleared on every exit from edit mode,
             // even when nothing prints.
             if ((Navigator.Editable == false))
             {
-                if ((c3c0b4d2885859767dcfa859efdb325e6 == true))
+                if ((printAfterSave == true))
                     if ((Navigator.SaveStatus == obneniaNavigator.SaveResult.NonChange))
                     {
                         // Printing is enabled before the print click is simulated, so the click is
@@ -249,7 +249,7 @@ namespace Peyk
                         Navigator.EnablePrint=true;
                         Navigator.btnPrint_Click(sender, e);
                     }
-                c3c0b4d2885859767dcfa859efdb325e6 = false;
+                printAfterSave = false;
             }
         }
 
@@ -262,7 +262,7 @@ namespace Peyk
             int i = 0;
             // The position comes from xOpenState only when the form was opened by Order_Key.
             // Otherwise it is zero.
-            if (this.c5957cc6ead83854ce313ce5a5819fd3e == "Order_Key") i = (int)(this.xOpenState);
+            if (this.openKey == "Order_Key") i = (int)(this.xOpenState);
             Navigator.GetX(i);
         }
 
@@ -275,13 +275,13 @@ namespace Peyk
 
             // Clearing the filter lets the dialog list every row. Cancel leaves the order
             // unchanged, and EndEdit pushes the choice into the bound row.
-            cea3c9b6ecb58a57589cc8e4bc5ecd111.Filter = "";
+            spShare_Combo.Filter = "";
             frmDialog FD = new frmDialog(
-                cea3c9b6ecb58a57589cc8e4bc5ecd111,
+                spShare_Combo,
                 fields, EmbeddedResources.StringTable.ReadStringAt(119), EmbeddedResources.StringTable.ReadStringAt(41203),delegate { RfrmShare(); }, "جستجوی اشخاص", new int[] { 100, 250 });
             if (FD.ShowDialog() == DialogResult.Cancel) return;
             Navigator["xShareOrder_"] = FD.SelectedRow[EmbeddedResources.StringTable.ReadStringAt(119)].ToString();
-            c15a0fa2beccf9cd1038c9562bc89d0f9.SelectedValue = FD.SelectedRow[EmbeddedResources.StringTable.ReadStringAt(119)].ToString();
+            pType.SelectedValue = FD.SelectedRow[EmbeddedResources.StringTable.ReadStringAt(119)].ToString();
             spOrder_BindingSource.EndEdit();
         }
 
@@ -302,7 +302,7 @@ namespace Peyk
             {
                 x=dsOrder.spShare_Combo.First(a=>a.X==f.x_Person).x_;                            
                 Navigator["xShareOrder_"]=x;
-                c15a0fa2beccf9cd1038c9562bc89d0f9.SelectedValue = x;
+                pType.SelectedValue = x;
                 SetShareOrder(x);
                 spOrder_BindingSource.EndEdit();
             }
@@ -317,14 +317,14 @@ namespace Peyk
             fields.Add("xTell", "*");
             fields.Add("xTellHome", "*");
 
-            c79dc5ebf7c535994059962170bdc8f7b.Filter = "";
+            spPerson_Combo.Filter = "";
             frmDialog FD = new frmDialog(
-                c79dc5ebf7c535994059962170bdc8f7b,
+                spPerson_Combo,
                 fields, EmbeddedResources.StringTable.ReadStringAt(119), EmbeddedResources.StringTable.ReadStringAt(41280),delegate { RfrmDriver(); }, "جستجوی اشخاص", new int[] { 60, 150, 350, 100, 100 });
             if (FD.ShowDialog() == DialogResult.Cancel) return;
 
             Navigator["xShareOrder_"] = FD.SelectedRow[EmbeddedResources.StringTable.ReadStringAt(119)].ToString();
-            c15a0fa2beccf9cd1038c9562bc89d0f9.SelectedValue = FD.SelectedRow[EmbeddedResources.StringTable.ReadStringAt(119)].ToString();
+            pType.SelectedValue = FD.SelectedRow[EmbeddedResources.StringTable.ReadStringAt(119)].ToString();
             spOrder_BindingSource.EndEdit();
         }
 
@@ -343,7 +343,7 @@ namespace Peyk
             {
                 x = dsOrder.spDriver_Combo.First(a => a.X == f.x_Person).Id;
                 Navigator["xDriver_"] = x;
-                c42c588ba3b592f38ab38d6658d1300a3.SelectedValue = x;
+                pPerson_Driver.SelectedValue = x;
 
                 spOrder_BindingSource.EndEdit();
             }
@@ -360,7 +360,7 @@ namespace Peyk
                 // being listed last. An empty list selects nothing.
                 if (dsOrder.spPath_Select.Any())
                 {
-                    c6b2ba2aaf56e1af1b2152f2ea6a0d355.SelectedValue = dsOrder.spPath_Select.Last().x_;
+                    pPerson_.SelectedValue = dsOrder.spPath_Select.Last().x_;
                 }
 
         }
