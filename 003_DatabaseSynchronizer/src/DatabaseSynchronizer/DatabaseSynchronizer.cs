@@ -67,10 +67,9 @@ namespace App
 			}
 		}
 
-		// GetString, Get and c6d7ea9220d84613eec8a233e3dadd957 are ReadString under the names its callers use.
+		// GetString and Get are ReadString under the names its callers use.
 		internal static string GetString(int index) { return ReadString(index); }
 		internal static string Get(int index) { return ReadString(index); }
-		internal static string c6d7ea9220d84613eec8a233e3dadd957(int index) { return ReadString(index); }
 
 		/// <summary>
 		/// index is a byte offset into Data, not an ordinal. It must point at a length prefix.

@@ -20,12 +20,12 @@ namespace DatabaseSynchronizer
 
             // DatabaseName is placed as plain text between two string-table fragments, so it must
             // already be a name the target server accepts inside this statement.
-            SQLStatement = App.StringTable.c6d7ea9220d84613eec8a233e3dadd957(142561) + DatabaseName + App.StringTable.c6d7ea9220d84613eec8a233e3dadd957(145009);
+            SQLStatement = App.StringTable.ReadString(142561) + DatabaseName + App.StringTable.ReadString(145009);
             // The returned table is never read. The call runs only for its effect on the database
             // behind Connectionstr2, and each statement here runs in the order shown.
             DataTable dt2 = DataTier.GetTableData(SQLStatement, Connectionstr2);
 
-            SQLStatement = App.StringTable.c6d7ea9220d84613eec8a233e3dadd957(145173) + DatabaseName + App.StringTable.c6d7ea9220d84613eec8a233e3dadd957(147099);
+            SQLStatement = App.StringTable.ReadString(145173) + DatabaseName + App.StringTable.ReadString(147099);
             DataTable dt3 = DataTier.GetTableData(SQLStatement, Connectionstr2);
 
         }
@@ -38,7 +38,7 @@ namespace DatabaseSynchronizer
             if (!(Lib.CurrentProgram == Lib.Programs.AccountingGold | Lib.CurrentProgram == Lib.Programs.Accounting | Lib.CurrentProgram == Lib.Programs.AccountingPro))
                 return;
 
-            SQLStatement = App.StringTable.c6d7ea9220d84613eec8a233e3dadd957(147261) + DatabaseName + App.StringTable.c6d7ea9220d84613eec8a233e3dadd957(147837);
+            SQLStatement = App.StringTable.ReadString(147261) + DatabaseName + App.StringTable.ReadString(147837);
             DataTable dt = DataTier.GetTableData(SQLStatement, Connectionstr2);
         }
         private void LoadAccountingTable()
@@ -49,7 +49,7 @@ namespace DatabaseSynchronizer
             if (!(Lib.CurrentProgram == Lib.Programs.Accounting))
                 return;
 
-            SQLStatement = App.StringTable.c6d7ea9220d84613eec8a233e3dadd957(148033) + DatabaseName + App.StringTable.c6d7ea9220d84613eec8a233e3dadd957(148245);
+            SQLStatement = App.StringTable.ReadString(148033) + DatabaseName + App.StringTable.ReadString(148245);
             DataTable dt0 = DataTier.GetTableData(SQLStatement, Connectionstr2);
         }
 
@@ -67,28 +67,28 @@ namespace DatabaseSynchronizer
             string SQLStatement = "";
             // No edition check here, so this statement runs against Connectionstr2 for every
             // edition.
-            SQLStatement = App.StringTable.c6d7ea9220d84613eec8a233e3dadd957(149621);
+            SQLStatement = App.StringTable.ReadString(149621);
             DataTable dt = DataTier.GetTableData(SQLStatement, Connectionstr2);
         }
 
         private void LoadRegisterTable()
         {
             string SQLStatement = "";
-            SQLStatement = App.StringTable.c6d7ea9220d84613eec8a233e3dadd957(151049);
+            SQLStatement = App.StringTable.ReadString(151049);
             DataTable dt = DataTier.GetTableData(SQLStatement, Connectionstr2);
         }
 
         private void LoadLedgerTable()
         {
             string SQLStatement = "";
-            SQLStatement = App.StringTable.c6d7ea9220d84613eec8a233e3dadd957(151719);
+            SQLStatement = App.StringTable.ReadString(151719);
             DataTable dt = DataTier.GetTableData(SQLStatement, Connectionstr2);
         }
 
         private void LoadJournalTable()
         {
             string SQLStatement = "";
-            SQLStatement = App.StringTable.c6d7ea9220d84613eec8a233e3dadd957(156803);
+            SQLStatement = App.StringTable.ReadString(156803);
             DataTable dt = DataTier.GetTableData(SQLStatement, Connectionstr2);
         }
         private void LoadAccountingExtras()
@@ -96,73 +96,73 @@ namespace DatabaseSynchronizer
             string SQLStatement = "";
             // This first statement runs for every edition; only the second one below depends on
             // the edition.
-            SQLStatement = App.StringTable.c6d7ea9220d84613eec8a233e3dadd957(157349);
+            SQLStatement = App.StringTable.ReadString(157349);
             DataTable dt = DataTier.GetTableData(SQLStatement, Connectionstr2);
 
             // The extra statement is limited to AccountingGoldEN and AccountingGold. It runs after
             // the shared statement above has completed.
             if (Lib.CurrentProgram == Lib.Programs.AccountingGoldEN | Lib.CurrentProgram == Lib.Programs.AccountingGold)
             {
-                SQLStatement = App.StringTable.c6d7ea9220d84613eec8a233e3dadd957(158037);
+                SQLStatement = App.StringTable.ReadString(158037);
                 DataTable dt1 = DataTier.GetTableData(SQLStatement, Connectionstr2);
             }
         }
         private void LoadUnitTable()
         {
             string SQLStatement = "";
-            SQLStatement = App.StringTable.c6d7ea9220d84613eec8a233e3dadd957(158158);
+            SQLStatement = App.StringTable.ReadString(158158);
             DataTable dt = DataTier.GetTableData(SQLStatement, Connectionstr2);
         }
 
         private void LoadCustomerTable()
         {
             string SQLStatement = "";
-            SQLStatement = App.StringTable.c6d7ea9220d84613eec8a233e3dadd957(164540);
+            SQLStatement = App.StringTable.ReadString(164540);
             DataTable dt = DataTier.GetTableData(SQLStatement, Connectionstr2);
         }
 
         private void LoadSupplierTable()
         {
             string SQLStatement = "";
-            SQLStatement = App.StringTable.c6d7ea9220d84613eec8a233e3dadd957(169974);
+            SQLStatement = App.StringTable.ReadString(169974);
             DataTable dt = DataTier.GetTableData(SQLStatement, Connectionstr2);
         }
         private void LoadStockTable()
         {
             string SQLStatement = "";
-            SQLStatement = App.StringTable.c6d7ea9220d84613eec8a233e3dadd957(172498);
+            SQLStatement = App.StringTable.ReadString(172498);
             DataTable dt = DataTier.GetTableData(SQLStatement, Connectionstr2);
         }
 
         private void LoadPriceTable()
         {
             string SQLStatement = "";
-            SQLStatement = App.StringTable.c6d7ea9220d84613eec8a233e3dadd957(176368);
+            SQLStatement = App.StringTable.ReadString(176368);
             DataTable dt = DataTier.GetTableData(SQLStatement, Connectionstr2);
         }
 
         private void LoadInvoiceTable()
         {
             string SQLStatement = "";
-            SQLStatement = App.StringTable.c6d7ea9220d84613eec8a233e3dadd957(221914);
+            SQLStatement = App.StringTable.ReadString(221914);
             DataTable dt1 = DataTier.GetTableData(SQLStatement, Connectionstr2);
         }
         private void LoadPaymentTable()
         {
             string SQLStatement = "";
-            SQLStatement = App.StringTable.c6d7ea9220d84613eec8a233e3dadd957(222019);
+            SQLStatement = App.StringTable.ReadString(222019);
             DataTable dt = DataTier.GetTableData(SQLStatement, Connectionstr2);
         }
         private void LoadOrderTable()
         {
             string SQLStatement = "";
-            SQLStatement = App.StringTable.c6d7ea9220d84613eec8a233e3dadd957(222177);
+            SQLStatement = App.StringTable.ReadString(222177);
             DataTable dt = DataTier.GetTableData(SQLStatement, Connectionstr2);
         }
         private void LoadReceiptTable()
         {
             string SQLStatement = "";
-            SQLStatement = App.StringTable.c6d7ea9220d84613eec8a233e3dadd957(222787);
+            SQLStatement = App.StringTable.ReadString(222787);
             DataTable dt = DataTier.GetTableData(SQLStatement, Connectionstr2);
         }
         private void LoadTaxTable()
@@ -170,13 +170,13 @@ namespace DatabaseSynchronizer
             string SQLStatement = "";
             // Like the other loaders without a gate, this runs for any edition, and its result
             // table is discarded.
-            SQLStatement = App.StringTable.c6d7ea9220d84613eec8a233e3dadd957(313537);
+            SQLStatement = App.StringTable.ReadString(313537);
             DataTable dt = DataTier.GetTableData(SQLStatement, Connectionstr2);
         }
         private void LoadBranchTable()
         {
             string SQLStatement = "";
-            SQLStatement = App.StringTable.c6d7ea9220d84613eec8a233e3dadd957(314253);
+            SQLStatement = App.StringTable.ReadString(314253);
             DataTable dt = DataTier.GetTableData(SQLStatement, Connectionstr2);
 
         }
