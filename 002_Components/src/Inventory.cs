@@ -463,8 +463,8 @@ namespace Components
                 if (Focused && !ReadOnly)
                 {
                     // Price must parse as a whole number, so no tooltip is shown for decimal or
-                    // negative text. When the currency is Toman the displayed amount is divided by ten
-                    // before it is converted to words.
+                    // negative text. When the currency is Toman the displayed amount is divided by
+                    // ten before it is converted to words.
                     long parsed;
                     if (!long.TryParse(Price, out parsed))
                     {

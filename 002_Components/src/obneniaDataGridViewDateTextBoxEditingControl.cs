@@ -198,7 +198,7 @@ namespace Components
                     if (day > 0 && day < 32)
                         v = true;
                 }
-                else if (month == 2 && day > 0 && day < ((year % 4 == 0 && (year % 100 != 0 || year % 400 == 0)) ? 30 : 29))
+                else if (month == 2 && day > 0 && day < (year > 0 && year < 10000 && DateTime.IsLeapYear(year) ? 30 : 29))
                     v = true;
                 else
                 {

@@ -424,7 +424,7 @@ namespace Components
                 else if (month == 2)
                 {
                     int fullYear; int.TryParse(tbYear.Text, out fullYear);
-                    if (day > 0 && (day < 29 || (day == 29 && fullYear > 0 && fullYear < 10000 && DateTime.IsLeapYear(fullYear)))) DayValidation = true;
+                    if (day > 0 && day < (fullYear > 0 && fullYear < 10000 && DateTime.IsLeapYear(fullYear) ? 30 : 29)) DayValidation = true;
                 }
                 else if (new int[] { 4, 6, 9, 11 }.Any(x => x == month))
                 {
