@@ -76,6 +76,24 @@ namespace Tests
                 combo.Text = "";
                 combo.Type('ك');
                 Assert.Equal("کتاب", ((DataRowView)bs[0])["xName"]);
+                // A key that leaves no row, then Backspace: the list widens again.
+                combo.Type('x');
+                Assert.Equal(0, bs.Count);
+                combo.Type('\b');
+                Assert.Equal("کتاب", ((DataRowView)Assert.Single(bs.Cast<object>()))["xName"]);
+            }
+        }
+
+        [Fact]
+        public void ComboPro_WithEmptyRow_adds_the_empty_row_to_the_bound_table()
+        {
+            BindingSource bs = Rows("علی", "ولي");
+            ComboPro combo = new ComboPro { WithEmptyRow = true, DataSource = bs, DisplayMember = "xName", ValueMember = "xCode" };
+            using (Host(combo))
+            {
+                DataTable t = (DataTable)bs.DataSource;
+                Assert.Equal(3, t.Rows.Count);
+                Assert.Equal(DBNull.Value, t.Rows[2]["xCode"]);
             }
         }
 

@@ -565,8 +565,8 @@ namespace Components
                     BindingSource bs = (DataSource as BindingSource);
                     if (DS is DataSet)
                         return ((DataSet)DS).Tables[(DataSource as BindingSource).DataMember];
-                    else if (bs.List != null && bs.Count > 0)
-                        return ((DataView)bs.List).ToTable();
+                    else if (bs.List is DataView)
+                        return ((DataView)bs.List).Table;
                     else
                         return null;
                 }
