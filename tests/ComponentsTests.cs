@@ -203,7 +203,16 @@ namespace Tests
             }
         }
 
-        class Panorama : KPanorama { public void Key(Keys k) { Message m = new Message(); ProcessCmdKey(ref m, k); } }
+        class Panorama : KPanorama
+        {
+            public void Key(Keys k) { Message m = new Message(); ProcessCmdKey(ref m, k); }
+            public void Drag(int x, int y, int dx, int dy)
+            {
+                OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+                OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, x + dx, y + dy, 0));
+                OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, x + dx, y + dy, 0));
+            }
+        }
 
         [Fact]
         public void Panorama_tile_is_clicked_by_Enter()
@@ -222,6 +231,19 @@ namespace Tests
                 Assert.Same(tile, panorama.FocusedElement);
                 panorama.Key(Keys.Return);
                 Assert.Equal(1, clicks);
+            }
+        }
+
+        [Fact]
+        public void Panorama_drag_on_the_title_bar_moves_the_form()
+        {
+            Panorama panorama = new Panorama { Size = new System.Drawing.Size(600, 400) };
+            using (Form f = Host(panorama))
+            {
+                System.Drawing.Point form = f.Location, control = panorama.Location;
+                panorama.Drag(100, 10, 30, 20);
+                Assert.Equal(new System.Drawing.Point(form.X + 30, form.Y + 20), f.Location);
+                Assert.Equal(control, panorama.Location);
             }
         }
     }

@@ -428,8 +428,8 @@ namespace VelmeVex.Controls.UI
             }
             if (isFormMoving)
             {
-                // Moves this control by the pan offset; the containing form itself is not moved.
-                Location = new Point(Location.X + e.Offset.Width, Location.Y + e.Offset.Height);
+                // Moves the containing form by the pan offset, as a window's title bar does.
+                FindForm().Location = new Point(FindForm().Location.X + e.Offset.Width, FindForm().Location.Y + e.Offset.Height);
             }
             else
             {
