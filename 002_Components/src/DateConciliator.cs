@@ -152,8 +152,8 @@ namespace Components
         private void cmnCurMonth_Click(object sender, EventArgs e)
         {
             tb1.Text = xCurYear + "/" + xCurMonth + "/01";
-            // The month end is always set to day 30, whatever the month's real length.
-            tb2.Text = xCurYear + "/" + xCurMonth + "/30";
+            // The month ends on its last day in the Persian calendar: 31, 30, or 29/30 for Esfand.
+            tb2.Text = xCurYear + "/" + xCurMonth + "/" + new System.Globalization.PersianCalendar().GetDaysInMonth(int.Parse(xCurYear), int.Parse(xCurMonth));
         }
 
         private void cmnCurYear_Click(object sender, EventArgs e)
