@@ -120,6 +120,33 @@ namespace Tests
         }
 
         [Fact]
+        public void Conciliator_current_month_ends_on_the_month_last_day()
+        {
+            CMP.xCurrentDate = "1403/05/10";
+            obneniaDateTextbox from = new obneniaDateTextbox(), to = new obneniaDateTextbox();
+            DateConciliator conciliator = new DateConciliator { Datetb1 = from, Datetb2 = to };
+            using (Host(from, to, conciliator))
+            {
+                ((ToolStripMenuItem)typeof(DateConciliator).GetField("cmnCurMonth", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(conciliator)).PerformClick();
+                Assert.Equal("1403/05/01", from.Date);
+                Assert.Equal("1403/05/31", to.Date);
+            }
+        }
+
+        [Fact]
+        public void RadButton_click_in_a_panel_beside_a_label_resets_the_other_buttons()
+        {
+            CollapsiblePanel panel = new CollapsiblePanel { Size = new System.Drawing.Size(330, 130) };
+            obneniaRadButton first = new obneniaRadButton(), second = new obneniaRadButton { AccessibleName = "f" };
+            panel.PanelContainer.Controls.AddRange(new Control[] { new Label(), first, second });
+            using (Host(panel))
+            {
+                first.PerformClick();
+                Assert.Equal("", second.AccessibleName);
+            }
+        }
+
+        [Fact]
         public void CalvezaPrice_groups_digits_and_says_the_amount_in_words()
         {
             CMP.CurPriceFormat = "#,##0";

@@ -232,11 +232,11 @@ namespace Components
             {
                 obneniaRadButton btn;
 
-                // Every child of the panel must be a obneniaRadButton, or Cast throws
-                // InvalidCastException. This button is included, so it also ends with an empty
+                // Only the panel's obneniaRadButtons are reset; its other controls are skipped.
+                // This button is included, so it also ends with an empty
                 // AccessibleName and the base colour. All siblings get this button's base colour,
                 // not their own.
-                foreach (obneniaRadButton kval in (this.Parent as RadScrollablePanelContainer).Controls.Cast<obneniaRadButton>())
+                foreach (obneniaRadButton kval in (this.Parent as RadScrollablePanelContainer).Controls.OfType<obneniaRadButton>())
                 {
                     btn = kval;
                     btn.AccessibleName = "";
@@ -252,7 +252,7 @@ namespace Components
                 {
                     foreach (CollapsiblePanel pn in (this.Parent.Parent.Parent.Parent.Controls).OfType<CollapsiblePanel>())
                     {
-                        foreach (obneniaRadButton kval in (pn.PanelContainer.Controls).Cast<obneniaRadButton>())
+                        foreach (obneniaRadButton kval in (pn.PanelContainer.Controls).OfType<obneniaRadButton>())
                         {
                             btn = kval;
                             btn.AccessibleName = "";
