@@ -23,15 +23,15 @@ namespace Components
         }
 
         /// <summary>
-        /// Stored in this field without calling the base property, so the base column's own
-        /// read-only state is left unchanged.
+        /// Stored in this field and passed on to the base column, so the grid edits no cell of a
+        /// read-only column.
         /// </summary>
         private bool readOnly;
         [DefaultValue(false)]
         public override bool ReadOnly
         {
             get { return this.readOnly; }
-            set { this.readOnly = value; }
+            set { this.readOnly = value; base.ReadOnly = value; }
         }
 
     }
