@@ -140,6 +140,31 @@ namespace Tests
             Assert.Equal("Second Co", crd.CompanyNameFormDB);
         }
 
+        [Fact]
+        public void AutoAttachChoice_KeptOnReturn_NetworkServerWithoutDatabases_StaysOnItsPage()
+        {
+            using (frmStart f = OnPeriodPage())
+            {
+                Field<TextBox>(f, "tbAutoPath").Text = Path.GetTempPath() + "StartupNone/";
+                Directory.CreateDirectory(Field<TextBox>(f, "tbAutoPath").Text);
+                Field<RadioButton>(f, "rbAutoAttachDb").Checked = true;
+                Press(f, "btnBack");
+                Press(f, "btnForward");
+                Assert.Equal("tpPeriod", Page(f));
+                Assert.True(Field<RadioButton>(f, "rbAutoAttachDb").Checked);
+
+                Press(f, "btnBack");
+                Press(f, "btnBack");
+                Field<RadioButton>(f, "rbOtherServer").Checked = true;
+                Press(f, "btnForward");
+                Press(f, "btnForward");
+                Assert.Equal("tpSelectDb", Page(f));
+                Field<DataGridView>(f, "dataGridView1").Rows.Clear();
+                Press(f, "btnForward");
+                Assert.Equal("tpSelectDb", Page(f));
+            }
+        }
+
         /// <summary>Makes the company name$year with its period, its data file in folder, and detaches it.</summary>
         static void DetachedCompany(string name, string year, string folder)
         {

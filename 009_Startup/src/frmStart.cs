@@ -158,9 +158,11 @@ namespace Startup
                     break;
                 case "tpSelectDb":
                     {
+                        if (dataGridView1.CurrentRow == null)
+                            return;
                         tabControl.SelectedTab = tpFinish;
                         // The hidden dgvtbcCredential column holds the Credential built in
-                        // ShowDatabases. A current row is required here.
+                        // ShowDatabases. With no row (no company database) the page stays.
                         crd = (Credential)dataGridView1[dgvtbcCredential.Index, dataGridView1.CurrentRow.Index].Value;
                         break;
                     }
@@ -226,7 +228,11 @@ namespace Startup
                             }
 
                             var xx = new Exception();  
-                            CreateNewDBWithBackup(path, tbdbRestoreName.Text, numericUpDown1.Value.ToString(), ref xx);
+                            if (!CreateNewDBWithBackup(path, tbdbRestoreName.Text, numericUpDown1.Value.ToString(), ref xx))
+                            {
+                                Lib.Error.Handle("", xx);
+                                return;
+                            }
                             crd.Database = "_" + tbdbRestoreName.Text.TrimStart('_'); ;
                             btnBack.Visible = false;
                             tabControl.SelectedTab = tpFinish;
@@ -285,8 +291,10 @@ namespace Startup
 
                         Application.DoEvents();
                         // rbCreateNewDB and rbAutoAttachDb share a container, so checking one
-                        // unchecks the other. The page always opens in create mode.
-                        rbCreateNewDB.Checked = true;
+                        // unchecks the other. The page opens in create mode unless the user chose
+                        // auto-attach on an earlier visit.
+                        if (!rbAutoAttachDb.Checked)
+                            rbCreateNewDB.Checked = true;
                         tbDbName.Focus();
                     }
                     break;
