@@ -334,7 +334,7 @@ namespace _Update
         {
             string dir = Environment.CurrentDirectory;
             IsDownloding = false;
-            if (progressBar1.Value > 0)
+            if (e.Error == null && progressBar1.Value > 0)
                 this.Invoke((MethodInvoker)(() =>
                 {
                     RunAuoUpdate();
@@ -392,6 +392,8 @@ namespace _Update
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                // Passed on to bg_RunWorkerCompleted, so a broken download is not applied.
+                throw;
             }
         }//Private
 
