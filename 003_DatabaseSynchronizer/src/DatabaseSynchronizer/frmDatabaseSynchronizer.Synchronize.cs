@@ -222,7 +222,9 @@ namespace DatabaseSynchronizer
             // The view on the target is repointed to read the source database's vw_Laststate by
             // three-part name, so both databases must be on the same server.
             string sp = "ALTER VIEW [dbo].[vw_LastState] AS SELECT * FROM [" + sourceDatabase.Name.Replace("]", "]]") + "].dbo.[vw_Laststate]";
-            DataTable tables = DataTier.GetTableData(sp, Connectionstr2);
+            DataTier.GetTableData(sp, Connectionstr2);
+            // ALTER VIEW returns no rows: the tables are read from the repointed view.
+            DataTable tables = DataTier.GetTableData("SELECT * FROM [dbo].[vw_LastState]", Connectionstr2);
             for (int i = 0; i < tables.Rows.Count; i++)
             {
                 AddGridRow(tableGrid, tables.Rows[i]["Tablename"].ToString(), "Inprogress");
