@@ -251,7 +251,9 @@ namespace Peyk
             this.msMCreditCard.DataBindings.Add("Price", spOrder_BindingSource, "xCommission", true, DataSourceUpdateMode.OnValidation, "");
 
             // Events.
-            this.dsOrder.spOrder_Select.ColumnChanged += new DataColumnChangeEventHandler(this.spOrder_Select_ColumnChanged);
+            // The share check compares the proposed value with the row's, so it runs before the
+            // row takes the new value.
+            this.dsOrder.spOrder_Select.ColumnChanging += new DataColumnChangeEventHandler(this.spOrder_Select_ColumnChanged);
             this.dsOrder.spOrder_Select.ColumnChanging += new DataColumnChangeEventHandler(this.spOrder_Select_ColumnChanging);
             this.navOrder.BeforeInsert += new System.ComponentModel.CancelEventHandler(this.spOrder_BindingSource_AddingNew);
             this.navOrder.BeforeSave += new System.ComponentModel.CancelEventHandler(this.frmOrder_PeykDataFlowChanging);
