@@ -145,8 +145,9 @@ namespace Tests
         {
             using (frmStart f = OnPeriodPage())
             {
-                Field<TextBox>(f, "tbAutoPath").Text = Path.GetTempPath() + "StartupNone/";
-                Directory.CreateDirectory(Field<TextBox>(f, "tbAutoPath").Text);
+                string empty = Path.GetTempPath() + "StartupNone/";
+                Directory.CreateDirectory(empty);
+                Field<TextBox>(f, "tbAutoPath").Text = empty;
                 Field<RadioButton>(f, "rbAutoAttachDb").Checked = true;
                 Press(f, "btnBack");
                 Press(f, "btnForward");

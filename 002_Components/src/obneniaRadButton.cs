@@ -233,9 +233,8 @@ namespace Components
                 obneniaRadButton btn;
 
                 // Only the panel's obneniaRadButtons are reset; its other controls are skipped.
-                // This button is included, so it also ends with an empty
-                // AccessibleName and the base colour. All siblings get this button's base colour,
-                // not their own.
+                // This button is included, so it also ends with an empty AccessibleName and the
+                // base colour. All siblings get this button's base colour, not their own.
                 foreach (obneniaRadButton kval in (this.Parent as RadScrollablePanelContainer).Controls.OfType<obneniaRadButton>())
                 {
                     btn = kval;

@@ -429,7 +429,7 @@ namespace VelmeVex.Controls.UI
             if (isFormMoving)
             {
                 // Moves the containing form by the pan offset, as a window's title bar does.
-                FindForm().Location = new Point(FindForm().Location.X + e.Offset.Width, FindForm().Location.Y + e.Offset.Height);
+                FindForm().Location += e.Offset;
             }
             else
             {
